@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using PerkProject.Variables;
 
 namespace PerkDb
 {
@@ -13,7 +12,14 @@ namespace PerkDb
             TAB_V1,
             TEXT,
             TEXT_BYLINE,
-            TAB
+            TAB,
+            // Names the other parts give their tables; each is read and written as TAB, the
+            // format that keeps user variables and the saved lookup.
+            Normal = TAB,
+            SDF = TAB,
+            Variable = TAB,
+            fml_Semi = TAB,
+            Names_Use = TAB
         }
 
         /// <summary>

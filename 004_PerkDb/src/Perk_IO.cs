@@ -478,7 +478,6 @@ namespace PerkDb
                     bool.TryParse(StateVars_Get((int)Perk_Vars.EStateVars.Sort_FieldCase), out Perk._Sort.SortArrays.CaseSensitive);
                     bool.TryParse(StateVars_Get((int)Perk_Vars.EStateVars.Sort_FieldFixed), out Perk._Sort.SortArrays.IsFixedText);
                     bool.TryParse(StateVars_Get((int)Perk_Vars.EStateVars.Sort_KeepKeyIndex), out Perk._Sort.SortArrays.KeepKeyIndex);
-                    bool.TryParse(StateVars_Get((int)Perk_Vars.EStateVars.Sort_Order), out Perk._Sort.SortArrays.CaseSensitive);
                     Perk._Sort.SortArrays.Sorted_By = (Perk_Vars.ESorted_By)Convert.ToInt32(StateVars_Get((int)Perk_Vars.EStateVars.Sort_Sorted_By));
                     Perk._Sort.SortArrays.Sort_Order = (Perk_Vars.ESortOrder)Convert.ToInt32(StateVars_Get((int)Perk_Vars.EStateVars.Sort_Order));
                 }
@@ -506,7 +505,6 @@ namespace PerkDb
                     bool.TryParse(StateVars_Get((int)Perk_Vars.EStateVars.Std_FieldCase), out Perk._Sort.SortArrays_Std.CaseSensitive);
                     bool.TryParse(StateVars_Get((int)Perk_Vars.EStateVars.Std_FieldFixed), out Perk._Sort.SortArrays_Std.IsFixedText);
                     bool.TryParse(StateVars_Get((int)Perk_Vars.EStateVars.Std_KeepKeyIndex), out Perk._Sort.SortArrays_Std.KeepKeyIndex);
-                    bool.TryParse(StateVars_Get((int)Perk_Vars.EStateVars.Std_Order), out Perk._Sort.SortArrays_Std.CaseSensitive);
                     Perk._Sort.SortArrays_Std.Sorted_By = (Perk_Vars.ESorted_By)Convert.ToInt32(StateVars_Get((int)Perk_Vars.EStateVars.Std_Sorted_By));
                     Perk._Sort.SortArrays_Std.Sort_Order = (Perk_Vars.ESortOrder)Convert.ToInt32(StateVars_Get((int)Perk_Vars.EStateVars.Std_Order));
                 }
@@ -785,14 +783,13 @@ namespace PerkDb
 
                     char c = (char)sr.Read();
 
-                    // iReturn counts characters, not rows. It is zero only before the first
-                    // character, which prepares the first empty row. After that a new row starts
-                    // after each end-of-line.
-                    if (iReturn == 0 || c == Util.eEndLine)
+                    // The first character prepares the first empty row. After that a new row
+                    // starts after each end-of-line.
+                    if (dFields.Count == 0 || c == Util.eEndLine)
                     {
                         // A row is stored only at its end-of-line. A final row with no trailing
                         // end-of-line is never added.
-                        if (iReturn > 0)
+                        if (dFields.Count > 0)
                         {
                             Perk.DataHolder.Add(dFields);
 

@@ -758,7 +758,7 @@ namespace PerkDb
                     }
 
                     a_PerkHandlingEvent = true;
-                    int iList = LvwFind(MyListview, IndexColumn, Perk._Index.ToString(), false, true);
+                    int iList = LvwFind(MyListview, IndexColumn, Perk._Index.ToString(), true, true);
                     if (iList > -1)
                     {
                         iRet = MyListview.Items[iList];
@@ -859,11 +859,11 @@ namespace PerkDb
                         bool bFound = false;
                         ListViewItem found = null;
                         int start = 0;
-                        if ((Perk._Index < OriginalIndex.Count) & (MyListview.Items.Count > 0))
+                        if ((Perk._Index < OriginalIndex.Count) & (lvw.Items.Count > 0))
                         {
                             while (!bFound)
                             {
-                                found = MyListview.FindItemWithText(searchString, true, start);
+                                found = lvw.FindItemWithText(searchString, true, start);
                                 if (found == null)
                                 {
                                     break;
@@ -879,20 +879,20 @@ namespace PerkDb
                                 }
 
                                 start = found.Index + 1;
-                                if (start >= MyListview.Items.Count)
+                                if (start >= lvw.Items.Count)
                                     break;
                             }
 
-                            // When no exact match is found and ignoreCase is false, a second pass
+                            // When no exact match is found and ignoreCase is true, a second pass
                             // compares upper-cased text across every row.
-                            if ((bFound == false) & !ignoreCase)
+                            if ((bFound == false) & ignoreCase)
                             {
-                                for (int i = 0; i <= MyListview.Items.Count - 1; i++)
+                                for (int i = 0; i <= lvw.Items.Count - 1; i++)
                                 {
-                                    if (MyListview.Items[i].SubItems[fieldENum].Text.ToUpper() ==
+                                    if (lvw.Items[i].SubItems[fieldENum].Text.ToUpper() ==
                                         searchString.ToUpper())
                                     {
-                                        found = MyListview.Items[i];
+                                        found = lvw.Items[i];
                                         bFound = true;
                                         break;
                                     }
@@ -905,7 +905,7 @@ namespace PerkDb
                             {
                                 if (!returnListView)
                                 {
-                                    iRet = Convert.ToInt32(OriginalIndex[iRet]);
+                                    iRet = Convert.ToInt32(found.SubItems[IndexColumn].Text);
                                 }
                                 else
                                 {
@@ -1079,12 +1079,11 @@ namespace PerkDb
                     // max rec to add
                     int iCount = Perk.DataHolder.Count;
                     int iEnd = iCount;
-                    // The cap keeps one extra record. For example, MaxRecords 100 over 500 records
-                    // processes 101 records. No cap applies when MaxRecords is 0 or not below the
-                    // record count.
+                    // For example, MaxRecords 100 over 500 records processes 100 records. No cap
+                    // applies when MaxRecords is 0 or not below the record count.
                     if ((Perk.ListView.Setup.MaxRecords > 0) & (Perk.ListView.Setup.MaxRecords < Perk.DataHolder.Count))
                     {
-                        iCount = Perk.ListView.Setup.MaxRecords + 1;
+                        iCount = Perk.ListView.Setup.MaxRecords;
                         iEnd = iCount;
                     }
 

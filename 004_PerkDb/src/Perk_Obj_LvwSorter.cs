@@ -15,8 +15,6 @@ namespace PerkDb
         private int m_columnIndex;
         private SortOrder m_sortOrder;
         internal ListView m_Listview;
-        private int ColumnToSort;
-        private SortOrder OrderOfSort;
         private Perk Perk;
         private Perk_Vars.EDataType m_FieldType;
 
@@ -249,11 +247,11 @@ namespace PerkDb
         {
             set
             {
-                ColumnToSort = value;
+                m_columnIndex = value;
             }
             get
             {
-                return ColumnToSort;
+                return m_columnIndex;
             }
         }
         /// <summary>
@@ -263,11 +261,11 @@ namespace PerkDb
         {
             set
             {
-                OrderOfSort = value;
+                m_sortOrder = value;
             }
             get
             {
-                return OrderOfSort;
+                return m_sortOrder;
             }
         }
         #endregion

@@ -1100,11 +1100,12 @@ namespace PerkDb
             // \s
             // \s Test for field name already added - throw an exception
             // \s
-            for (int i = 0; i <= FieldMapCollection.MapField.Count - 1; i++)
+            foreach (PerkSetupMap map in FieldContainer)
+            foreach (object name in map.MapField)
             {
-                // The upper-cased new name is compared with each stored name as it was added;
-                // names are stored with their original case.
-                if (fieldName.ToUpper() == FieldMapCollection.MapField[i].ToString())
+                // Each field has its own container entry, so every entry is searched; names are
+                // stored with their original case and compared ignoring it.
+                if (fieldName.ToUpper() == name.ToString().ToUpper())
                 {
                     throw new System.InvalidOperationException("Whoa, Setup.AddField change field to a different name, field is already defined");
                 }

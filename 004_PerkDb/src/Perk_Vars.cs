@@ -68,32 +68,32 @@ namespace PerkDb
         public enum EStateVars
         {
             // general
-            dbFormat,
-            IsCompressed,
-            IsMerged,
-            PathName,
-            FileName,
+            Reserved_DbType,
+            Reserved_DbUseCompression,
+            Reserved_DbIsMerge,
+            Reserved_Sort_DbPathName,
+            Reserved_Sort_DbFileName,
             // non standard sort
-            SortField,
-            SortFieldName,
-            SortLength,
-            SortType,
-            SortCaseSensitive,
-            SortIsFixedText,
-            SortSortedBy,
-            SortOrder,
+            Sort_FieldNum,
+            Sort_FieldName,
+            Sort_FieldLen,
+            Sort_FieldType,
+            Sort_FieldCase,
+            Sort_FieldFixed,
+            Sort_Sorted_By,
+            Sort_Order,
             // standard sort
-            StdSortField,
-            StdSortFieldName,
-            StdSortLength,
-            StdSortType,
-            StdSortCaseSensitive,
-            StdSortIsFixedText,
-            StdSortSortedBy,
-            StdSortOrder,
+            Std_FieldNum,
+            Std_FieldName,
+            Std_FieldLen,
+            Std_FieldType,
+            Std_FieldCase,
+            Std_FieldFixed,
+            Std_Sorted_By,
+            Std_Order,
             // Specials
-            KeepKeyIndex,
-            StdKeepKeyIndex,
+            Sort_KeepKeyIndex,
+            Std_KeepKeyIndex,
 
         }
         #endregion
@@ -136,6 +136,14 @@ namespace PerkDb
         /// Static, so one filler value is shared by every Perk_Vars instance.
         /// </summary>
         internal static string Sort_Filler = " ";
+
+        /// <summary>
+        /// Quote markers that Setp_AddField takes out of field names: a single quote, a doubled
+        /// single quote, and the double quote that replaces a lone single quote.
+        /// </summary>
+        internal static string Q() { return "'"; }
+        internal static string D_Q() { return "''"; }
+        internal static string DQ_Str = "\"";
         #endregion
     }
 }

@@ -1,0 +1,46 @@
+// Stand-in for the hidden-string store ba.bb (PerkDb), which is not part of the sources.
+// The real texts stay hidden: each method returns its own name as a placeholder.
+namespace ba
+{
+    internal static class bb
+    {
+        internal static string A() { return "A"; }
+        internal static string G() { return "G"; }
+        internal static string H() { return "H"; }
+        internal static string I() { return "I"; }
+        internal static string J() { return "J"; }
+        internal static string K() { return "K"; }
+        internal static string L() { return "L"; }
+        internal static string M() { return "M"; }
+        internal static string N() { return "N"; }
+        internal static string O() { return "O"; }
+        internal static string P() { return "P"; }
+        internal static string Q() { return "Q"; }
+        internal static string R() { return "R"; }
+        internal static string S() { return "S"; }
+        internal static string T() { return "T"; }
+        internal static string U() { return "U"; }
+        internal static string V() { return "V"; }
+        internal static string W() { return "W"; }
+        internal static string X() { return "X"; }
+        internal static string f() { return "f"; }
+        internal static string g() { return "g"; }
+        internal static string h() { return "h"; }
+        internal static string i() { return "i"; }
+        internal static string j() { return "j"; }
+        internal static string k() { return "k"; }
+        internal static string l() { return "l"; }
+        internal static string m() { return "m"; }
+        internal static string n() { return "n"; }
+        internal static string o() { return "o"; }
+        internal static string p() { return "p"; }
+        internal static string q() { return "q"; }
+        internal static string r() { return "r"; }
+        internal static string s() { return "s"; }
+        internal static string t() { return "t"; }
+        internal static string u() { return "u"; }
+        internal static string v() { return "v"; }
+        internal static string w() { return "w"; }
+        internal static string x() { return "x"; }
+    }
+}
