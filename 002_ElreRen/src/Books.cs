@@ -1,5 +1,4 @@
 using App.Resources;
-using Perk;
 using System;
 using System.Text;
 

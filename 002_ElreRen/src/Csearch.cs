@@ -357,11 +357,11 @@ namespace ElreRen
                     tbResults.SetString((int)TabResults.EField.Verse, sb.ToString());
                     tbResults.SetString((int)TabResults.EField.Match_Count, m.ToString());
                     tbResults.SetString((int)TabResults.EField.Words_Skipped, skipped.ToString());
-                    tbResults.SetString((int)TabResults.EField.VerseIndex, App.tbVersion.GetString((int)TabVersion.EField.VerseIndex));
+                    tbResults.SetString((int)TabResults.EField.VerseIndex, App.tbVersion.GetString((int)TabVersion.EField.Chapter_Index));
 
                     // The first two characters of VerseIndex are the book number. Books from
                     // NewTestament_Start onward are flagged as New Testament.
-                    if (Convert.ToInt32(App.tbVersion.GetString((int)TabVersion.EField.VerseIndex).Substring(0, 2)) >= App.NewTestament_Start)
+                    if (Convert.ToInt32(App.tbVersion.GetString((int)TabVersion.EField.Chapter_Index).Substring(0, 2)) >= App.NewTestament_Start)
                     {
                         tbResults.SetString((int)TabResults.EField.Is_NewTestament, StringTable.GetText358());
                     }
@@ -563,7 +563,7 @@ namespace ElreRen
                 // ThayerExpand before matching. Each field that matches adds its own row, so one
                 // Strong's number can produce several rows.
                 SearchDictionary((int)TabStrongs.EField.Strongs_Def, (int)TabDefinitions.EField.Strongs_Def, TabDef, SearchString, partialsearch, false);
-                SearchDictionary((int)TabStrongs.EField.Bereans_Def, (int)TabDefinitions.EField.Berean_Def, TabDef, SearchString, partialsearch, false);
+                SearchDictionary((int)TabStrongs.EField.Berean_Def, (int)TabDefinitions.EField.Berean_Def, TabDef, SearchString, partialsearch, false);
                 SearchDictionary((int)TabStrongs.EField.Thayer_Def, (int)TabDefinitions.EField.Thayer_Def, TabDef, SearchString, partialsearch, true);
                 SearchDictionary((int)TabStrongs.EField.Briggs_Def, (int)TabDefinitions.EField.Briggs_Def, TabDef, SearchString, partialsearch, true);
                 SearchDictionary((int)TabStrongs.EField.TranslatedAs, (int)TabDefinitions.EField.TranslatedAs, TabDef, SearchString, partialsearch, false);
@@ -576,7 +576,7 @@ namespace ElreRen
                 }
 
                 SearchDictionary((int)TabStrongs.EField.Strongs_Def, (int)TabDefinitions.EField.Strongs_Def, TabDef, SearchString, partialsearch, false);
-                SearchDictionary((int)TabStrongs.EField.Bereans_Def, (int)TabDefinitions.EField.Berean_Def, TabDef, SearchString, partialsearch, false);
+                SearchDictionary((int)TabStrongs.EField.Berean_Def, (int)TabDefinitions.EField.Berean_Def, TabDef, SearchString, partialsearch, false);
                 SearchDictionary((int)TabStrongs.EField.Thayer_Def, (int)TabDefinitions.EField.Thayer_Def, TabDef, SearchString, partialsearch, true);
                 SearchDictionary((int)TabStrongs.EField.Briggs_Def, (int)TabDefinitions.EField.Briggs_Def, TabDef, SearchString, partialsearch, true);
                 SearchDictionary((int)TabStrongs.EField.TranslatedAs, (int)TabDefinitions.EField.TranslatedAs, TabDef, SearchString, partialsearch, false);
@@ -782,10 +782,10 @@ namespace ElreRen
                         match = false;
                         TabDef.Pk.Data_Add();
                         TabDef.SetString(outEField, string.Join(StringTable.GetText3(), instra));
-                        TabDef.SetString((int)TabDefinitions.EField.Strong_Number, App.tbStrongs.GetString((int)TabStrongs.EField.Strong_Num));
+                        TabDef.SetString((int)TabDefinitions.EField.Strong_Number, App.tbStrongs.GetString((int)TabStrongs.EField.Strong_Number));
                         TabDef.SetString((int)TabDefinitions.EField.Native_English, App.tbStrongs.GetString((int)TabStrongs.EField.Native_English));
                         TabDef.SetString((int)TabDefinitions.EField.Native_Word, App.tbStrongs.GetString((int)TabStrongs.EField.Native_Word));
-                        TabDef.SetString((int)TabDefinitions.EField.Occurances, App.tbStrongs.GetString((int)TabStrongs.EField.Occurances));
+                        TabDef.SetString((int)TabDefinitions.EField.Occurances, App.tbStrongs.GetString((int)TabStrongs.EField.Occurs));
                         // Position of the GetText390 text in the joined, marked-up string, or -1
                         // when it is absent.
                         int position = string.Join(StringTable.GetText3(), instra).IndexOf(StringTable.GetText390());

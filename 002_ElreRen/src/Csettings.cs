@@ -463,6 +463,10 @@ namespace ElreRen
             Index,
             DateTime,
         }
+        public enum EVars
+        {
+            none,
+        }
         public TabVerseHist()
         {
             Perk.Initialize(this, typeof(EVars), typeof(EField), DbFormat.SDF);

@@ -11,6 +11,10 @@ namespace ElreRen
     /// </summary>
     public enum EField { Strong_Number, Native_English, Berean_Def, Strongs_Def, Pronounce, Thayer_Def, Native_Word, Roots, Orig_Strong, Occurs, NumVerses, TranslatedAs, Briggs_Def }
 
+    // Span markup that Words puts around a word and its number: SPANSTYLE opens, ENDSPAN closes.
+    public string SPANSTYLE = "<span style=\"color:gray\">";
+    public string ENDSPAN = "</span>";
+
     public TabStrongs ()
     {
       Initialize (this, typeof (EVars), typeof (EField), DbFormat.Normal);

@@ -545,14 +545,14 @@ namespace ElreRen
                 {
 
                     // The left link is shown unless this is the first record and the right link
-                    // unless Index equals Count; both links point at the same StrongsNumber.
+                    // unless it is the last; both links point at the same StrongsNumber.
                     if (Host.tbStrongs.Index > 0)
                     {
                         linkleft = nav.NCSTRONGS + StrongsNumber;
                         sb.Append(html.AddLeftLink(linkleft));
                     }
 
-                    if (Host.tbStrongs.Index != Host.tbStrongs.Count)
+                    if (Host.tbStrongs.Index != Host.tbStrongs.Count - 1)
                     {
 
                         linkright = nav.NCSTRONGS + StrongsNumber;
@@ -1203,7 +1203,7 @@ namespace ElreRen
                 // "<0> x<1><0> y" the outer item is "1:" and the inner one is "a:".
                 if (nestlevel % 2 == 0) { isnum = true; }
 
-                // The loop stops five characters short of the end so that the four- and
+                // The loop stops five characters short of the end so that the three-, four- and
                 // five-character Substring checks below never run past the string; a marker in the
                 // last five characters is never seen.
                 for (int i = pointer; i < instr.Length - 5; i++)
@@ -1281,9 +1281,9 @@ namespace ElreRen
                     // A nested "<1>" opens a deeper level, so the recursive call alternates
                     // between numbers and letters (even levels numbered, odd levels lettered) and
                     // returns where the inner level ended.
-                    if (instr.Substring(i, 4) == "<1>")
+                    if (instr.Substring(i, 3) == "<1>")
                     {
-                        pointer = i + 4;
+                        pointer = i + 3;
                         nestlevel += 1;
 
                         pointer = ThayerExpandNested(sb, instr, ref pointer, ref nestlevel, uselinebreaks);

@@ -48,7 +48,7 @@ namespace EvvoVo
                 // Example: width 193 and button 20 give x = 166.
                 cmd_Cancel.Location = new Point(this.Width - cmd_Cancel.Width - 7, 3);
 
-                var c_Html = new ElreRen.C_Html();
+                var c_Html = new ElreRen.HtmlBuilder();
                 string html;
                 // The markup from Header_HTML comes first. The link and image below are appended
                 // to it, and the body is closed here.

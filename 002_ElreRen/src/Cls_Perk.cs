@@ -1,0 +1,7 @@
+namespace ElreRen
+{
+  // BibleStore creates one; none of its members is used.
+  class Cls_Perk
+  {
+  }
+}
