@@ -1,6 +1,6 @@
 // Stand-in for the hidden-string store Strings.StringTable (PerkDb), which is not part of the sources.
 // The real texts stay hidden: each method returns its own name as a placeholder.
-namespace Strings
+namespace PerkDb.Strings
 {
     internal static class StringTable
     {

@@ -35,10 +35,38 @@ namespace EvvoVo
 
 
 
+        /// <summary>
+        /// Makes the library ready while the wait notice shows, then shows the verse saved at the
+        /// last close, or the first verse.
+        /// </summary>
         private void LoadBible()
         {
+            frmWait wait = new frmWait();
+            wait.Show();
+            wait.Refresh();
+            try
+            {
+                frm.c_ihv.LoadVersionStartup();
+                frm.c_ihv.LoadVersionStartup();
+                frm.c_ihv.LoadHeadings();
+                frm.c_ihv.LoadTopicTables();
+                frm.c_ihv.Bg_Files_Loaded = true;
 
-
+                string verse = frm.c_ihv.c_settings.Verse_Active;
+                // The key of the first verse: book, chapter and verse index 0, in the 2, 3 and 3
+                // digits that the library reads back.
+                if (verse.Length < 8)
+                    verse = "00000000";
+                frm.c_ihv.CurrVerse = verse;
+                frm.c_ihv.SetTables(verse);
+                // Without Bible data there is no chapter to show.
+                if (frm.c_ihv.tbVersion.Count > 0)
+                    frm.ctlVerse.LoadChapterNavigate(verse);
+            }
+            finally
+            {
+                wait.Close();
+            }
         }
 
 

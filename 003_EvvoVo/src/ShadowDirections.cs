@@ -1,9 +1,6 @@
 using CefSharp.WinForms;
 using CefSharp;
 using Microsoft.VisualBasic.FileIO;
-using Perk.Manager;
-using Perk.System;
-using Perk.Visual.UI;
 using SortOrder = System.Windows.Forms.SortOrder;
 using System.Drawing.Text;
 

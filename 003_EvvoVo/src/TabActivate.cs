@@ -2,7 +2,7 @@ using PerkDb;
 
 namespace EvvoVo
 {
-    public class TabActivate : Perk
+    public class TabActivate : PerkDb.Perk
     {
         public enum EVars
         {
@@ -24,7 +24,7 @@ namespace EvvoVo
         public TabActivate() : base()
         {
             // Registers the EVars names as this table's settings, stored in the fml_Semi format.
-            Perk.Initialize(this, typeof(EVars), typeof(EField), Perk.DbFormat.fml_Semi);
+            PerkDb.Perk.Initialize(this, typeof(EVars), typeof(EField), PerkDb.Perk.DbFormat.fml_Semi);
 
         }
 

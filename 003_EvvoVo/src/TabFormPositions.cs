@@ -21,6 +21,9 @@ namespace EvvoVo {
 			ColWidth
 		};
 
+		/// <summary>The table keeps no user variables.</summary>
+		internal enum EVars { none }
+
 		public TabFormPositions() {
 			Initialize(this, typeof(EVars), typeof(EField), DbFormat.Names_Use);
         }

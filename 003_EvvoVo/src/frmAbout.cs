@@ -1,6 +1,3 @@
-using Perk;
-using Perk.Classes;
-using Perk.Controls;
 using System;
 using System.Reflection;
 using System.Security.Cryptography;
