@@ -476,7 +476,7 @@ namespace EvvoVo {
 					frm.ctlExamine.Tb_NextWord.Image = Properties.Resources.arrow_down_single42;
 					frm.ctlExamine.Tb_PriorWord.Image = Properties.Resources.arrow_up_single42;
 					frm.ctlExamine.Tb_PriorVerse.Image = Properties.Resources.arrow_left_single42;
-					frm.ctlExamine.Tb_PriorChapter.Image = Properties.Resources.arrow_right_double42;
+					frm.ctlExamine.Tb_PriorChapter.Image = Properties.Resources.arrow_left_double42;
 					frm.ctlExamine.Tb_Topics.Image = Properties.Resources.topics42;
 					frm.ctlExamine.Tb_Examine.Image = Properties.Resources.examine42;
                 } else {
@@ -504,20 +504,13 @@ namespace EvvoVo {
 			try {
 				// Record 0 is always the main form, written first by PositionsSave.
 				TabFormPositions.Index = 0;
-				// Left, Top, Width and Height each have a floor of 640. Example: a stored Left of
-				// 100 restores as 640. A non-numeric field throws and skips the remaining steps.
+				// Left and Top are restored as stored; Width and Height each have a floor of 640.
+				// Example: a stored Width of 100 restores as 640. A non-numeric field throws and
+				// skips the remaining steps.
 				int ws = Convert.ToInt32(TabFormPositions.GetString((int)TabFormPositions.EField.Left));
-                if (ws > 640) {
-                    frm.Left = ws;
-                } else {
-                    frm.Left = 640;
-                }
+                frm.Left = ws;
 				ws = Convert.ToInt32(TabFormPositions.GetString((int)TabFormPositions.EField.Top));
-                if (ws > 640) {
-                    frm.Top = ws;
-                } else {
-                    frm.Top = 640;
-                }
+                frm.Top = ws;
 				ws = Convert.ToInt32(TabFormPositions.GetString((int)TabFormPositions.EField.Width));
                 if (ws > 640) {
                     frm.Width = ws;

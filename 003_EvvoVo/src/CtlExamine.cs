@@ -372,6 +372,7 @@ namespace EvvoVo
         {
             Tb_Examine.Checked = true;
             Tb_Topics.Checked = false;
+            Tb_NextWord.Enabled = true;
             if (frm.c_Controls.IsScale)
                 Tb_PriorWord.Image = Properties.Resources.arrow_up_single42;
             else

@@ -50,6 +50,7 @@ namespace EvvoVo
             this.Width = DisplayControl.Width - 9;
             lvwBM.Width = this.Width - 30;
             lvwBM.Height = this.Height - 30 - lvwBM.Location.Y;
+            lvwBM.Lvw.DoubleClick -= LvwBM_DoubleClick;
             lvwBM.Lvw.DoubleClick += LvwBM_DoubleClick;
             lvwBM.Lvw.Font = new Font(ha.hk.i(), 10, FontStyle.Regular);
             Cmd_Close.Location = new Point(this.Width - 40, 8);

@@ -16,6 +16,11 @@ namespace EvvoVo
         private void InitializeComponent()
         {
             this.mnu_Main = new System.Windows.Forms.MenuStrip();
+            this.mnu_Help = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnu_About = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnu_Welcome = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnu_Acknowledge = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnu_ChkUpgrade = new System.Windows.Forms.ToolStripMenuItem();
             this.ts_find = new System.Windows.Forms.ToolStrip();
             this.tslbl_biblesearch = new System.Windows.Forms.ToolStripLabel();
             this.TxtFind_Bible = new System.Windows.Forms.ToolStripTextBox();
@@ -48,6 +53,23 @@ namespace EvvoVo
             // mnu_Main
             //
             this.mnu_Main.Name = "mnu_Main";
+            this.mnu_Main.Items.Add(this.mnu_Help);
+            this.mnu_Help.Name = "mnu_Help";
+            this.mnu_Help.Text = "Help";
+            this.mnu_Help.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnu_Welcome, this.mnu_Acknowledge, this.mnu_ChkUpgrade, this.mnu_About});
+            this.mnu_About.Name = "mnu_About";
+            this.mnu_About.Text = "About";
+            this.mnu_About.Click += new System.EventHandler(this.Mnu_About_Click);
+            this.mnu_Welcome.Name = "mnu_Welcome";
+            this.mnu_Welcome.Text = "Welcome";
+            this.mnu_Welcome.Click += new System.EventHandler(this.Mnu_Welcome_Click);
+            this.mnu_Acknowledge.Name = "mnu_Acknowledge";
+            this.mnu_Acknowledge.Text = "Acknowledgements";
+            this.mnu_Acknowledge.Click += new System.EventHandler(this.Mnu_Acknowledge_Click);
+            this.mnu_ChkUpgrade.Name = "mnu_ChkUpgrade";
+            this.mnu_ChkUpgrade.Text = "Check for upgrade";
+            this.mnu_ChkUpgrade.Click += new System.EventHandler(this.Mnu_ChkUpgrade_Click);
             //
             // ts_find: the Bible text search
             //
@@ -185,6 +207,11 @@ namespace EvvoVo
         }
 
         internal System.Windows.Forms.MenuStrip mnu_Main;
+        private System.Windows.Forms.ToolStripMenuItem mnu_Help;
+        internal System.Windows.Forms.ToolStripMenuItem mnu_About;
+        internal System.Windows.Forms.ToolStripMenuItem mnu_Welcome;
+        internal System.Windows.Forms.ToolStripMenuItem mnu_Acknowledge;
+        internal System.Windows.Forms.ToolStripMenuItem mnu_ChkUpgrade;
         private System.Windows.Forms.ToolStrip ts_find;
         internal System.Windows.Forms.ToolStripLabel tslbl_biblesearch;
         public System.Windows.Forms.ToolStripTextBox TxtFind_Bible;

@@ -145,6 +145,29 @@ namespace EvvoVo
             ctlVerse.LoadChapterNavigate(Verse_Active);
         }
 
+        private void Mnu_About_Click(object sender, EventArgs e)
+        {
+            new frmAbout(this).Show(this);
+        }
+
+        private void Mnu_Welcome_Click(object sender, EventArgs e)
+        {
+            new FrmWelcome(this).Show(this);
+        }
+
+        private void Mnu_Acknowledge_Click(object sender, EventArgs e)
+        {
+            var ack = new FrmAcknowedge();
+            ack.SetFormPointer(this);
+            ack.Show(this);
+        }
+
+        private void Mnu_ChkUpgrade_Click(object sender, EventArgs e)
+        {
+            var upgrade = new Ctl_ChkUpgrade(this, C_GlobalVars.app_version) { Parent = this };
+            upgrade.BringToFront();
+        }
+
         private void Cmd_Navigate_Click(object sender, EventArgs e)
         {
             c_Controls.CtlNavigate.Display();

@@ -16,11 +16,13 @@ namespace EvvoVo
         }
 
         /// <summary>
-        /// Must be called before the form is shown; the Shown handler dereferences frm.
+        /// Must be called before the form is shown: the Shown handler dereferences frm and loads the
+        /// page in the browser that this loads.
         /// </summary>
         public void SetFormPointer(FrmMain fm)
         {
             frm = fm;
+            ctlBrowser.LoadBrowser(fm, false);
         }
 
         private void FrmAcknowedge_Shown(object sender, EventArgs e)

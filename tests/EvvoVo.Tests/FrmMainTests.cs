@@ -10,7 +10,7 @@ namespace EvvoVo.Tests
     // Runs under Xvfb: the main window is created and shown as Program does it.
     public class FrmMainTests
     {
-        internal static FrmMain Open()
+        public static FrmMain Open()
         {
             var frm = new FrmMain();
             frm.Show();
