@@ -8,7 +8,7 @@ namespace EvvoVo
     /// Floating form that loads the external reference page for the active Strong's number or the
     /// active verse. It hides rather than closes, and its tray entry brings it back.
     /// </summary>
-    public class FrmBibleHub : Form
+    public class FrmBibleHub : FrmTrayForm
     {
         public enum BibleHubType { Strongs_Definition, Parallel }
 
@@ -18,13 +18,10 @@ namespace EvvoVo
         /// </summary>
         private const string ReferenceBaseUrl = "https://reference.example/";
 
-        private readonly FrmMain frm;
-        private bool layoutRestored;
 
-        public FrmBibleHub(FrmMain fm)
+        public FrmBibleHub(FrmMain fm) : base(fm)
         {
             InitializeComponent();
-            frm = fm;
             // No LoadBrowser here: its RequestHandler cancels every address that carries no app
             // marker, so the external page would never load.
         }
@@ -38,56 +35,26 @@ namespace EvvoVo
                 ctlBrowser.browser.Load(ReferenceBaseUrl + frm.c_ihv.Active_Strongs);
         }
 
-        /// <summary>
-        /// Runs once, before the first show: the saved rectangle (when it parses) and pin state.
-        /// </summary>
-        private void RestoreLayout()
+        protected override string SavedRect
         {
-            if (layoutRestored) return;
-            layoutRestored = true;
-            try
-            {
-                Bounds = (Rectangle)new RectangleConverter().ConvertFromInvariantString(frm.c_ihv.c_settings.BibleHubRect);
-                StartPosition = FormStartPosition.Manual;
-            }
-            catch
-            {
-                // An empty or unreadable value keeps the default position.
-            }
-            chkPin.Checked = frm.c_ihv.c_settings.BibleHubPinned == bool.TrueString;
+            get { return frm.c_ihv.c_settings.BibleHubRect; }
+            set { frm.c_ihv.c_settings.BibleHubRect = value; }
         }
 
-        private void FrmBibleHub_VisibleChanged(object sender, EventArgs e)
+        protected override string SavedPinned
         {
-            // The tray entry is built when the form is shown and no entry is in the tray, so a
-            // toggle from the tray does not rebuild the entry that was clicked.
-            if (Visible && (frm.c_Controls.TrayBibleHub == null || frm.c_Controls.TrayBibleHub.Parent == null))
-            {
-                // SetupTrayBibleHub builds its entry only while this flag is clear; clearing it
-                // lets the entry come back after the user removed it from the tray.
-                frm.c_Controls.SetupWasRun = false;
-                frm.c_Controls.SetupTrayBibleHub(Text);
-            }
+            get { return frm.c_ihv.c_settings.BibleHubPinned; }
+            set { frm.c_ihv.c_settings.BibleHubPinned = value; }
         }
 
-        private void FrmBibleHub_Moved(object sender, EventArgs e)
-        {
-            // Only while shown, so the designer layout and the restore never overwrite the setting.
-            if (Visible)
-                frm.c_ihv.c_settings.BibleHubRect = new RectangleConverter().ConvertToInvariantString(Bounds);
-        }
+        protected override Control TrayEntry { get { return frm.c_Controls.TrayBibleHub; } }
 
-        private void FrmBibleHub_FormClosing(object sender, FormClosingEventArgs e)
+        protected override void SetupTray()
         {
-            if (e.CloseReason != CloseReason.UserClosing) return;
-            e.Cancel = true;
-            frm.c_Controls.CloseTrayForm(this);
-        }
-
-        private void ChkPin_CheckedChanged(object sender, EventArgs e)
-        {
-            TopMost = chkPin.Checked;
-            frm.c_ihv.c_settings.BibleHubPinned = chkPin.Checked.ToString();
+            // SetupTrayBibleHub builds its entry only while this flag is clear; clearing it
+            // lets the entry come back after the user removed it from the tray.
+            frm.c_Controls.SetupWasRun = false;
+            frm.c_Controls.SetupTrayBibleHub(Text);
         }
 
         private void InitializeComponent()
@@ -126,14 +93,13 @@ namespace EvvoVo
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Bible Hub";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmBibleHub_FormClosing);
-            this.VisibleChanged += new System.EventHandler(this.FrmBibleHub_VisibleChanged);
-            this.Move += new System.EventHandler(this.FrmBibleHub_Moved);
-            this.Resize += new System.EventHandler(this.FrmBibleHub_Moved);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TrayForm_FormClosing);
+            this.VisibleChanged += new System.EventHandler(this.TrayForm_VisibleChanged);
+            this.Move += new System.EventHandler(this.TrayForm_Moved);
+            this.Resize += new System.EventHandler(this.TrayForm_Moved);
             this.ResumeLayout(false);
         }
 
         internal Ctl_browser_chrome ctlBrowser;
-        internal System.Windows.Forms.CheckBox chkPin;
     }
 }

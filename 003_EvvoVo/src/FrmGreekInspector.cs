@@ -8,15 +8,12 @@ namespace EvvoVo
     /// Floating form that shows the Strong's entry of the active word, or the result of a dictionary
     /// search. It hides rather than closes, and its tray entry brings it back.
     /// </summary>
-    public class FrmGreekInspector : Form
+    public class FrmGreekInspector : FrmTrayForm
     {
-        private readonly FrmMain frm;
-        private bool layoutRestored;
 
-        public FrmGreekInspector(FrmMain fm)
+        public FrmGreekInspector(FrmMain fm) : base(fm)
         {
             InitializeComponent();
-            frm = fm;
             ctlBrowser.LoadBrowser(frm, false);
         }
 
@@ -44,51 +41,23 @@ namespace EvvoVo
             ctlBrowser.LoadHtml(find.Length == 0 ? string.Empty : frm.c_ihv.FindDefinition(find));
         }
 
-        /// <summary>
-        /// Runs once, before the first show: the saved rectangle (when it parses) and pin state.
-        /// </summary>
-        private void RestoreLayout()
+        protected override string SavedRect
         {
-            if (layoutRestored) return;
-            layoutRestored = true;
-            try
-            {
-                Bounds = (Rectangle)new RectangleConverter().ConvertFromInvariantString(frm.c_ihv.c_settings.GreekInspectorRect);
-                StartPosition = FormStartPosition.Manual;
-            }
-            catch
-            {
-                // An empty or unreadable value keeps the default position.
-            }
-            chkPin.Checked = frm.c_ihv.c_settings.GreekInspectorPinned == bool.TrueString;
+            get { return frm.c_ihv.c_settings.GreekInspectorRect; }
+            set { frm.c_ihv.c_settings.GreekInspectorRect = value; }
         }
 
-        private void FrmGreekInspector_VisibleChanged(object sender, EventArgs e)
+        protected override string SavedPinned
         {
-            // The tray entry is built when the form is shown and no entry is in the tray, so a
-            // toggle from the tray does not rebuild the entry that was clicked.
-            if (Visible && (frm.c_Controls.TrayGreekInspector == null || frm.c_Controls.TrayGreekInspector.Parent == null))
-                frm.c_Controls.SetupTrayGreekInspector(Text);
+            get { return frm.c_ihv.c_settings.GreekInspectorPinned; }
+            set { frm.c_ihv.c_settings.GreekInspectorPinned = value; }
         }
 
-        private void FrmGreekInspector_Moved(object sender, EventArgs e)
-        {
-            // Only while shown, so the designer layout and the restore never overwrite the setting.
-            if (Visible)
-                frm.c_ihv.c_settings.GreekInspectorRect = new RectangleConverter().ConvertToInvariantString(Bounds);
-        }
+        protected override Control TrayEntry { get { return frm.c_Controls.TrayGreekInspector; } }
 
-        private void FrmGreekInspector_FormClosing(object sender, FormClosingEventArgs e)
+        protected override void SetupTray()
         {
-            if (e.CloseReason != CloseReason.UserClosing) return;
-            e.Cancel = true;
-            frm.c_Controls.CloseTrayForm(this);
-        }
-
-        private void ChkPin_CheckedChanged(object sender, EventArgs e)
-        {
-            TopMost = chkPin.Checked;
-            frm.c_ihv.c_settings.GreekInspectorPinned = chkPin.Checked.ToString();
+            frm.c_Controls.SetupTrayGreekInspector(Text);
         }
 
         private void InitializeComponent()
@@ -127,14 +96,13 @@ namespace EvvoVo
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Greek Inspector";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmGreekInspector_FormClosing);
-            this.VisibleChanged += new System.EventHandler(this.FrmGreekInspector_VisibleChanged);
-            this.Move += new System.EventHandler(this.FrmGreekInspector_Moved);
-            this.Resize += new System.EventHandler(this.FrmGreekInspector_Moved);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TrayForm_FormClosing);
+            this.VisibleChanged += new System.EventHandler(this.TrayForm_VisibleChanged);
+            this.Move += new System.EventHandler(this.TrayForm_Moved);
+            this.Resize += new System.EventHandler(this.TrayForm_Moved);
             this.ResumeLayout(false);
         }
 
         internal Ctl_browser_chrome ctlBrowser;
-        internal System.Windows.Forms.CheckBox chkPin;
     }
 }

@@ -10,16 +10,13 @@ namespace EvvoVo
     /// Floating form that searches the topic names of one topic book and sends a chosen topic to
     /// the definition panel. It hides rather than closes, and its tray entry brings it back.
     /// </summary>
-    public class FrmSearchTopics : Form
+    public class FrmSearchTopics : FrmTrayForm
     {
-        private readonly FrmMain frm;
         private readonly TabTopicLvw tbTopics = new TabTopicLvw();
-        private bool layoutRestored;
 
-        public FrmSearchTopics(FrmMain fm)
+        public FrmSearchTopics(FrmMain fm) : base(fm)
         {
             InitializeComponent();
-            frm = fm;
             tbTopics.ListView.MyListview = lvwTopics;
         }
 
@@ -69,51 +66,23 @@ namespace EvvoVo
             frm.ctlDefinition.LoadTopic(tbTopics.GetString((int)TabTopicLvw.EField.Index));
         }
 
-        /// <summary>
-        /// Runs once, before the first show: the saved rectangle (when it parses) and pin state.
-        /// </summary>
-        private void RestoreLayout()
+        protected override string SavedRect
         {
-            if (layoutRestored) return;
-            layoutRestored = true;
-            try
-            {
-                Bounds = (Rectangle)new RectangleConverter().ConvertFromInvariantString(frm.c_ihv.c_settings.SearchTopicsRect);
-                StartPosition = FormStartPosition.Manual;
-            }
-            catch
-            {
-                // An empty or unreadable value keeps the default position.
-            }
-            chkPin.Checked = frm.c_ihv.c_settings.SearchTopicsPinned == bool.TrueString;
+            get { return frm.c_ihv.c_settings.SearchTopicsRect; }
+            set { frm.c_ihv.c_settings.SearchTopicsRect = value; }
         }
 
-        private void FrmSearchTopics_VisibleChanged(object sender, EventArgs e)
+        protected override string SavedPinned
         {
-            // The tray entry is built when the form is shown and no entry is in the tray, so a
-            // toggle from the tray does not rebuild the entry that was clicked.
-            if (Visible && (frm.c_Controls.TraySearchTopics == null || frm.c_Controls.TraySearchTopics.Parent == null))
-                frm.c_Controls.SetupSearchTopics(Text);
+            get { return frm.c_ihv.c_settings.SearchTopicsPinned; }
+            set { frm.c_ihv.c_settings.SearchTopicsPinned = value; }
         }
 
-        private void FrmSearchTopics_Moved(object sender, EventArgs e)
-        {
-            // Only while shown, so the designer layout and the restore never overwrite the setting.
-            if (Visible)
-                frm.c_ihv.c_settings.SearchTopicsRect = new RectangleConverter().ConvertToInvariantString(Bounds);
-        }
+        protected override Control TrayEntry { get { return frm.c_Controls.TraySearchTopics; } }
 
-        private void FrmSearchTopics_FormClosing(object sender, FormClosingEventArgs e)
+        protected override void SetupTray()
         {
-            if (e.CloseReason != CloseReason.UserClosing) return;
-            e.Cancel = true;
-            frm.c_Controls.CloseTrayForm(this);
-        }
-
-        private void ChkPin_CheckedChanged(object sender, EventArgs e)
-        {
-            TopMost = chkPin.Checked;
-            frm.c_ihv.c_settings.SearchTopicsPinned = chkPin.Checked.ToString();
+            frm.c_Controls.SetupSearchTopics(Text);
         }
 
         private void InitializeComponent()
@@ -208,10 +177,10 @@ namespace EvvoVo
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Search Topics";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmSearchTopics_FormClosing);
-            this.VisibleChanged += new System.EventHandler(this.FrmSearchTopics_VisibleChanged);
-            this.Move += new System.EventHandler(this.FrmSearchTopics_Moved);
-            this.Resize += new System.EventHandler(this.FrmSearchTopics_Moved);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TrayForm_FormClosing);
+            this.VisibleChanged += new System.EventHandler(this.TrayForm_VisibleChanged);
+            this.Move += new System.EventHandler(this.TrayForm_Moved);
+            this.Resize += new System.EventHandler(this.TrayForm_Moved);
             this.pnlTop.ResumeLayout(false);
             this.pnlTop.PerformLayout();
             this.ResumeLayout(false);
@@ -222,7 +191,6 @@ namespace EvvoVo
         internal System.Windows.Forms.ComboBox cboBooks;
         internal System.Windows.Forms.CheckBox chkContains;
         internal System.Windows.Forms.Button cmdSearch;
-        internal System.Windows.Forms.CheckBox chkPin;
         internal System.Windows.Forms.ListView lvwTopics;
     }
 }
