@@ -1,13 +1,14 @@
 // Stand-in for the hidden-string store Strings.StringTable (PerkDb), which is not part of the sources.
-// The real texts stay hidden: each method returns its own name as a placeholder.
+// The real texts stay hidden: each method returns its own name as a placeholder, except where
+// its callers need a value of another shape (NOTES.md decision 1): those say which callers.
 namespace PerkDb.Strings
 {
     internal static class StringTable
     {
-        internal static string GetString0() { return "GetString0"; }
+        internal static string GetString0() { return ""; } // the "nothing" value that sort keys and quote handling start from (Perk_Sort, Util)
         internal static string GetString14() { return "GetString14"; }
         internal static string GetString23() { return "GetString23"; }
-        internal static string GetString32() { return "GetString32"; }
+        internal static string GetString32() { return "0"; } // one digit of the row-number format that ends every sort key (Perk_Sort.Sortit)
         internal static string GetString47() { return "GetString47"; }
         internal static string GetString109() { return "GetString109"; }
         internal static string GetString110() { return "GetString110"; }

@@ -214,7 +214,7 @@ namespace PerkDb
         /// </summary>
         public int Db_Write()
         {
-            int DataRecs = 0;
+            int DataRecs = -1;
             try
             {
                 String sFileName = Perk.Pk.Db_PathName + g() + Perk.Pk.Db_FileName;
@@ -247,8 +247,9 @@ namespace PerkDb
 
                 DataRecs = WriteDB();
 
-                // The backup is deleted once WriteDB returns.
-                if (Perk.Pk.Db_NoBackupFile == false)
+                // The backup is deleted once WriteDB has succeeded; after a failed write it stays,
+                // and the next Db_Read restores it.
+                if (Perk.Pk.Db_NoBackupFile == false && DataRecs == 0)
                 {
                     if (File.Exists(sFileName + I()))
                         File.Delete(sFileName + I());
@@ -1578,7 +1579,7 @@ namespace PerkDb
         /// </summary>
         internal int WriteDB()
         {
-            int iReturn = 0;
+            int iReturn = -1;
             try
             {
                 // Merged databases can only be written as TAB_V1.
@@ -1849,6 +1850,7 @@ namespace PerkDb
                     {
                         MergedInitialized = true;
                     }
+                    iReturn = 0;
                 }
                 catch
                 {
@@ -2064,6 +2066,7 @@ namespace PerkDb
                     {
                         MergedInitialized = true;
                     }
+                    iReturn = 0;
                 }
                 catch
                 {
@@ -2178,6 +2181,7 @@ namespace PerkDb
                     _Writer.Close();
                     _Writer.Dispose();
                     _Writer = null;
+                    iReturn = 0;
                 }
                 catch
                 {
@@ -2379,6 +2383,7 @@ namespace PerkDb
                     {
                         MergedInitialized = true;
                     }
+                    iReturn = 0;
                 }
                 catch
                 {
