@@ -1,5 +1,6 @@
 // Stand-in for the hidden-string store App.Resources.StringTable (ElreRen), which is not part of the sources.
-// The real texts stay hidden: each method returns its own name as a placeholder.
+// The real texts stay hidden: each method returns its own name as a placeholder, except where
+// its callers need a value of another shape (NOTES.md decision 1): those say which callers.
 namespace App.Resources
 {
     internal static class StringTable
@@ -9,7 +10,7 @@ namespace App.Resources
         internal static string GetText2() { return "GetText2"; }
         internal static string GetText3() { return "GetText3"; }
         internal static string GetText4() { return "GetText4"; }
-        internal static string GetText5() { return "GetText5"; }
+        internal static string GetText5() { return "s"; } // timestamp format of a verse-history row (BibleStore.AddVerseHist)
         internal static string GetText6() { return "GetText6"; }
         internal static string GetText7() { return "GetText7"; }
         internal static string GetText8() { return "GetText8"; }
@@ -233,17 +234,17 @@ namespace App.Resources
         internal static string GetText226() { return "GetText226"; }
         internal static string GetText227() { return "GetText227"; }
         internal static string GetText228() { return "GetText228"; }
-        internal static string GetText260() { return "GetText260"; }
+        internal static string GetText260() { return "G"; } // Font_Size format, read back with float.TryParse (Csettings)
         internal static string GetText274() { return "GetText274"; }
         internal static string GetText275() { return "GetText275"; }
         internal static string GetText280() { return "GetText280"; }
-        internal static string GetText283() { return "GetText283"; }
+        internal static string GetText283() { return "/"; } // path separator before the topics file name (Topics.LoadTopicTables)
         internal static string GetText288() { return "GetText288"; }
         internal static string GetText289() { return "GetText289"; }
         internal static string GetText297() { return "GetText297"; }
         internal static string GetText306() { return "GetText306"; }
         internal static string GetText326() { return "GetText326"; }
-        internal static string GetText334() { return "GetText334"; }
+        internal static string GetText334() { return "00000"; } // bookmark counter format; BookMarkSort orders these as text, so one width (Csettings)
         internal static string GetText335() { return "GetText335"; }
         internal static string GetText336() { return "GetText336"; }
         internal static string GetText337() { return "GetText337"; }
@@ -285,7 +286,7 @@ namespace App.Resources
         internal static string GetText388() { return "GetText388"; }
         internal static string GetText389() { return "GetText389"; }
         internal static string GetText390() { return "GetText390"; }
-        internal static string GetText391() { return "GetText391"; }
+        internal static string GetText391() { return "/"; } // path separator before the settings file names (Csettings)
         internal static string GetText392() { return "GetText392"; }
         internal static string GetText393() { return "GetText393"; }
         internal static string GetText394() { return "GetText394"; }
