@@ -6,15 +6,15 @@ namespace App.Resources
     internal static class StringTable
     {
         internal static string GetText0() { return "GetText0"; }
-        internal static string GetText1() { return "GetText1"; }
+        internal static string GetText1() { return "H"; } // Old-Testament mark of a Strong's number, compared with its first character (BibleStore.SetStrongsForUse); "H" as in Words
         internal static string GetText2() { return "GetText2"; }
         internal static string GetText3() { return "GetText3"; }
         internal static string GetText4() { return "GetText4"; }
         internal static string GetText5() { return "s"; } // timestamp format of a verse-history row (BibleStore.AddVerseHist)
-        internal static string GetText6() { return "GetText6"; }
-        internal static string GetText7() { return "GetText7"; }
-        internal static string GetText8() { return "GetText8"; }
-        internal static string GetText9() { return "GetText9"; }
+        internal static string GetText6() { return "65"; } // book part of the last verse keys (BibleStore.IsLastChapter, IsLastBook)
+        internal static string GetText7() { return "021"; } // chapter part of the last chapter's keys (BibleStore.IsLastChapter)
+        internal static string GetText8() { return "00"; } // book-number format of a verse key, and the first book's part (Books, Csearch, BibleStore.IsFirstChapter)
+        internal static string GetText9() { return "000"; } // chapter/verse format of a verse key, and the first chapter's, verse's and word's part (Books, Csearch, Topics, BibleStore)
         internal static string GetText10() { return "GetText10"; }
         internal static string GetText11() { return "GetText11"; }
         internal static string GetText12() { return "GetText12"; }
@@ -207,14 +207,14 @@ namespace App.Resources
         internal static string GetText199() { return "GetText199"; }
         internal static string GetText200() { return "GetText200"; }
         internal static string GetText201() { return "GetText201"; }
-        internal static string GetText202() { return "GetText202"; }
-        internal static string GetText203() { return "GetText203"; }
-        internal static string GetText204() { return "GetText204"; }
-        internal static string GetText205() { return "GetText205"; }
-        internal static string GetText206() { return "GetText206"; }
-        internal static string GetText207() { return "GetText207"; }
-        internal static string GetText208() { return "GetText208"; }
-        internal static string GetText209() { return "GetText209"; }
+        internal static string GetText202() { return ""; } // the "nothing" value: failed lookups, empty fields, start values (Books, Csearch, Topics)
+        internal static string GetText203() { return "39"; } // book part of the first New-Testament book, where GetPrevBook changes testament (Books)
+        internal static string GetText204() { return "38000000"; } // key in the last Old-Testament book, where the previous moves change testament (Books)
+        internal static string GetText205() { return "000000"; } // chapter and verse part of a book's first key (Books.GetPrevBook, GetNextBook)
+        internal static string GetText206() { return "38003"; } // book and chapter of the last Old-Testament chapter (Books.GetNextChapter)
+        internal static string GetText207() { return "39000000"; } // first New-Testament key, where the next moves change testament (Books)
+        internal static string GetText208() { return "39000"; } // book and chapter of the first New-Testament chapter (Books.GetPrevChapter)
+        internal static string GetText209() { return "38"; } // book part of the last Old-Testament book (Books.GetPrevChapter, GetNextBook)
         internal static string GetText210() { return "GetText210"; }
         internal static string GetText211() { return "GetText211"; }
         internal static string GetText212() { return "GetText212"; }
@@ -245,14 +245,14 @@ namespace App.Resources
         internal static string GetText306() { return "GetText306"; }
         internal static string GetText326() { return "GetText326"; }
         internal static string GetText334() { return "00000"; } // bookmark counter format; BookMarkSort orders these as text, so one width (Csettings)
-        internal static string GetText335() { return "GetText335"; }
+        internal static string GetText335() { return "00000000"; } // first verse key, which has no previous topic link (Topics.LoadTopics)
         internal static string GetText336() { return "GetText336"; }
-        internal static string GetText337() { return "GetText337"; }
+        internal static string GetText337() { return "65021020"; } // last verse key, which has no next topic link (Topics.LoadTopics)
         internal static string GetText338() { return "GetText338"; }
         internal static string GetText340() { return "GetText340"; }
         internal static string GetText354() { return "GetText354"; }
         internal static string GetText356() { return "GetText356"; }
-        internal static string GetText357() { return "GetText357"; }
+        internal static string GetText357() { return "000000"; } // chapter and verse part of a book's first key (Csearch.SearchVerseNum)
         internal static string GetText358() { return "GetText358"; }
         internal static string GetText359() { return "GetText359"; }
         internal static string GetText360() { return "GetText360"; }
@@ -288,9 +288,9 @@ namespace App.Resources
         internal static string GetText390() { return "GetText390"; }
         internal static string GetText391() { return "/"; } // path separator before the settings file names (Csettings)
         internal static string GetText392() { return "GetText392"; }
-        internal static string GetText393() { return "GetText393"; }
+        internal static string GetText393() { return "|"; } // marker before a verse key in topic text, and list separator of GetTopicBooks (Topics)
         internal static string GetText394() { return "GetText394"; }
-        internal static string GetText395() { return "GetText395"; }
+        internal static string GetText395() { return "--"; } // range marker between two verse keys in topic text (Topics.LoadTopicDefinition)
         internal static string GetText396() { return "GetText396"; }
         internal static string GetText397() { return "GetText397"; }
         internal static string GetText398() { return "GetText398"; }
