@@ -862,8 +862,8 @@ namespace ElreRen
         {
             try
             {
-                // Only an exact match on the full key wraps back; every other key just steps the
-                // cursor back one row, whatever the value passed in.
+                // Only an exact match on the full key wraps back; any other key steps back one row
+                // from that verse, as GetNextVerse steps forward.
                 if (versenum == StringTable.GetText207())
                 {
                     // Wrap around to last verse;
@@ -873,7 +873,10 @@ namespace ElreRen
                     // giving the last verse.
                     ihv.tbVersion.Index = ihv.tbVersion.Count - 1;
                 }
-                else ihv.tbVersion.Index -= 1;
+                else if (ihv.tbVersion.Pk.Lookup(versenum))
+                    ihv.tbVersion.Index -= 1;
+                else
+                    return StringTable.GetText202();
 
                 string next = ihv.tbVersion.GetString(0);
                 return next;

@@ -520,11 +520,9 @@ namespace ElreRen
 
 
 
-                // Active_Strongs is set before the empty check, so an empty StrongsNumber fails in
-                // Substring and reaches the catch before the early return below is ever used.
-                Host.Active_Strongs = StrongsNumber.Substring(0, 5);
-
                 if (StrongsNumber == "") { return ""; }
+
+                Host.Active_Strongs = StrongsNumber.Substring(0, 5);
 
                 TabStrongs tbStrongs_save = Host.tbStrongs;
                 Host.SetStrongsForUse(StrongsNumber);
@@ -545,17 +543,17 @@ namespace ElreRen
                 {
 
                     // The left link is shown unless this is the first record and the right link
-                    // unless it is the last; both links point at the same StrongsNumber.
+                    // unless it is the last; they point at the previous and the next record.
                     if (Host.tbStrongs.Index > 0)
                     {
-                        linkleft = nav.NCSTRONGS + StrongsNumber;
+                        linkleft = nav.NCSTRONGS + ((System.Collections.ArrayList)Host.tbStrongs.DataHolder[Host.tbStrongs.Index - 1])[0];
                         sb.Append(html.AddLeftLink(linkleft));
                     }
 
                     if (Host.tbStrongs.Index != Host.tbStrongs.Count - 1)
                     {
 
-                        linkright = nav.NCSTRONGS + StrongsNumber;
+                        linkright = nav.NCSTRONGS + ((System.Collections.ArrayList)Host.tbStrongs.DataHolder[Host.tbStrongs.Index + 1])[0];
                         sb.Append(html.AddRightLink(linkright));
                     }
 
@@ -898,13 +896,13 @@ namespace ElreRen
 
                 // The first and last verse indexes get no previous or next link; both links pass
                 // the verse part alone.
-                if (VerseIndex.Substring(0, 8) != "01001001")
+                if (VerseIndex.Substring(0, 8) != "00000000")
                 {
                     sb.Append(html.AddLeftLink(nav.NCEXAMINE + VerseIndex.Substring(0, 8)));
                 }
 
                 //verseindex Next Verse
-                if (VerseIndex.Substring(0, 8) != "66022021")
+                if (VerseIndex.Substring(0, 8) != "65021020")
                 {
                     sb.Append(html.AddRightLink(nav.NCEXAMINE + VerseIndex.Substring(0, 8)));
                 }
@@ -1069,9 +1067,7 @@ namespace ElreRen
 
 
                         sb1tmp.Append(html.LinkEnd());
-                        // Only the seventh word gets a row break, since j is never reset; later
-                        // words run on in the same line.
-                        if (j == 7) //if 7 words on this row then start a new line
+                        if (j % 7 == 0) //if 7 words on this row then start a new line
                         {
                             sb1tmp.Append(html.LineBreak());
                             eolended = true;
@@ -1081,7 +1077,7 @@ namespace ElreRen
                 else
                     return html.NewLine();
 
-                // A final break is added only when the seventh-word break never happened.
+                // A final break is added only when no row break happened.
                 if (eolended == false)
                 {
                     sb1tmp.Append(html.LineBreak());

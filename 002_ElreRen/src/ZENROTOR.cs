@@ -494,7 +494,7 @@ namespace ElreRen
                 do
                 {
                     tbNative.Index += 1;
-                } while (tbNative.GetString(0).Substring(0, 8) == VerseIndex);
+                } while (tbNative.Index > 0 && tbNative.GetString(0).Substring(0, 8) == VerseIndex);
                 tbNative.Index -= 1;
                 // Characters 8 to 10 of a native row key hold the word position. If the lookup
                 // fails, the suffix used for the lookup is returned unchanged.
@@ -629,7 +629,8 @@ namespace ElreRen
             // SetTables must run first so that tbVersion points at the testament of versenum
             // before the lookup.
             SetTables(versenum);
-            tbVersion.Pk.Lookup(versenum);
+            if (!tbVersion.Pk.Lookup(versenum))
+                return StringTable.GetText202();
             return HtmlBuilder.FixFormatting(tbVersion.GetString(1),true);
         }
         public void LoadTopicTables()
@@ -658,6 +659,8 @@ namespace ElreRen
                 tbStrongsOTKJV.Pk.Db_FileName = StringTable.GetText11();
                 tbStrongsOTKJV.Pk.Db_Read(true);
             }
+            // The KJV word and Strongs tables replace the current ones, as LoadBSBVersion restores them.
+            SetTables(CurrVerse);
             c_Vars.CurrentVersion = StringTable.GetText12();
         }
         public void LoadBSBVersion()
