@@ -146,6 +146,8 @@ namespace EvvoVo
 				// throws and the empty catch ignores it.
 				string Key_Strongs = frm.c_ihv.Active_Strongs.Substring(0, 5);
 				string html = frm.c_ihv.LoadOccurancesStrongs(Key_Strongs);
+				// The limit is lifted for this list only; the next occurrence list is limited again.
+				frm.c_ihv.isXrefMaxOverride = false;
 
 				// This reuses the index saved by the last word click, because the full list has no
 				// click of its own.
