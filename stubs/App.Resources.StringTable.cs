@@ -215,13 +215,13 @@ namespace App.Resources
         internal static string GetText207() { return "GetText207"; }
         internal static string GetText208() { return "GetText208"; }
         internal static string GetText209() { return "GetText209"; }
-        internal static string GetText210() { return "GetText210"; }
-        internal static string GetText211() { return "GetText211"; }
+        internal static string GetText210() { return "chp"; } // link code of the previous-chapter link (Books); RequestHandler compares hk.bI
+        internal static string GetText211() { return "chn"; } // link code of the next-chapter link (Books); RequestHandler compares hk.bg
         internal static string GetText212() { return "GetText212"; }
         internal static string GetText213() { return "GetText213"; }
         internal static string GetText214() { return "GetText214"; }
         internal static string GetText215() { return "GetText215"; }
-        internal static string GetText216() { return "GetText216"; }
+        internal static string GetText216() { return "vrs"; } // link code of the verse link (Books); RequestHandler compares hk.Bw
         internal static string GetText217() { return "GetText217"; }
         internal static string GetText218() { return "GetText218"; }
         internal static string GetText219() { return "GetText219"; }
@@ -246,9 +246,9 @@ namespace App.Resources
         internal static string GetText326() { return "GetText326"; }
         internal static string GetText334() { return "00000"; } // bookmark counter format; BookMarkSort orders these as text, so one width (Csettings)
         internal static string GetText335() { return "GetText335"; }
-        internal static string GetText336() { return "GetText336"; }
+        internal static string GetText336() { return "tpp"; } // link code of the previous-verse link (Topics.LoadTopics); RequestHandler compares hk.bJ
         internal static string GetText337() { return "GetText337"; }
-        internal static string GetText338() { return "GetText338"; }
+        internal static string GetText338() { return "tpn"; } // link code of the next-verse link (Topics.LoadTopics); RequestHandler compares hk.bH
         internal static string GetText340() { return "GetText340"; }
         internal static string GetText354() { return "GetText354"; }
         internal static string GetText356() { return "GetText356"; }
@@ -263,14 +263,14 @@ namespace App.Resources
         internal static string GetText365() { return "GetText365"; }
         internal static string GetText366() { return "GetText366"; }
         internal static string GetText367() { return "GetText367"; }
-        internal static string GetText368() { return "GetText368"; }
+        internal static string GetText368() { return "srh"; } // link code of the search-result link (Csearch); RequestHandler compares hk.By
         internal static string GetText369() { return "GetText369"; }
         internal static string GetText370() { return "GetText370"; }
         internal static string GetText371() { return "GetText371"; }
         internal static string GetText372() { return "GetText372"; }
         internal static string GetText373() { return "GetText373"; }
         internal static string GetText374() { return "GetText374"; }
-        internal static string GetText375() { return "GetText375"; }
+        internal static string GetText375() { return "sst"; } // link code of the Strong's link (Csearch); RequestHandler compares hk.BX
         internal static string GetText376() { return "GetText376"; }
         internal static string GetText377() { return "GetText377"; }
         internal static string GetText378() { return "GetText378"; }
@@ -289,7 +289,7 @@ namespace App.Resources
         internal static string GetText391() { return "/"; } // path separator before the settings file names (Csettings)
         internal static string GetText392() { return "GetText392"; }
         internal static string GetText393() { return "GetText393"; }
-        internal static string GetText394() { return "GetText394"; }
+        internal static string GetText394() { return "tpv"; } // link code of the verse link of a topic text (Topics); RequestHandler compares hk.Bz
         internal static string GetText395() { return "GetText395"; }
         internal static string GetText396() { return "GetText396"; }
         internal static string GetText397() { return "GetText397"; }
@@ -301,7 +301,7 @@ namespace App.Resources
         internal static string GetText403() { return "GetText403"; }
         internal static string GetText404() { return "GetText404"; }
         internal static string GetText405() { return "GetText405"; }
-        internal static string GetText406() { return "GetText406"; }
+        internal static string GetText406() { return "top"; } // link code of the topic link (Topics.LoadTopics); RequestHandler compares hk.BY
         internal static string GetText407() { return "GetText407"; }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for the CefSharp browser (its v65 API shape), which is not served here. Only the types and
 // members that the front end names are given. ChromiumWebBrowser embeds no browser engine: it shows
-// the HTML it is given as plain text, and Load(url) asks its RequestHandler's OnBeforeBrowse first,
-// as the real browser does, so link clicks can be driven in a run.
+// the HTML it is given as plain text. As the real browser does, a page given with an address is
+// loaded at that address, and Load(url) asks its RequestHandler's OnBeforeBrowse first, so a link
+// click, Load(page address + href), can be driven in a run.
 using System;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
@@ -77,7 +78,7 @@ namespace CefSharp.WinForms
 
         public IRequestHandler RequestHandler { get; set; }
 
-        /// <summary>The last address that Load let through.</summary>
+        /// <summary>The address of the page shown: the last one LoadHtml or Load let through.</summary>
         public string Address { get; private set; }
 
         public ChromiumWebBrowser()
@@ -108,9 +109,10 @@ namespace CefSharp.WinForms
         {
         }
 
-        /// <summary>Shows the HTML as plain text.</summary>
-        public void LoadHtml(string html)
+        /// <summary>Loads the HTML at the address, which becomes Address; shows the HTML as plain text.</summary>
+        public void LoadHtml(string html, string url)
         {
+            Address = url;
             Text = html;
         }
 

@@ -1,6 +1,6 @@
 // Stand-in for the maker's cipher library (Perk.Symmetric / Perk.Data), which is not part of the sources.
-// It does no cipher work: Encrypt and Decrypt return an empty Data, so Cls_Extras.Encryptit and
-// Cls_Extras.DeCryptit both yield an empty string.
+// It is a null cipher (NOTES.md decision 2): Encrypt and Decrypt give back the bytes they are given,
+// so Cls_Extras.Encryptit yields the text in Base64 and Cls_Extras.DeCryptit the text of its Base64.
 using System;
 using System.Text;
 
@@ -19,12 +19,12 @@ namespace Perk
 
         internal Data Encrypt(Data d)
         {
-            return new Data();
+            return d;
         }
 
         internal Data Decrypt(Data encrypted, Data key)
         {
-            return new Data();
+            return encrypted;
         }
     }
 

@@ -9,13 +9,13 @@ namespace ha
 {
     internal abstract class hk
     {
-        internal static string BX() { return "BX"; }
-        internal static string BY() { return "BY"; }
-        internal static string BZ() { return "BZ"; }
-        internal static string Bw() { return "Bw"; }
-        internal static string Bx() { return "Bx"; }
-        internal static string By() { return "By"; }
-        internal static string Bz() { return "Bz"; }
+        internal static string BX() { return "sst"; } // link code RequestHandler compares: Strong's link of the dictionary search (StringTable.GetText375, Csearch)
+        internal static string BY() { return "top"; } // link code RequestHandler compares: topic link (StringTable.GetText406, Topics)
+        internal static string BZ() { return "scr"; } // link code RequestHandler compares: M2.nav.NCSCRIPTURE (Words occurrences); element id prefix in CtlVerse
+        internal static string Bw() { return "vrs"; } // link code RequestHandler compares: verse link of the chapter page (StringTable.GetText216, Books); element id prefix in CtlVerse, CtlExamine
+        internal static string Bx() { return "exv"; } // link code RequestHandler compares: M2.nav.NCEXAMINEVERSE (Words); element id prefix in CtlVerse, CtlExamine
+        internal static string By() { return "srh"; } // link code RequestHandler compares: search-result link (StringTable.GetText368, Csearch)
+        internal static string Bz() { return "tpv"; } // link code RequestHandler compares: verse link of a topic text (StringTable.GetText394, Topics)
         internal static string CA() { return "CA"; }
         internal static string CB() { return "CB"; }
         internal static string CC() { return "CC"; }
@@ -33,11 +33,11 @@ namespace ha
         internal static string En() { return "En"; }
         internal static string Ep() { return "Ep"; }
         internal static string F() { return "F"; }
-        internal static string FA() { return "FA"; }
-        internal static string FB() { return "FB"; }
-        internal static string FC() { return "FC"; }
-        internal static string FD() { return "FD"; }
-        internal static string FE() { return "FE"; }
+        internal static string FA() { return "RkE="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string FB() { return "RkI="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string FC() { return "RkM="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string FD() { return "RkQ="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string FE() { return "RkU="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
         internal static string FF() { return "FF"; }
         internal static string FG() { return "FG"; }
         internal static string FH() { return "FH"; }
@@ -55,14 +55,14 @@ namespace ha
         internal static string FT() { return "FT"; }
         internal static string FU() { return "FU"; }
         internal static string FV() { return "FV"; }
-        internal static string Fa() { return "Fa"; }
-        internal static string Fb() { return "Fb"; }
-        internal static string Fc() { return "Fc"; }
-        internal static string Fd() { return "Fd"; }
+        internal static string Fa() { return "RmE="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string Fb() { return "RmI="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string Fc() { return "RmM="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string Fd() { return "RmQ="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
         internal static string Fe() { return "Fe"; }
         internal static string Ff() { return "Ff"; }
         internal static string Fg() { return "Fg"; }
-        internal static string Fh() { return "Fh"; }
+        internal static string Fh() { return "Rmg="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
         internal static string Fi() { return "Fi"; }
         internal static string Fj() { return "Fj"; }
         internal static string Fk() { return "Fk"; }
@@ -125,11 +125,11 @@ namespace ha
         internal static string at() { return "at"; }
         internal static string bF() { return "bF"; }
         internal static string bG() { return "bG"; }
-        internal static string bH() { return "bH"; }
-        internal static string bI() { return "bI"; }
-        internal static string bJ() { return "bJ"; }
+        internal static string bH() { return "tpn"; } // link code RequestHandler compares: next-verse link of the topics page (StringTable.GetText338, Topics)
+        internal static string bI() { return "chp"; } // link code RequestHandler compares: previous-chapter link (StringTable.GetText210, Books)
+        internal static string bJ() { return "tpp"; } // link code RequestHandler compares: previous-verse link of the topics page (StringTable.GetText336, Topics)
         internal static string bK() { return "bK"; }
-        internal static string bL() { return "bL"; }
+        internal static string bL() { return "str"; } // link code RequestHandler compares: M2.nav.NCSTRONGS (Words)
         internal static string bN() { return "bN"; }
         internal static string bP() { return "bP"; }
         internal static string bQ() { return "bQ"; }
@@ -138,11 +138,11 @@ namespace ha
         internal static string bZ() { return "bZ"; }
         internal static string be() { return "be"; }
         internal static string bf() { return "bf"; }
-        internal static string bg() { return "bg"; }
+        internal static string bg() { return "chn"; } // link code RequestHandler compares: next-chapter link (StringTable.GetText211, Books)
         internal static string bh() { return "bh"; }
-        internal static string bi() { return "bi"; }
+        internal static string bi() { return "exa"; } // link code RequestHandler compares: M2.nav.NCEXAMINE (Words)
         internal static string bj() { return "bj"; }
-        internal static string bk() { return "bk"; }
+        internal static string bk() { return "ext"; } // link code RequestHandler compares: its argument goes to FrmMain.NavigateExternalUrl; no 002 page writes it
         internal static string bo() { return "bo"; }
         internal static string bp() { return "bp"; }
         internal static string bq() { return "bq"; }
@@ -156,24 +156,24 @@ namespace ha
         internal static string eJ() { return "eJ"; }
         internal static string eQ() { return "eQ"; }
         internal static string eR() { return "eR"; }
-        internal static string eS() { return "eS"; }
-        internal static string eT() { return "eT"; }
-        internal static string eU() { return "eU"; }
-        internal static string eV() { return "eV"; }
-        internal static string eW() { return "eW"; }
-        internal static string eX() { return "eX"; }
-        internal static string eY() { return "eY"; }
-        internal static string eZ() { return "eZ"; }
+        internal static string eS() { return "ZVM="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string eT() { return "ZVQ="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string eU() { return "ZVU="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string eV() { return "ZVY="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string eW() { return "ZVc="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string eX() { return "ZVg="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string eY() { return "ZVk="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string eZ() { return "ZVo="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
         internal static string eq() { return "eq"; }
         internal static string er() { return "er"; }
-        internal static string es() { return "es"; }
-        internal static string et() { return "et"; }
+        internal static string es() { return "ZXM="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string et() { return "ZXQ="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
         internal static string eu() { return "eu"; }
-        internal static string ev() { return "ev"; }
-        internal static string ew() { return "ew"; }
-        internal static string ex() { return "ex"; }
-        internal static string ey() { return "ey"; }
-        internal static string ez() { return "ez"; }
+        internal static string ev() { return "ZXY="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string ew() { return "ZXc="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string ex() { return "ZXg="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string ey() { return "ZXk="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
+        internal static string ez() { return "ZXo="; } // its name in Base64: C_GlobalVars reads it through Cls_Extras.DeCryptit
         internal static string fD() { return "fD"; }
         internal static string fE() { return "fE"; }
         internal static string fF() { return "fF"; }

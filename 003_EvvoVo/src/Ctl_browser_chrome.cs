@@ -41,9 +41,10 @@ namespace EvvoVo
             isInitialized = true;
         }
 
+        /// <summary>Loads the page at the local address, which RequestHandler lets load and strips from links.</summary>
         public void LoadHtml(string html)
         {
-            browser.LoadHtml(html);
+            browser.LoadHtml(html, C_GlobalVars.http_local_url);
         }
 
         /// <summary>
