@@ -248,7 +248,7 @@ namespace App.Resources
         internal static string GetText335() { return "00000000"; } // first verse key, which has no previous topic link (Topics.LoadTopics)
         internal static string GetText336() { return "tpp"; } // link code of the previous-verse link (Topics.LoadTopics); RequestHandler compares hk.bJ
         internal static string GetText337() { return "65021020"; } // last verse key, which has no next topic link (Topics.LoadTopics)
-        internal static string GetText338() { return "tpn"; } // link code of the next-verse link (Topics.LoadTopics); RequestHandler compares hk.bH
+        internal static string GetText338() { return "exn"; } // link code of the next-verse link (Topics.LoadTopics); RequestHandler compares hk.bH
         internal static string GetText340() { return "GetText340"; }
         internal static string GetText354() { return "GetText354"; }
         internal static string GetText356() { return "GetText356"; }

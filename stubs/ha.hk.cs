@@ -124,8 +124,8 @@ namespace ha
         internal static string an() { return "an"; }
         internal static string at() { return "at"; }
         internal static string bF() { return "bF"; }
-        internal static string bG() { return "bG"; }
-        internal static string bH() { return "tpn"; } // link code RequestHandler compares: next-verse link of the topics page (StringTable.GetText338, Topics)
+        internal static string bG() { return "tra"; } // link code RequestHandler compares: translated-as link of a definition (M2.nav.NCTRANSLATEDAS, Words)
+        internal static string bH() { return "exn"; } // link code RequestHandler compares: next-verse link of the examine and topics pages (M2.nav.NCEXAMINENEXT, StringTable.GetText338)
         internal static string bI() { return "chp"; } // link code RequestHandler compares: previous-chapter link (StringTable.GetText210, Books)
         internal static string bJ() { return "tpp"; } // link code RequestHandler compares: previous-verse link of the topics page (StringTable.GetText336, Topics)
         internal static string bK() { return "bK"; }

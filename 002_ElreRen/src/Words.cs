@@ -684,7 +684,7 @@ namespace ElreRen
                             // of it; IndexOf returns -1 otherwise and Substring throws, which ends
                             // in the catch.
                             var book = item.Substring(0, item.IndexOf('(')).TrimStart();
-                            sbtmp.Append("<a href=\"" + nav.NCSCRIPTURE + book.Replace(' ', '_') + "\">" + item + "</a>");
+                            sbtmp.Append("<a href=\"" + nav.NCTRANSLATEDAS + book.Replace(' ', '_') + "\">" + item + "</a>");
                         }
 
                         sb.Append(html.Text(sbtmp.ToString()));
@@ -895,7 +895,7 @@ namespace ElreRen
 
 
                 // The first and last verse indexes get no previous or next link; both links pass
-                // the verse part alone.
+                // the verse part alone, each with its own code.
                 if (VerseIndex.Substring(0, 8) != "00000000")
                 {
                     sb.Append(html.AddLeftLink(nav.NCEXAMINE + VerseIndex.Substring(0, 8)));
@@ -904,7 +904,7 @@ namespace ElreRen
                 //verseindex Next Verse
                 if (VerseIndex.Substring(0, 8) != "65021020")
                 {
-                    sb.Append(html.AddRightLink(nav.NCEXAMINE + VerseIndex.Substring(0, 8)));
+                    sb.Append(html.AddRightLink(nav.NCEXAMINENEXT + VerseIndex.Substring(0, 8)));
                 }
 
 

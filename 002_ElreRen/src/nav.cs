@@ -9,5 +9,7 @@ namespace M2
     public const string NCSTRONGS = "str";
     public const string NCEXAMINE = "exa";
     public const string NCEXAMINEVERSE = "exv";
+    public const string NCEXAMINENEXT = "exn";
+    public const string NCTRANSLATEDAS = "tra";
   }
 }
