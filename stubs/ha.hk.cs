@@ -1,7 +1,8 @@
 // Stand-in for the hidden-string store ha.hk (EvvoVo), which is not part of the sources.
 // The real texts stay hidden: each method returns its own name as a placeholder, except a(),
 // which returns String.Empty: Cls_Extras takes a stored activation that differs from a() as paid,
-// and a fresh install stores an empty value, so any other value there would unlock the paid features.
+// and a fresh install stores an empty value, so any other value there would unlock the paid features;
+// and except the few, commented, whose callers need a format, separator, folder suffix or start number.
 // The code calls the store both as the global ha.hk and as EvvoVo.ha.hk; the second hands on to the first.
 using System;
 
@@ -77,7 +78,7 @@ namespace ha
         internal static string Ft() { return "Ft"; }
         internal static string Fu() { return "Fu"; }
         internal static string Fv() { return "Fv"; }
-        internal static string G() { return "G"; }
+        internal static string G() { return "/"; } // path and URL separator: C_Startup (activation file), Cls_Extras.CheckActivation, Encryptit/DeCryptit, RequestHandler
         internal static string J() { return "J"; }
         internal static string L() { return "L"; }
         internal static string M() { return "M"; }
@@ -90,9 +91,9 @@ namespace ha
         internal static string T() { return "T"; }
         internal static string U() { return "U"; }
         internal static string V() { return "V"; }
-        internal static string W() { return "W"; }
+        internal static string W() { return "/"; } // path separator: Cls_Controls layout file (PositionsShownGet, PositionsSave, TabFormPositions_Save)
         internal static string X() { return "X"; }
-        internal static string Y() { return "Y"; }
+        internal static string Y() { return "000"; } // 3-digit chapter/verse/word format of the verse key: Ctl_Navigate, CtlExamine; FieldIndex in PositionsSaveRecurse
         internal static string Z() { return "Z"; }
         internal static string a() { return String.Empty; }
         internal static string aA() { return "aA"; }
@@ -116,7 +117,7 @@ namespace ha
         internal static string af() { return "af"; }
         internal static string ag() { return "ag"; }
         internal static string ah() { return "ah"; }
-        internal static string ai() { return "ai"; }
+        internal static string ai() { return "%d"; } // days-left TimeSpan format: Cls_Extras.FreeTrialCheckKey
         internal static string aj() { return "aj"; }
         internal static string ak() { return "ak"; }
         internal static string al() { return "al"; }
@@ -146,7 +147,7 @@ namespace ha
         internal static string bo() { return "bo"; }
         internal static string bp() { return "bp"; }
         internal static string bq() { return "bq"; }
-        internal static string bx() { return "bx"; }
+        internal static string bx() { return ""; } // suffix on the chapter/verse list text that Ctl_Navigate reads back with Convert.ToInt32
         internal static string by() { return "by"; }
         internal static string bz() { return "bz"; }
         internal static string cV() { return "cV"; }
@@ -154,7 +155,7 @@ namespace ha
         internal static string dd() { return "dd"; }
         internal static string e() { return "e"; }
         internal static string eJ() { return "eJ"; }
-        internal static string eQ() { return "eQ"; }
+        internal static string eQ() { return "/eQ"; } // folder suffix: C_GlobalVars.Path_Name
         internal static string eR() { return "eR"; }
         internal static string eS() { return "eS"; }
         internal static string eT() { return "eT"; }
@@ -164,7 +165,7 @@ namespace ha
         internal static string eX() { return "eX"; }
         internal static string eY() { return "eY"; }
         internal static string eZ() { return "eZ"; }
-        internal static string eq() { return "eq"; }
+        internal static string eq() { return "/eq"; } // folder suffix: C_GlobalVars.Path_Name_Writable
         internal static string er() { return "er"; }
         internal static string es() { return "es"; }
         internal static string et() { return "et"; }
@@ -176,7 +177,7 @@ namespace ha
         internal static string ez() { return "ez"; }
         internal static string fD() { return "fD"; }
         internal static string fE() { return "fE"; }
-        internal static string fF() { return "fF"; }
+        internal static string fF() { return "00000"; } // bookmark number format, the width of Csettings.SaveSettingsShutdown (GetText334): CtlExamine.ShowitBKAdd
         internal static string fG() { return "fG"; }
         internal static string fH() { return "fH"; }
         internal static string fI() { return "fI"; }
@@ -194,7 +195,7 @@ namespace ha
         internal static string fU() { return "fU"; }
         internal static string fV() { return "fV"; }
         internal static string fW() { return "fW"; }
-        internal static string fd() { return "fd"; }
+        internal static string fd() { return "0"; } // start of the bookmark counter and word position, also a number format: CtlExamine (ShowitBKAdd, LoadExamineOccurances, LoadExamineText)
         internal static string fe() { return "fe"; }
         internal static string ff() { return "ff"; }
         internal static string fg() { return "fg"; }
@@ -225,7 +226,7 @@ namespace ha
         internal static string s() { return "s"; }
         internal static string t() { return "t"; }
         internal static string u() { return "u"; }
-        internal static string v() { return "v"; }
+        internal static string v() { return "00"; } // 2-digit book index format of the verse key: Ctl_Navigate, Cls_Controls.LoadCtlNavigate; list-column suffix in PositionsSaveRecurse
         internal static string w() { return "w"; }
         internal static string x() { return "x"; }
         internal static string y() { return "y"; }

@@ -14,6 +14,9 @@ namespace EvvoVo
             //----------------------
             // Programmers' Info
             //----------------------
+            // The writable folder holds the activation file, settings, bookmarks, history and
+            // layout; nothing else creates it before the first save.
+            Directory.CreateDirectory(frm.c_Globals.Path_Name_Writable);
             fm.c_Extras.tbActivate = new TabActivate();
             // These settings must be set before the existence check, because the path it tests is
             // built from them.
@@ -53,10 +56,10 @@ namespace EvvoVo
                 frm.c_ihv.Bg_Files_Loaded = true;
 
                 string verse = frm.c_ihv.c_settings.Verse_Active;
-                // The key of the first verse: book, chapter and verse index 0, in the 2, 3 and 3
-                // digits that the library reads back.
+                // The key of the first verse: book, chapter and verse index 0, formatted as
+                // Ctl_Navigate builds keys.
                 if (verse.Length < 8)
-                    verse = "00000000";
+                    verse = 0.ToString(hk.v()) + 0.ToString(hk.Y()) + 0.ToString(hk.Y());
                 frm.c_ihv.CurrVerse = verse;
                 frm.c_ihv.SetTables(verse);
                 // Without Bible data there is no chapter to show.

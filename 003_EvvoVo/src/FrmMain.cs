@@ -42,16 +42,7 @@ namespace EvvoVo
             CtlAdUpgradeExtras = new Ctl_AdUpgradeExtras(this) { Visible = false, Parent = this };
             CtlAdFreeTrial = new Ctl_AdFreeTrial(this) { Visible = false, Parent = this };
             CtlAdGetPremium = new Ctl_GetPremium(this) { Visible = false, Parent = this };
-            try
-            {
-                c_Controls.SetupControls();
-            }
-            catch (FormatException)
-            {
-                // The navigator's book list is numbered with hidden format strings. Where the
-                // string store gives a text that is no valid format, the list stays empty; the
-                // overlays and floating forms are made before it.
-            }
+            c_Controls.SetupControls();
             ctlVerse.Init_Control(this);
             ctlXref.SetFormPointer(this);
             ctlExamine.SetFormPointer(this);

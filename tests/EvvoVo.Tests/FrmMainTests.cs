@@ -10,8 +10,11 @@ namespace EvvoVo.Tests
     // Runs under Xvfb: the main window is created and shown as Program does it.
     public class FrmMainTests
     {
-        public static FrmMain Open()
+        // A fresh writable folder for each test; a restart (fresh: false) keeps the saved files.
+        public static FrmMain Open(bool fresh = true)
         {
+            if (fresh)
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString()));
             var frm = new FrmMain();
             frm.Show();
             Application.DoEvents();
@@ -35,7 +38,7 @@ namespace EvvoVo.Tests
         }
 
         [Fact]
-        public void NavigationSetsTheActiveVerseHomeAndTheHistory()
+        public void VisitedVersesAreListedInTheHistoryAfterARestart()
         {
             using (var frm = Open())
             {
@@ -45,10 +48,122 @@ namespace EvvoVo.Tests
                 frm.SetNavigation("04005006");
                 Assert.Equal("04005006", frm.Verse_Active);
                 Assert.True(frm.ctlVerse.tb_Home.Enabled);
+                frm.Close();
+            }
+            // The list itself shows verse text, which needs Bible data; its rows are these.
+            using (var frm = Open(false))
+            {
                 var hist = frm.c_ihv.c_settings.tbVerseHist;
-                Assert.Equal(2, hist.Count);
-                hist.Index = 0;
-                Assert.Equal("01002003", hist.GetString(0));
+                Assert.Equal(new[] { "01002003", "04005006" }, Enumerable.Range(0, hist.Count).Select(i => { hist.Index = i; return hist.GetString(0); }));
+            }
+        }
+
+        [Fact]
+        public void FontSizeFromTheCrossReferenceButtonsIsShownAndKeptWithTheOtherSettings()
+        {
+            using (var frm = Open())
+            {
+                // Without Bible data no chapter is active, so no page is reloaded at the new size.
+                frm.ctlXref.cmd_FontIncrease.PerformClick();
+                frm.ctlXref.cmd_FontIncrease.PerformClick();
+                frm.ctlXref.cmd_FontDecrease.PerformClick();
+                frm.ctlXref.cmd_FontIncrease.PerformClick();
+                frm.c_ihv.c_settings.Verse_Active = "00000000";
+                frm.c_ihv.c_settings.Ignore_Common = bool.TrueString;
+                frm.Close();
+            }
+            using (var frm = Open(false))
+            {
+                Assert.Equal(14, frm.c_ihv.c_settings.Font_Size);
+                Assert.Equal("00000000", frm.c_ihv.c_settings.Verse_Active);
+                Assert.Equal(bool.TrueString, frm.c_ihv.c_settings.Ignore_Common);
+            }
+        }
+
+        [Fact]
+        public void BookmarksAndQuickSlotsComeBackAfterARestartAndTheShutdownRenumbering()
+        {
+            using (var frm = Open())
+            {
+                frm.c_Store.SetActiveForTest(true);
+                // 32 bookmarks: the shutdown keeps the newest 30, renumbered 1 to 30.
+                for (int v = 0; v < 32; v++)
+                {
+                    frm.SetNavigation("00000" + v.ToString("000"));
+                    frm.ctlVerse.Cmd_BookMarkAdd.PerformClick();
+                }
+                frm.Close();
+            }
+            using (var frm = Open(false))
+            {
+                frm.c_Store.SetActiveForTest(true);
+                var tb = frm.c_ihv.c_settings.tbBookMarks;
+                Assert.True(frm.ctlVerse.CmdBook4.Available);
+                // The list and the quick slots read these rows (their verse text needs Bible data).
+                Assert.Equal(30, tb.Count);
+                tb.Index = 0;
+                Assert.Equal(new[] { "00001", "00000002" }, new[] { tb.GetString(0), tb.GetString(1) });
+                tb.Index = 29;
+                Assert.Equal(new[] { "00030", "00000031" }, new[] { tb.GetString(0), tb.GetString(1) });
+                frm.SetNavigation("00000030");
+                frm.ctlVerse.Cmd_BookMarkAdd.PerformClick();
+                tb.Index = tb.Count - 1;
+                Assert.Equal(new[] { "00031", "00000030" }, new[] { tb.GetString(0), tb.GetString(1) });
+            }
+        }
+
+        [Fact]
+        public void WindowSplittersAndFloatingFormLayoutComeBackAfterARestart()
+        {
+            using (var frm = Open())
+            {
+                frm.Bounds = new System.Drawing.Rectangle(10, 20, 900, 700);
+                frm.spExamine.SplitterDistance = 300;
+                frm.c_Controls.fmBibleHub.Show();
+                frm.c_Controls.fmBibleHub.Bounds = new System.Drawing.Rectangle(30, 40, 500, 400);
+                frm.c_Controls.fmBibleHub.chkPin.Checked = true;
+                frm.Close();
+            }
+            using (var frm = Open(false))
+            {
+                Assert.Equal(new System.Drawing.Rectangle(10, 20, 900, 700), frm.Bounds);
+                Assert.Equal(300, frm.spExamine.SplitterDistance);
+                frm.c_Controls.fmBibleHub.Setup(FrmBibleHub.BibleHubType.Parallel);
+                Assert.Equal(new System.Drawing.Rectangle(30, 40, 500, 400), frm.c_Controls.fmBibleHub.Bounds);
+                Assert.True(frm.c_Controls.fmBibleHub.chkPin.Checked);
+            }
+        }
+
+        [Fact]
+        public void NavigatorListsTheBooksAndABookOffersItsChapters()
+        {
+            using (var frm = Open())
+            {
+                var nav = frm.c_Controls.CtlNavigate;
+                var lists = new[] { nav.Lvw_OT1, nav.Lvw_OT2, nav.Lvw_OT3, nav.Lvw_NT1, nav.Lvw_NT2 };
+                Assert.Equal(new[] { 13, 13, 13, 13, 14 }, lists.Select(l => l.Lvw.Items.Count));
+                nav.Lvw_NT2.Lvw.Items[13].Selected = true;
+                Assert.Equal(frm.c_ihv.TheBooks[65].Max_Chapters, nav.Lvw_Chapter.Lvw.Items.Count);
+                Assert.Equal(frm.c_ihv.GetMaxVerses("65000000"), nav.Lvw_Verse.Lvw.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void TrialDaysLeftAreCountedFromTheStoredExpiry()
+        {
+            using (var frm = Open())
+            {
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(EvvoVo.ha.hk.z(), false);
+                try
+                {
+                    frm.c_Extras.FreeTrialSetKey();
+                    Assert.True(frm.c_Extras.FreeTrialCheckKey());
+                    Assert.Equal("30", frm.c_Extras.NumDaysFree);
+                }
+                finally
+                {
+                    Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(EvvoVo.ha.hk.z(), false);
+                }
             }
         }
 
