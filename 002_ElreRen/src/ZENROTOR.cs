@@ -349,6 +349,8 @@ namespace ElreRen
         /// <returns></returns>
         public string LoadChapter(string VerseIndex)
         {
+            // The chapter, and the words examined with it, are read from its own testament's tables.
+            SetTables(VerseIndex);
             return c_Books.LoadChapter(VerseIndex);
         }
 
