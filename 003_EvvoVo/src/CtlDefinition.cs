@@ -209,7 +209,7 @@ namespace EvvoVo
         private void TxtStrongsSearch_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             // MaskedTextBox text leaves out unfilled positions, so a length of 5 means a full
-            // "U9999" entry, such as a letter followed by four digits.
+            // "L9999" entry, a letter followed by four digits.
             if (e.KeyData == Keys.Return && txtStrongsSearch.Text != ha.hk.a() && txtStrongsSearch.Text.Length == 5)
             {
                 txtStrongsSearch.Text = txtStrongsSearch.Text.ToUpper();
@@ -366,7 +366,7 @@ namespace EvvoVo
             // txtStrongsSearch
             // 
             this.txtStrongsSearch.Location = new System.Drawing.Point(158, 3);
-            this.txtStrongsSearch.Mask = "U9999";
+            this.txtStrongsSearch.Mask = "L9999";
             this.txtStrongsSearch.Name = "txtStrongsSearch";
             this.txtStrongsSearch.Size = new System.Drawing.Size(42, 20);
             this.txtStrongsSearch.TabIndex = 1;
