@@ -87,6 +87,8 @@ namespace EvvoVo
         /// </summary>
         public void SetNavigation(string Verseindex)
         {
+            // A link of the occurrences list carries the word position after the verse key.
+            Verseindex = Verseindex.Substring(0, 8);
             Verse_Active = Verseindex;
             c_ihv.CurrVerse = Verseindex;
             c_ihv.c_settings.Verse_Active = Verseindex;
