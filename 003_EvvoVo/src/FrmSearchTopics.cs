@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using ElreRen;
 using PerkDb;
@@ -35,12 +36,14 @@ namespace EvvoVo
 
         /// <summary>
         /// Fills the list with the topics that start with (or, checked, contain) the typed text in
-        /// the selected book. The selected entry of GetTopicBooks is passed as SelTag.
+        /// the selected book. An entry of GetTopicBooks is the book's key, a separator and its
+        /// name; the key is passed as SelTag.
         /// </summary>
         private void Search()
         {
             tbTopics.Pk.Data_Clear(false);
-            frm.c_ihv.GetTopicsLvw(tbTopics, txtTopic.Text, cboBooks.Text, chkContains.Checked);
+            string book = new string(cboBooks.Text.TakeWhile(char.IsLetterOrDigit).ToArray());
+            frm.c_ihv.GetTopicsLvw(tbTopics, txtTopic.Text, book, chkContains.Checked);
             tbTopics.ListView.Load();
         }
 
