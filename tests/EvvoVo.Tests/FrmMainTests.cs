@@ -16,6 +16,8 @@ namespace EvvoVo.Tests
             if (fresh)
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString()));
             var frm = new FrmMain();
+            // The test host is not the program: the Bible that ships beside the program is beside the tests.
+            frm.c_ihv = new ElreRen.BibleStore(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + ha.hk.eQ(), frm.c_Globals.Path_Name_Writable);
             frm.Show();
             Application.DoEvents();
             return frm;
@@ -38,23 +40,28 @@ namespace EvvoVo.Tests
         }
 
         [Fact]
-        public void VisitedVersesAreListedInTheHistoryAfterARestart()
+        public void VisitedVersesAreListedWithTheirTextAfterARestartAndOpenFromTheList()
         {
             using (var frm = Open())
             {
                 frm.ctlVerse.tb_Home.Enabled = false;
-                frm.SetNavigation("01002003");
-                frm.SetNavigation("01002003");
-                frm.SetNavigation("04005006");
-                Assert.Equal("04005006", frm.Verse_Active);
+                frm.ctlVerse.LoadChapterNavigate("00001001");
+                frm.ctlVerse.LoadChapterNavigate("00001001");
+                frm.ctlVerse.LoadChapterNavigate("39001000");
                 Assert.True(frm.ctlVerse.tb_Home.Enabled);
                 frm.Close();
             }
-            // The list itself shows verse text, which needs Bible data; its rows are these.
             using (var frm = Open(false))
             {
-                var hist = frm.c_ihv.c_settings.tbVerseHist;
-                Assert.Equal(new[] { "01002003", "04005006" }, Enumerable.Range(0, hist.Count).Select(i => { hist.Index = i; return hist.GetString(0); }));
+                frm.c_Store.SetActiveForTest(true);
+                frm.ctlVerse.Tb_History.PerformClick();
+                var rows = frm.c_Controls.CtlVerseHist.lvwHist.Lvw.Items;
+                Assert.Equal(new[] { "39001000", "00001001", "00000000" }, rows.Cast<ListViewItem>().Select(i => i.Tag));
+                Assert.StartsWith("On the seventh day God finished his work", rows[1].SubItems[1].Text);
+                rows[0].Selected = false;
+                rows[1].Selected = true;
+                typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(frm.c_Controls.CtlVerseHist.lvwHist.Lvw, new object[] { EventArgs.Empty });
+                Assert.Equal("00001001", frm.Verse_Active);
             }
         }
 
@@ -63,19 +70,18 @@ namespace EvvoVo.Tests
         {
             using (var frm = Open())
             {
-                // Without Bible data no chapter is active, so no page is reloaded at the new size.
                 frm.ctlXref.cmd_FontIncrease.PerformClick();
                 frm.ctlXref.cmd_FontIncrease.PerformClick();
                 frm.ctlXref.cmd_FontDecrease.PerformClick();
                 frm.ctlXref.cmd_FontIncrease.PerformClick();
-                frm.c_ihv.c_settings.Verse_Active = "00000000";
+                Assert.Contains("font-size:14pt", frm.ctlVerse.browser.browser.Text);
                 frm.c_ihv.c_settings.Ignore_Common = bool.TrueString;
                 frm.Close();
             }
             using (var frm = Open(false))
             {
+                Assert.Contains("font-size:14pt", frm.ctlVerse.browser.browser.Text);
                 Assert.Equal(14, frm.c_ihv.c_settings.Font_Size);
-                Assert.Equal("00000000", frm.c_ihv.c_settings.Verse_Active);
                 Assert.Equal(bool.TrueString, frm.c_ihv.c_settings.Ignore_Common);
             }
         }
@@ -86,8 +92,9 @@ namespace EvvoVo.Tests
             using (var frm = Open())
             {
                 frm.c_Store.SetActiveForTest(true);
-                // 32 bookmarks: the shutdown keeps the newest 30, renumbered 1 to 30.
-                for (int v = 0; v < 32; v++)
+                // 32 bookmarks, the last two Genesis 1:2 and 1:1: the shutdown keeps the newest 30,
+                // renumbered 1 to 30.
+                for (int v = 31; v >= 0; v--)
                 {
                     frm.SetNavigation("00000" + v.ToString("000"));
                     frm.ctlVerse.Cmd_BookMarkAdd.PerformClick();
@@ -99,16 +106,22 @@ namespace EvvoVo.Tests
                 frm.c_Store.SetActiveForTest(true);
                 var tb = frm.c_ihv.c_settings.tbBookMarks;
                 Assert.True(frm.ctlVerse.CmdBook4.Available);
-                // The list and the quick slots read these rows (their verse text needs Bible data).
                 Assert.Equal(30, tb.Count);
                 tb.Index = 0;
-                Assert.Equal(new[] { "00001", "00000002" }, new[] { tb.GetString(0), tb.GetString(1) });
+                Assert.Equal(new[] { "00001", "00000029" }, new[] { tb.GetString(0), tb.GetString(1) });
                 tb.Index = 29;
-                Assert.Equal(new[] { "00030", "00000031" }, new[] { tb.GetString(0), tb.GetString(1) });
-                frm.SetNavigation("00000030");
+                Assert.Equal(new[] { "00030", "00000000" }, new[] { tb.GetString(0), tb.GetString(1) });
+
+                frm.ctlVerse.CmdBookSel.PerformClick();
+                var rows = frm.c_Controls.CtlBookMarks.lvwBM.Lvw.Items;
+                Assert.Equal(30, rows.Count);
+                Assert.Equal("In the beginning, God created the heavens and the earth.", rows[0].SubItems[1].Text);
+                frm.ClearControls();
+                frm.ctlVerse.CmdBook1.PerformClick();
+                Assert.Equal("00000001", frm.Verse_Active);
                 frm.ctlVerse.Cmd_BookMarkAdd.PerformClick();
                 tb.Index = tb.Count - 1;
-                Assert.Equal(new[] { "00031", "00000030" }, new[] { tb.GetString(0), tb.GetString(1) });
+                Assert.Equal(new[] { "00031", "00000001" }, new[] { tb.GetString(0), tb.GetString(1) });
             }
         }
 

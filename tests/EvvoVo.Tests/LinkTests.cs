@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -9,10 +10,89 @@ namespace EvvoVo.Tests
     // A link click is Load(page address + href) on the browser of the pane showing the page.
     public class LinkTests
     {
-        static void Click(Ctl_browser_chrome pane, string href)
+        // Clicks the first link of the pane's page whose href starts with the code.
+        static void Click(Ctl_browser_chrome pane, string code, string argument = "")
+        {
+            var href = Regex.Match(pane.browser.Text, "href=\"(" + code + argument + "[^\"]*)\"").Groups[1].Value;
+            Assert.NotEqual("", href);
+            pane.browser.Load(pane.browser.Address + href);
+        }
+
+        // Clicks a link that no page writes.
+        static void ClickHref(Ctl_browser_chrome pane, string href)
         {
             pane.LoadHtml("<a href=\"" + href + "\">");
             pane.browser.Load(pane.browser.Address + href);
+        }
+
+        [Fact]
+        public void VerseLinksOfTheOccurrencesSearchResultsAndTopicsOpenTheirVerse()
+        {
+            using (var frm = FrmMainTests.Open())
+            {
+                frm.c_Store.SetActiveForTest(true);
+                frm.ctlExamine.Tb_NextWord.PerformClick();
+                Click(frm.ctlXref.browser, ha.hk.BZ(), "00001001");
+                Assert.Equal("00001001", frm.Verse_Active);
+                Assert.Contains("On the seventh day God finished his work", frm.ctlVerse.browser.browser.Text);
+
+                frm.TxtFind_Bible.Text = "born";
+                frm.Cmd_Find_Bible.PerformClick();
+                Click(frm.ctlXref.browser, ha.hk.By(), "39001001");
+                Assert.Equal("39001001", frm.Verse_Active);
+                Assert.Contains("G4226", frm.ctlDefinition.browser.browser.Text);
+
+                Click(frm.ctlVerse.browser, ha.hk.Bw(), "39001000");
+                Assert.Equal("39001000", frm.Verse_Active);
+
+                frm.ctlExamine.Tb_Topics.PerformClick();
+                Click(frm.ctlDefinition.browser, ha.hk.Bz(), "40000000");
+                Assert.Equal("40000000", frm.Verse_Active);
+            }
+        }
+
+        [Fact]
+        public void ArrowsOfTheVerseExamineAndDefinitionPagesMove()
+        {
+            using (var frm = FrmMainTests.Open())
+            {
+                Click(frm.ctlVerse.browser, ha.hk.bg());
+                Assert.Equal("00001000", frm.Verse_Active);
+                Click(frm.ctlVerse.browser, ha.hk.bI());
+                Assert.Equal("00000000", frm.Verse_Active);
+
+                Assert.DoesNotContain("href=\"" + ha.hk.bi(), frm.ctlExamine.browser.browser.Text);
+                Click(frm.ctlExamine.browser, ha.hk.bH());
+                Assert.Equal("00000001", frm.Verse_Active);
+                Click(frm.ctlExamine.browser, ha.hk.bi());
+                Assert.Equal("00000000", frm.Verse_Active);
+
+                // The definition of H7225 has its neighbours in the table on either side.
+                Click(frm.ctlDefinition.browser, ha.hk.bL(), "H7205");
+                Assert.Contains("Reuben", frm.ctlDefinition.browser.browser.Text);
+                Click(frm.ctlDefinition.browser, ha.hk.bL(), "H7225");
+                Assert.Contains("reshith", frm.ctlDefinition.browser.browser.Text);
+            }
+        }
+
+        [Fact]
+        public void WordStrongsNumberAndTranslatedAsLinksOpenTheirDefinitionAndVerses()
+        {
+            using (var frm = FrmMainTests.Open())
+            {
+                frm.c_Store.SetActiveForTest(true);
+                Click(frm.ctlExamine.browser, ha.hk.Bx(), "00000000001");
+                Assert.Contains("elohim", frm.ctlDefinition.browser.browser.Text);
+                Assert.Contains("3 records found", frm.ctlXref.browser.browser.Text);
+
+                Click(frm.ctlDefinition.browser, ha.hk.bG(), "God's");
+                Assert.Contains("1 records found", frm.ctlXref.browser.browser.Text);
+
+                frm.TxtFind_Dict.Text = "house";
+                frm.Cmd_Find_Dict.PerformClick();
+                Click(frm.ctlExamine.browser, ha.hk.BX(), "G3624");
+                Assert.Contains("oikos", frm.ctlDefinition.browser.browser.Text);
+            }
         }
 
         [Fact]
@@ -20,20 +100,13 @@ namespace EvvoVo.Tests
         {
             using (var frm = FrmMainTests.Open())
             {
-                Click(frm.ctlExamine.browser, ha.hk.BY() + "1");
-                Assert.Equal("1", frm.ctlExamine.browser.LoadingStateTopicIndex);
-                Assert.Equal(frm.c_ihv.LoadTopicDefinition("1"), frm.ctlDefinition.browser.browser.Text);
-            }
-        }
-
-        [Fact]
-        public void VerseLinkOfATopicOpensTheVerse()
-        {
-            using (var frm = FrmMainTests.Open())
-            {
-                Click(frm.ctlDefinition.browser, ha.hk.Bz() + "01001001");
-                Assert.Equal("01001001", frm.Verse_Active);
-                Assert.True(frm.ctlXref.browser.NoReload);
+                frm.c_Store.SetActiveForTest(true);
+                frm.ctlVerse.LoadChapterNavigate("39000000");
+                frm.ctlExamine.Tb_Topics.PerformClick();
+                Click(frm.ctlExamine.browser, ha.hk.BY(), "00002");
+                Assert.Equal("00002", frm.ctlExamine.browser.LoadingStateTopicIndex);
+                Assert.Contains("The son of David and of Abraham", frm.ctlDefinition.browser.browser.Text);
+                Assert.Contains("Now when Jesus was born in Bethlehem", frm.ctlXref.browser.browser.Text);
             }
         }
 
@@ -46,7 +119,7 @@ namespace EvvoVo.Tests
                 var script = Path.GetTempFileName();
                 File.WriteAllText(script, "#!/bin/sh\ntouch \"$0.ran\"\n");
                 Process.Start("chmod", "+x " + script).WaitForExit();
-                Click(frm.ctlDefinition.browser, ha.hk.bk() + script);
+                ClickHref(frm.ctlDefinition.browser, ha.hk.bk() + script);
                 for (int i = 0; i < 100 && !File.Exists(script + ".ran"); i++) Thread.Sleep(100);
                 Assert.True(File.Exists(script + ".ran"));
                 File.Delete(script); File.Delete(script + ".ran");
@@ -59,10 +132,10 @@ namespace EvvoVo.Tests
             using (var frm = FrmMainTests.Open())
             {
                 frm.c_Controls.CtlNavigate.Visible = true;
-                Click(frm.ctlXref.browser, "zzz1");
+                ClickHref(frm.ctlXref.browser, "zzz1");
                 Assert.False(frm.c_Controls.CtlNavigate.Visible);
                 Assert.Equal(C_GlobalVars.http_local_url, frm.ctlXref.browser.browser.Address);
-                Assert.Throws<Exception>(() => Click(frm.ctlXref.browser, "x"));
+                Assert.Throws<Exception>(() => ClickHref(frm.ctlXref.browser, "x"));
             }
         }
     }
