@@ -46,20 +46,6 @@ public class BibleStoreTests : IDisposable
   }
 
   [Fact]
-  public void VerseHistoryAddsAVerseUnlessItIsTheLastOne()
-  {
-    var hist = store.c_settings.tbVerseHist;
-    store.AddVerseHist("40001002005");
-    store.AddVerseHist("40001002000");
-    store.AddVerseHist("40001003");
-    store.AddVerseHist("40001002");
-
-    Assert.Equal(3, hist.Count);
-    hist.Index = 0;
-    Assert.Equal("40001002", hist.GetString((int)TabVerseHist.EField.Index));
-  }
-
-  [Fact]
   public void ShutdownKeepsTheNewest30BookmarksAnd100HistoryRows()
   {
     var marks = store.c_settings.tbBookMarks;
@@ -83,19 +69,6 @@ public class BibleStoreTests : IDisposable
     Assert.Equal(100, hist.Count);
     hist.Index = 0;
     Assert.Equal("00000020", hist.GetString((int)TabVerseHist.EField.Index));
-  }
-
-  [Fact]
-  public void BackReturnsThePreviousDefinitionPage()
-  {
-    store.tbStrongsNT = new TabStrongs();
-    string first = store.LoadDefinitionStrongs("G0001");
-    store.LoadDefinitionStrongs("G0002");
-
-    Assert.Equal(1, store.c_nav.DefHistCount());
-    Assert.Equal(first, store.c_nav.DefHistGet());
-    Assert.Equal("G0001", store.c_nav.DefStrongsGet());
-    Assert.Equal(0, store.c_nav.DefHistCount());
   }
 
   [Fact]

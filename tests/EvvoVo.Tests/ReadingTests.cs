@@ -191,6 +191,7 @@ namespace EvvoVo.Tests
             using (var frm = FrmMainTests.Open())
             {
                 frm.c_Store.SetActiveForTest(true);
+                frm.ctlVerse.LoadChapterNavigate("00000001");
                 frm.TxtFind_Bible.Text = "born";
                 frm.Cmd_Find_Bible.PerformClick();
                 Assert.Contains(ha.hk.By() + "39001000", Occurrences(frm));
@@ -198,6 +199,9 @@ namespace EvvoVo.Tests
                 frm.TxtFind_Bible.Text = "zebra";
                 frm.Cmd_Find_Bible.PerformClick();
                 Assert.DoesNotContain("<a ", Occurrences(frm));
+                // The search walked every verse; the previous verse is still the one before the active verse.
+                frm.ctlExamine.Tb_PriorVerse.PerformClick();
+                Assert.Equal("00000000", frm.Verse_Active);
 
                 frm.TxtFind_Dict.Text = "house";
                 frm.Cmd_Find_Dict.PerformClick();
