@@ -2,7 +2,8 @@
 // The real texts stay hidden: each method returns its own name as a placeholder, except a(),
 // which returns String.Empty: Cls_Extras takes a stored activation that differs from a() as paid,
 // and a fresh install stores an empty value, so any other value there would unlock the paid features;
-// and except the few, commented, whose callers need a format, separator, folder suffix or start number.
+// and except the few, commented, whose callers need a format, separator, folder suffix, start number,
+// link code, or an address read through Cls_Extras.DeCryptit (its name in Base64).
 // The code calls the store both as the global ha.hk and as EvvoVo.ha.hk; the second hands on to the first.
 using System;
 
