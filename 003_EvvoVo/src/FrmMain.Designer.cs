@@ -77,6 +77,8 @@ namespace EvvoVo
             this.tslbl_biblesearch.Text = "Find";
             this.TxtFind_Bible.Name = "TxtFind_Bible";
             this.TxtFind_Bible.Size = new System.Drawing.Size(200, 25);
+            // Mono lays a ToolStripTextBox out at its preferred width, 0, whatever its Size.
+            this.TxtFind_Bible.TextBox.MinimumSize = new System.Drawing.Size(200, 0);
             this.Cmd_Find_Bible.Name = "Cmd_Find_Bible";
             this.Cmd_Find_Bible.Image = global::EvvoVo.Properties.Resources.Find_24x24;
             this.Cmd_Find_Bible.Click += new System.EventHandler(this.Cmd_Find_Click);
@@ -101,6 +103,7 @@ namespace EvvoVo
             this.tslblSearchDict.Text = "Dictionary";
             this.TxtFind_Dict.Name = "TxtFind_Dict";
             this.TxtFind_Dict.Size = new System.Drawing.Size(200, 25);
+            this.TxtFind_Dict.TextBox.MinimumSize = new System.Drawing.Size(200, 0);
             this.Cmd_Find_Dict.Name = "Cmd_Find_Dict";
             this.Cmd_Find_Dict.Image = global::EvvoVo.Properties.Resources.Find_24x24;
             this.Cmd_Find_Dict.Click += new System.EventHandler(this.Cmd_Find_Dict_Click);
