@@ -796,7 +796,7 @@ namespace ElreRen
 
                     // A strongs reference is an H or G followed by digits up to the next space or
                     // the end of the string, for example "see H86 here" links "H86" to the padded
-                    // number "H00086".
+                    // number "H0086".
                     if (Instr.Substring(i, 1) == "H" || Instr.Substring(i, 1) == "G")
                     {
                         //make sure it's not a plural
@@ -808,7 +808,7 @@ namespace ElreRen
                         // fail the TryParse and the letter is copied as plain text.
                         if (int.TryParse(Instr.Substring(i + 1, space_index - i - 1), out _))
                         {
-                            sb.Append("<a href=\"" + nav.NCSTRONGS + Instr.Substring(i, 1) + int.Parse(Instr.Substring(i + 1, space_index - i - 1)).ToString("d5") + "\">" + Instr.Substring(i, space_index - i) + "</a>");
+                            sb.Append("<a href=\"" + nav.NCSTRONGS + Instr.Substring(i, 1) + int.Parse(Instr.Substring(i + 1, space_index - i - 1)).ToString("d4") + "\">" + Instr.Substring(i, space_index - i) + "</a>");
                             // Setting i to one before the space lets the loop increment resume on
                             // the space itself, so the linked characters are not copied a second
                             // time.

@@ -8,8 +8,8 @@ using PerkDb;
 namespace EvvoVo
 {
     /// <summary>
-    /// Floating form that searches the topic names of one topic book and sends a chosen topic to
-    /// the definition panel. It hides rather than closes, and its tray entry brings it back.
+    /// Floating form that searches the topic names of one topic book and opens a chosen topic as a
+    /// topic link does. It hides rather than closes, and its tray entry brings it back.
     /// </summary>
     public class FrmSearchTopics : FrmTrayForm
     {
@@ -66,7 +66,7 @@ namespace EvvoVo
             int i = tbTopics.ListView.GetSelectedIndexes(Perk_Vars.EListview_Selection_Type.Single_Selection);
             if (i < 0) return;
             tbTopics.Index = i;
-            frm.ctlDefinition.LoadTopic(tbTopics.GetString((int)TabTopicLvw.EField.Index));
+            frm.ctlExamine.BrowserTopicClick(tbTopics.GetString((int)TabTopicLvw.EField.Index));
         }
 
         protected override string SavedRect

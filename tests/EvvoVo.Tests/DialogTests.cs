@@ -83,10 +83,9 @@ namespace EvvoVo.Tests
             using (var frm = FrmMainTests.Open())
             {
                 frm.c_Store.SetActiveForTest(true);
-                // Without Bible data the pages themselves fail to load after each switch.
-                try { frm.ctlExamine.Tb_Topics.PerformClick(); } catch (Exception) { }
+                frm.ctlExamine.Tb_Topics.PerformClick();
                 Assert.False(frm.ctlExamine.Tb_NextWord.Enabled);
-                try { frm.ctlExamine.Tb_Examine.PerformClick(); } catch (Exception) { }
+                frm.ctlExamine.Tb_Examine.PerformClick();
                 Assert.True(frm.ctlExamine.Tb_NextWord.Enabled);
             }
         }

@@ -92,6 +92,12 @@ namespace EvvoVo.Tests
                 frm.Cmd_Find_Dict.PerformClick();
                 Click(frm.ctlExamine.browser, ha.hk.BX(), "G3624");
                 Assert.Contains("oikos", frm.ctlDefinition.browser.browser.Text);
+
+                // The definition of H0802 names H376, which links to the definition of H0376.
+                frm.ctlVerse.LoadChapterNavigate("01001001");
+                Click(frm.ctlExamine.browser, ha.hk.Bx(), "01001001001");
+                Click(frm.ctlDefinition.browser, ha.hk.bL(), "H0376");
+                Assert.Contains("every man", frm.ctlDefinition.browser.browser.Text);
             }
         }
 

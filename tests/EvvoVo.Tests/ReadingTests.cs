@@ -233,6 +233,7 @@ namespace EvvoVo.Tests
                 search.lvwTopics.Items[0].Selected = true;
                 typeof(FrmSearchTopics).GetMethod("LvwTopics_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(search, new object[] { null, EventArgs.Empty });
                 Assert.Contains("The son of David and of Abraham", Definition(frm));
+                Assert.Contains("The book of the genealogy of Jesus Christ", Occurrences(frm));
             }
         }
     }
