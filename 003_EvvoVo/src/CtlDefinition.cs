@@ -196,11 +196,9 @@ namespace EvvoVo
             if (!frm.c_Controls.fmGreekInsp.Visible)
             {
                 frm.c_Controls.fmGreekInsp.Setup(false);
-                // The owner is set only for Show so the form opens over the main form, then
-                // cleared so it is not owned afterwards.
-                frm.c_Controls.fmGreekInsp.Owner = frm;
+                // The form is never owned, so it does not minimize or close with the main form;
+                // shown after it, it opens over it.
                 frm.c_Controls.fmGreekInsp.Show();
-                frm.c_Controls.fmGreekInsp.Owner = null;
                 return;
             }
             frm.c_Controls.fmGreekInsp.Hide();
@@ -249,9 +247,7 @@ namespace EvvoVo
             if (!frm.c_Controls.fmBibleHub.Visible)
             {
                 frm.c_Controls.fmBibleHub.Setup(FrmBibleHub.BibleHubType.Strongs_Definition);
-                frm.c_Controls.fmBibleHub.Owner = frm;
                 frm.c_Controls.fmBibleHub.Show();
-                frm.c_Controls.fmBibleHub.Owner = null;
                 return;
             }
             frm.c_Controls.fmBibleHub.Hide();
@@ -278,9 +274,7 @@ namespace EvvoVo
             if (!frm.c_Controls.fmGreekInsp.Visible)
             {
                 frm.c_Controls.fmGreekInsp.SetupSearch(false);
-                frm.c_Controls.fmGreekInsp.Owner = frm;
                 frm.c_Controls.fmGreekInsp.Show();
-                frm.c_Controls.fmGreekInsp.Owner = null;
                 return;
             }
             frm.c_Controls.fmGreekInsp.Hide();

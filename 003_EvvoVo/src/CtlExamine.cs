@@ -345,11 +345,9 @@ namespace EvvoVo
             if (!frm.c_Controls.fmBibleHub.Visible)
             {
                 frm.c_Controls.fmBibleHub.Setup(FrmBibleHub.BibleHubType.Parallel);
-                // Owning the form only while it is shown places it over the main window. Clearing
-                // Owner afterwards stops it from minimizing or closing along with the main window.
-                frm.c_Controls.fmBibleHub.Owner = frm;
+                // The form is never owned, so it does not minimize or close along with the main
+                // window; shown after it, it opens over the main window.
                 frm.c_Controls.fmBibleHub.Show();
-                frm.c_Controls.fmBibleHub.Owner = null;
             }
             else
                 frm.c_Controls.fmBibleHub.Hide();
@@ -477,9 +475,7 @@ namespace EvvoVo
             if (!frm.c_Controls.fmSearchTopics.Visible)
             {
                 frm.c_Controls.fmSearchTopics.Setup();
-                frm.c_Controls.fmSearchTopics.Owner = frm;
                 frm.c_Controls.fmSearchTopics.Show();
-                frm.c_Controls.fmSearchTopics.Owner = null;
                 frm.c_Controls.fmSearchTopics.txtTopic.Focus();
                 
             }
