@@ -1,13 +1,14 @@
 // Stand-in for Windows' account directory (System.DirectoryServices.AccountManagement), which Mono lacks.
 // UserPrincipal.Current.DisplayName is the display name of the account the program runs under, read from
 // this machine's own account database: the full-name field (the first comma-separated part of the GECOS
-// field) of the entry in /etc/passwd whose uid is the current one. Null where the account has none.
+// field) of the entry in /etc/passwd whose uid is the current one. Null where the account has none. It holds
+// no directory context, so Dispose has nothing to release.
 using System.IO;
 using System.Runtime.InteropServices;
 
 namespace System.DirectoryServices.AccountManagement
 {
-    internal class UserPrincipal
+    internal class UserPrincipal : IDisposable
     {
         [DllImport("libc")]
         private static extern uint getuid();
@@ -31,5 +32,7 @@ namespace System.DirectoryServices.AccountManagement
                 return new UserPrincipal();
             }
         }
+
+        public void Dispose() { }
     }
 }

@@ -9,11 +9,15 @@ namespace SytaVik
 
         }
         /// <summary>
-        /// Reads DisplayName of the signed-in account's UserPrincipal on every call; may be null.
+        /// Reads DisplayName of the signed-in account's UserPrincipal on every call, then disposes
+        /// that principal; may be null.
         /// </summary>
         public string GetName()
         {
-            return UserPrincipal.Current.DisplayName;
+            using (UserPrincipal user = UserPrincipal.Current)
+            {
+                return user.DisplayName;
+            }
         }
     }
 }
