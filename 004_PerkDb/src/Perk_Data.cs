@@ -109,10 +109,11 @@ namespace PerkDb
                     InternalNewDpd.Add(null);
                 }
             }
-            // Only DataHolder gets the new list. Std_DataHolder and the current _Index and DataRow
-            // are left as they were.
+            // Only DataHolder gets the new list; Std_DataHolder is left as it was. Positions have
+            // moved, so no row is current afterwards (_Index -1).
             Perk.DataHolder = InternalNewDH;
             Perk._Count = Perk.DataHolder.Count;
+            Perk._Index = -1;
         }
 
         public void Dta_SaveCurrIndexData()
@@ -198,7 +199,8 @@ namespace PerkDb
             for (var i = 0; i <= Perk._Setup.FieldMap.DbFields.Count - 1; i++)
             {
                 // Fields beyond the length of the source table are not compared, so a shorter
-                // source with matching names still takes the positional path.
+                // source with matching names still takes the positional path, which copies only
+                // the fields the source has.
                 if (i <= FromTable._Setup.FieldMap.DbFields.Count - 1)
                 {
                     if (Perk._Setup.FieldMap.DbFields[i].ToString().ToUpper() !=
@@ -226,7 +228,7 @@ namespace PerkDb
             }
             else
             {
-                for (var i = 0; i <= Perk._Setup.FieldMap.DbFields.Count - 1; i++)
+                for (var i = 0; i <= Perk._Setup.FieldMap.DbFields.Count - 1 && i <= FromTable._Setup.FieldMap.DbFields.Count - 1; i++)
                 {
                     Perk.SetString(i, FromTable.GetString(i));
                 }
@@ -250,10 +252,10 @@ namespace PerkDb
                 throw new System.InvalidOperationException("Dta_Std_CopyFieldsSameName: No records to add data to");
             }
 
-            // Both DataRow references are moved to the Std_Index rows, and they stay there after
-            // the copy. The Std_ getters and setters themselves read and write Std_DataRow.
-            FromTable.DataRow = (System.Collections.ArrayList)FromTable.DataHolder[FromTable.Std_Index];
-            Perk.DataRow = (System.Collections.ArrayList)Perk.DataHolder[Perk.Std_Index];
+            // Both Std_DataRow references are set to the Std_Index rows, which the Std_ getters and
+            // setters read and write; the main DataRow of each table stays where it was.
+            FromTable.Std_DataRow = (System.Collections.ArrayList)FromTable.Std_DataHolder[FromTable.Std_Index];
+            Perk.Std_DataRow = (System.Collections.ArrayList)Perk.Std_DataHolder[Perk.Std_Index];
 
             for (var i = 0; i <= Perk._Setup.FieldMap.DbFields.Count - 1; i++)
             {

@@ -358,9 +358,10 @@ namespace PerkDb
         public void Data_ClearDataOnly()
         {
             // Replaces only the rows and count; columns, setup and sort arrays are left as they
-            // are, so a lookup built earlier still refers to the old rows.
+            // are, so a lookup built earlier is marked dirty until the sort is redone.
             this.Perk.DataHolder = new System.Collections.ArrayList();
             this.Perk._Count = 0;
+            this.Perk._Lookup.IsDirty = true;
         }
 
         // \s
@@ -582,12 +583,12 @@ namespace PerkDb
                 // The table to write is stored before WriteDB runs, because WriteDB reads it.
                 this.Perk._IO._MergedTable = tabToWrite;
                 Db_Status = this.Perk._IO.WriteDB();
-                // Any exception is swallowed and the method returns 0, the same as a normal
-                // result, unless WriteDB returned a status first.
+                // An exception is swallowed and reported as -1, WriteDB's own failure status.
                 this.Perk._Index = -1;
             }
             catch
             {
+                Db_Status = -1;
             }
             return Db_Status;
 
@@ -1207,7 +1208,7 @@ namespace PerkDb
         {
             try
             {
-                // Closing twice throws, but the empty catch swallows it, so a second close does
+                // Closing twice throws, but the catch swallows it, so a second close does
                 // nothing.
                 if (this.PerkClosed)
                 {
@@ -1235,6 +1236,8 @@ namespace PerkDb
             }
             catch
             {
+                // A close that could not build FieldMap (no fields) is reported; a second close is not.
+                if (this.FieldMap == null) throw;
             }
         }
     }

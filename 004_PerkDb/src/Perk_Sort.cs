@@ -494,6 +494,7 @@ namespace PerkDb
                                 }
                                 if (sortA.KeepKeyIndex)
                                 {
+                                    lookupStorage = sortA.LookupArray[i].ToString().Substring(0, System.Convert.ToInt32(sortA.SortLength[0]));
                                     if (!sortA.CaseSensitive)
                                     {
                                         sortA.LookupArray[i] = lookupStorage.ToUpper();
@@ -733,6 +734,7 @@ namespace PerkDb
             }
             catch
             {
+                isSortIt = false;
             }
 
             return isSortIt;

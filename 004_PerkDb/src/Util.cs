@@ -104,7 +104,7 @@ namespace PerkDb
 			if (stringToModify.Length > 0) {
 				if (stringToModify.Substring(0, 1) == Strings.StringTable.GetString139() | stringToModify.Substring(0, 1) == Strings.StringTable.GetString23()) {
 					stringToModify = stringToModify.Substring(1, stringToModify.Length - 1);
-					if (stringToModify.Substring(stringToModify.Length - 1, 1) == Strings.StringTable.GetString139() | stringToModify.Substring(stringToModify.Length - 1, 1) == Strings.StringTable.GetString23()) {
+					if (stringToModify.Length > 0 && (stringToModify.Substring(stringToModify.Length - 1, 1) == Strings.StringTable.GetString139() | stringToModify.Substring(stringToModify.Length - 1, 1) == Strings.StringTable.GetString23())) {
 						stringToModify = stringToModify.Substring(0, stringToModify.Length - 1);
 					}
 				}
@@ -126,7 +126,7 @@ namespace PerkDb
 			if (stringToModify.Length > 0) {
 				if (stringToModify.Substring(0, 1) == Strings.StringTable.GetString139() | stringToModify.Substring(0, 1) == Strings.StringTable.GetString23()) {
 					stringToModify = stringToModify.Substring(1, stringToModify.Length - 1);
-					if (stringToModify.Substring(stringToModify.Length - 1, 1) == Strings.StringTable.GetString139() | stringToModify.Substring(stringToModify.Length - 1, 1) == Strings.StringTable.GetString23()) {
+					if (stringToModify.Length > 0 && (stringToModify.Substring(stringToModify.Length - 1, 1) == Strings.StringTable.GetString139() | stringToModify.Substring(stringToModify.Length - 1, 1) == Strings.StringTable.GetString23())) {
 						stringToModify = stringToModify.Substring(0, stringToModify.Length - 1);
 						retVal = true;
 					}
