@@ -154,19 +154,21 @@ namespace PerkDb
                         _AppendRead = true;
                         Perk.Pk.Db_FileName = Perk.Pk.Db_FileName + H() + i.ToString(h());
                         ReadDB(true);
-                        // A cancelled read stops the sequence. The file name is then left on the
-                        // appended name.
-                        if (Perk.Count == -1)
-                            break;
                         Perk.Pk.Db_FileName = saveName;
                         _AppendRead = false;
+                        // A cancelled read stops the sequence.
+                        if (Perk.Count == -1)
+                            break;
                     }
                     else
                         break;
                 }
                 Perk._Index = -1;
             }
-            catch { }
+            catch (Exception ex)
+            {
+                throw new Exception(i() + ex.Message);
+            }
 
             return DataRecs;
         }
@@ -219,22 +221,6 @@ namespace PerkDb
             {
                 String sFileName = Perk.Pk.Db_PathName + g() + Perk.Pk.Db_FileName;
 
-                // A full TAB_V1 write replaces all appended files, so they are deleted first.
-                // Their rows are expected to be in DataHolder already.
-                if (Perk.Pk.Db_DBFormat == PerkDb.Perk.DbFormat.TAB_V1)
-                {
-                    int _fintFile = 0;
-                    bool Continue = true;
-                    while (Continue)
-                    {
-                        if (File.Exists(sFileName + H() + _fintFile.ToString(h())))
-                            File.Delete(sFileName + H() + _fintFile.ToString(h()));
-                        else
-                            break;
-                        _fintFile++;
-                    }
-                }
-
                 // The current file is kept as a backup while writing, so Db_Read can roll back to
                 // it.
                 if (Perk.Pk.Db_NoBackupFile == false)
@@ -253,6 +239,22 @@ namespace PerkDb
                 {
                     if (File.Exists(sFileName + I()))
                         File.Delete(sFileName + I());
+                }
+
+                // A full TAB_V1 write replaces all appended files, so once it has succeeded they
+                // are deleted. Their rows are expected to be in DataHolder already.
+                if (Perk.Pk.Db_DBFormat == PerkDb.Perk.DbFormat.TAB_V1 && DataRecs == 0)
+                {
+                    int _fintFile = 0;
+                    bool Continue = true;
+                    while (Continue)
+                    {
+                        if (File.Exists(sFileName + H() + _fintFile.ToString(h())))
+                            File.Delete(sFileName + H() + _fintFile.ToString(h()));
+                        else
+                            break;
+                        _fintFile++;
+                    }
                 }
 
                 Perk._Index = -1;
@@ -412,7 +414,7 @@ namespace PerkDb
             int iDbTypeValue = (int)Perk.Pk.Db_DBFormat;
             StateVars_Set((int)Perk_Vars.EStateVars.Reserved_DbType, iDbTypeValue.ToString());
             StateVars_Set((int)Perk_Vars.EStateVars.Reserved_DbUseCompression, Perk.Pk.Db_UseCompression.ToString());
-            StateVars_Set((int)Perk_Vars.EStateVars.Reserved_DbIsMerge, (_MergedTable == null).ToString());
+            StateVars_Set((int)Perk_Vars.EStateVars.Reserved_DbIsMerge, (_MergedTable != null).ToString());
             StateVars_Set((int)Perk_Vars.EStateVars.Reserved_Sort_DbPathName, Perk.Pk.Db_PathName);
             StateVars_Set((int)Perk_Vars.EStateVars.Reserved_Sort_DbFileName, Perk.Pk.Db_FileName);
             StateVars_Set((int)Perk_Vars.EStateVars.Reserved_DbUseCompression, Perk.Pk.Db_UseCompression.ToString());
@@ -857,9 +859,9 @@ namespace PerkDb
                             }
                         }
 
-                        // The limit is compared with iReturn, which counts characters in this
-                        // method, not rows.
-                        if (Perk.Pk.Db_ReadMaxRecords > 0 && iReturn > Perk.Pk.Db_ReadMaxRecords)
+                        // The limit is compared with the rows stored so far; iReturn counts
+                        // characters in this method.
+                        if (Perk.Pk.Db_ReadMaxRecords > 0 && Perk.DataHolder.Count >= Perk.Pk.Db_ReadMaxRecords)
                         {
                             break;
                         }
@@ -1235,10 +1237,10 @@ namespace PerkDb
 
                         tabReadPosn++;
 
-                        // A line made only of the marker ends this table. The line must have at
-                        // least four characters to test.
+                        // A line made only of the marker ends this table. Shorter lines, such as
+                        // an empty row, are data.
                         if (_MergedTable != null)
-                            if (textLine[0] == Merged1_V1 && textLine[1] == Merged2_V1 &&
+                            if (textLine.Length >= 4 && textLine[0] == Merged1_V1 && textLine[1] == Merged2_V1 &&
                                 textLine[2] == Merged3_V1 && textLine[3] == Merged4_V1)
                                 break;
                     }
@@ -1567,6 +1569,11 @@ namespace PerkDb
                         sr.Dispose();
                         sr = null;
                     }
+                    if (_Reader != null)
+                    {
+                        _Reader.Dispose();
+                        _Reader = null;
+                    }
                 }
             }
             // End of Merge read or actually the whole file
@@ -1718,8 +1725,8 @@ namespace PerkDb
                         // The saved reorder keys are refused when the last two recorded sorts are
                         // not the expected pair.
                         if (Perk._Sort.TypeSortPerformed.Count >= 2 &&
-                            Perk._Sort.TypeSortPerformed[Perk._Sort.TypeSortPerformed.Count - 1].ToString() != U() &&
-                            Perk._Sort.TypeSortPerformed[Perk._Sort.TypeSortPerformed.Count - 2].ToString() != u())
+                            (Perk._Sort.TypeSortPerformed[Perk._Sort.TypeSortPerformed.Count - 1].ToString() != U() ||
+                            Perk._Sort.TypeSortPerformed[Perk._Sort.TypeSortPerformed.Count - 2].ToString() != u()))
                             throw new Exception(V());
 
                         // save reorder keys
@@ -1854,6 +1861,10 @@ namespace PerkDb
                 }
                 catch
                 {
+                    // A failed write releases its file; a merged write's streams are closed by
+                    // Db_WriteMergeClose.
+                    if (_MergedTable == null)
+                        MergeClose();
                 }
             }
             catch

@@ -86,5 +86,64 @@ namespace PerkDb.Tests
             Place(back, dir, true);
             Assert.Equal(1, back.Pk.Db_Read(false));
         }
+
+        [Fact]
+        public void ReadStopsAtTheRecordLimit()
+        {
+            string dir = Folder();
+            var t = TableTests.Fill("Ann", "Bob", "Cy");
+            Place(t, dir, true);
+            t.Pk.Db_Write();
+
+            var back = new People();
+            Place(back, dir, true);
+            back.Pk.Db_ReadMaxRecords = 2;
+            Assert.Equal(2, back.Pk.Db_Read(false));
+        }
+
+        [Fact]
+        public void MergedTablesReadBackPastARowWithNoFields()
+        {
+            string dir = Folder();
+            var first = TableTests.Fill("Ann");
+            first.DataHolder.Add(new System.Collections.ArrayList());
+            first.Pk.Data_Add();
+            first.SetString((int)People.EField.Name, "Cy");
+            var prime = new People();
+            prime.Pk.Db_DBFormat = Perk.DbFormat.TAB_V1;
+            Place(prime, dir, true);
+            prime.Pk.Db_WriteMerged(first);
+            prime.Pk.Db_WriteMerged(TableTests.Fill("Bob"));
+            prime.Pk.Db_WriteMergeClose();
+
+            var reader = new People();
+            reader.Pk.Db_DBFormat = Perk.DbFormat.TAB_V1;
+            Place(reader, dir, true);
+            var a = new People();
+            var b = new People();
+            reader.Pk.Db_ReadMerge(a);
+            reader.Pk.Db_ReadMerge(b);
+            reader.Pk.Db_ReadMergeClose();
+            a.Index = a.Count - 1;
+            Assert.Equal("Cy", a.GetString((int)People.EField.Name));
+            b.Index = 0;
+            Assert.Equal("Bob", b.GetString((int)People.EField.Name));
+        }
+
+        [Fact]
+        public void FailedReadsReleaseTheFileAndAreReported()
+        {
+            string dir = Folder();
+            string file = Path.Combine(dir, "people.dat");
+            File.WriteAllText(file, "");
+            var t = new People();
+            t.Pk.Db_DBFormat = Perk.DbFormat.TAB_V1;
+            t.Pk.Db_SkipFieldNotExist = false;
+            Place(t, dir, false);
+            Assert.Equal(0, t.Pk.Db_Read(false));
+            File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+
+            Assert.Throws<System.Exception>(() => t.Pk.Db_ReadAppended());
+        }
     }
 }
