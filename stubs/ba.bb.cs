@@ -26,7 +26,7 @@ namespace ba
         internal static string X() { return "X"; }
         internal static string f() { return "f"; }
         internal static string g() { return "/"; } // path separator between Db_PathName and Db_FileName (Perk_IO, every read and write)
-        internal static string h() { return "h"; }
+        internal static string h() { return "0"; } // number format of an appended file's suffix (Perk_IO: Db_ReadAppended, Db_Write, TabWriteAppend); no width is read back
         internal static string i() { return "i"; }
         internal static string j() { return "j"; }
         internal static string k() { return "k"; }
@@ -39,7 +39,7 @@ namespace ba
         internal static string r() { return "r"; }
         internal static string s() { return "s"; }
         internal static string t() { return "00000"; } // value-length format in TabWriteV2_Vars; StateVarsRead reads back 5 digits
-        internal static string u() { return "s"; } // ... or the one before it is Sort_SetLookup's "s" (Perk_Pk)
+        internal static string u() { return "s"; } // ... and the one before it is Sort_SetLookup's "s" (Perk_Pk)
         internal static string v() { return "/"; } // the same separator in TabWriteV1 (Perk_IO)
         internal static string w() { return "w"; }
         internal static string x() { return "x"; }
