@@ -156,11 +156,15 @@ namespace ElreRen
                                 return StringTable.GetText202();
                             }
 
+                            // A chapter that is not a number (or an empty one, after a trailing
+                            // space) gives the book alone; a verse that is not a number gives the
+                            // book and chapter.
                             for (int cvi = 0; cvi < cv.Length; cvi++)
                             {
                                 if (!Int32.TryParse(cv[cvi], out _))
                                 {
-                                    return StringTable.GetText202();
+                                    if (cvi == 0) { return finalstring; }
+                                    Array.Resize(ref cv, 1);
                                 }
                             }
 
@@ -289,7 +293,10 @@ namespace ElreRen
         {
             //Split Search String into String Array
 
-            string[] srcstr = SearchString.ToUpper().Split(' ');
+            // Empty tokens (two spaces, or a space left where punctuation was taken out) are
+            // dropped, since no verse word can match them; a search with no words finds nothing.
+            string[] srcstr = SearchString.ToUpper().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (srcstr.Length == 0) { return; }
             List<string> instr_copy = new List<string>();
             for (int i = 0; i < App.tbVersion.Count; i++)
             {

@@ -124,12 +124,12 @@ namespace ElreRen
         #region Main 
 
         /// <summary>
-        /// True only for book "66", chapter "021" (zero-based, the 22nd chapter), compared as text;
-        /// used to stop forward chapter navigation.
+        /// True only for book "65", chapter "021" (zero-based: the last book's 22nd chapter), compared
+        /// as text; used to stop forward chapter navigation.
         /// </summary>
         public bool IsLastChapter(string VerseIndex)
         {
-            if (VerseIndex.Substring(0,2) == "66" && VerseIndex.Substring(2, 3) == "021") 
+            if (VerseIndex.Substring(0,2) == "65" && VerseIndex.Substring(2, 3) == "021") 
             {
                 return true;
             }
@@ -137,18 +137,18 @@ namespace ElreRen
         }
         public bool IsLastBook(string VerseIndex)
         {
-            if (VerseIndex.Substring(0, 2) == "66"  ) 
+            if (VerseIndex.Substring(0, 2) == "65"  ) 
             {
                 return true;
             }
             return false;
         }
         /// <summary>
-        /// True only for book "01", chapter "000", the zero-based first chapter of the first book.
+        /// True only for book "00", chapter "000", the zero-based first chapter of the first book.
         /// </summary>
         public bool IsFirstChapter(string VerseIndex)
         {
-            if (VerseIndex.Substring(0, 2) == "01" && VerseIndex.Substring(2, 3) == "000") 
+            if (VerseIndex.Substring(0, 2) == "00" && VerseIndex.Substring(2, 3) == "000") 
             {
                 return true;
             }
@@ -163,7 +163,7 @@ namespace ElreRen
 
         public bool IsFirstBook(string VerseIndex)
         {
-            if (VerseIndex.Substring(0, 2) == "01" )
+            if (VerseIndex.Substring(0, 2) == "00" )
             {
                 return true;
             }
@@ -387,12 +387,12 @@ namespace ElreRen
 
         #region Verse Compare 
         /// <summary>
-        /// The Lookup result is ignored, so if versenum is absent the text comes from whatever row
-        /// the table is positioned on.
+        /// A versenum that is absent from the table gives an empty string.
         /// </summary>
         public string GetVerse_Active(string versenum)
         {
-            tbVersion.Pk.Lookup(versenum);
+            if (!tbVersion.Pk.Lookup(versenum))
+                return "";
             return C_Html.FixFormatting(tbVersion.GetString(1), true);
 
         }

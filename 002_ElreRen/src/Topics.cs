@@ -68,14 +68,12 @@ namespace ElreRen
 							// Skip the marker and the 8-character verse index; the loop's own
 							// increment then also passes over the character after the index.
 							j += 9;
-							// Stop when fewer than two characters remain, so the range check below
-							// stays inside the text.
-							if (j > Text.Length - 2) { break; }
-							// Mark as a range
-							if (Text.Substring(j, 2) == StringTable.GetText395())
+							// Mark as a range; the range check is made only while two characters
+							// remain, so a link at the end of the text is still closed below.
+							if (j <= Text.Length - 2 && Text.Substring(j, 2) == StringTable.GetText395())
 							{
 								j += 2;
-								// Same bound check after the range marker.
+								// Stop when fewer than two characters remain after the range marker.
 								if (j > Text.Length - 2) { break; }
 								// Characters 5 to 7 of the range end index hold a zero-based
 								// verse, shown one-based, so "012" prints as 13.

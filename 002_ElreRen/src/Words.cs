@@ -34,7 +34,7 @@ namespace ElreRen
                 if (Host.tbNative.Pk.Lookup(VerseIndex + Convert.ToInt32(WordPos).ToString("d3")) == true)
                 { strongs_num = Host.tbNative.GetString(2); }          
             }
-            catch { Exception e = new Exception(); }
+            catch { throw new Exception(); }
 
             return LoadOccurancesStrongs(strongs_num); //return all occurances of this word
 
@@ -57,10 +57,11 @@ namespace ElreRen
 
             StringBuilder sb = new StringBuilder();
 
+            //switch to the correct table before we search
+            TabNative tbNativesave = Host.tbNative;
+            TabStrongs tbstrongssave = Host.tbStrongs;
             try
             {
-                //switch to the correct table before we search
-                TabNative tbNativesave = Host.tbNative;
 
                 // For non-KJV data, words whose number starts with "H" are searched in the OT
                 // table and everything else in the NT table; KJV data always uses the single
@@ -178,15 +179,12 @@ namespace ElreRen
 
                 }
 
-                // The saved table is restored only on the success path; if anything throws,
-                // tbNative stays switched to the OT, NT or KJV table.
                 Host.tbNative = tbNativesave;
 
 
                 //strongs definition search
                 string strongs_html = "";
 
-                TabStrongs tbstrongssave = Host.tbStrongs;
                 Host.SetStrongsForUse(StrongsNumber);
 
                 if (Host.tbStrongs.Pk.Lookup(StrongsNumber.Substring(0, 5)) == true)
@@ -230,12 +228,14 @@ namespace ElreRen
             }
             catch
             {
-                Exception e = new Exception();
+                // The switched tables are put back before the error is passed on.
+                Host.tbNative = tbNativesave;
+                Host.tbStrongs = tbstrongssave;
+                throw new Exception();
             }
 
 
-            // Occurance_Header is set even when the search threw; without a definition it falls
-            // back to a generic text.
+            // Without a definition the header falls back to a generic text.
             if (strongs_def != "")
             {
                 if (xrefmax == true)
@@ -306,10 +306,11 @@ namespace ElreRen
 
             StringBuilder sb = new StringBuilder();
 
+            //switch to the correct table before we search
+            TabNative tbNativesave = Host.tbNative;
+            TabStrongs tbstrongssave = Host.tbStrongs;
             try
             {
-                //switch to the correct table before we search
-                TabNative tbNativesave = Host.tbNative;
 
                 if (Host.isNativeKJV == false)
                 {
@@ -410,14 +411,12 @@ namespace ElreRen
 
                 }
 
-                // The saved table is restored only when no exception was thrown.
                 Host.tbNative = tbNativesave;
 
 
                 //strongs definition search
                 string strongs_html = "";
 
-                TabStrongs tbstrongssave = Host.tbStrongs;
                 Host.SetStrongsForUse(StrongsNumber);
 
                 //we need to lookup the exact strongs number
@@ -457,7 +456,10 @@ namespace ElreRen
             }
             catch
             {
-                Exception e = new Exception();
+                // The switched tables are put back before the error is passed on.
+                Host.tbNative = tbNativesave;
+                Host.tbStrongs = tbstrongssave;
+                throw new Exception();
             }
 
 
@@ -568,8 +570,8 @@ namespace ElreRen
                     sb.Append(html.Text(strongs_def) + " " + words_url + Host.tbStrongs.ENDSPAN);
                     sb.Append(html.Text(" Neuter " + Host.tbStrongs.GetString(8))); ;
                     // The stripped form is added only when field 8 starts with "G"; an empty field
-                    // 8 makes Substring throw, which goes to the catch.
-                    if (Host.tbStrongs.GetString(8).Substring(0, 1) == "G") { sb.Append(" Neuter " + TextNeuter(strongs_def)); }
+                    // 8 adds nothing.
+                    if (Host.tbStrongs.GetString(8).StartsWith("G")) { sb.Append(" Neuter " + TextNeuter(strongs_def)); }
                     sb.Append(html.NewLine());                    
                     sb.Append(html.NewLine());
                     
@@ -1134,8 +1136,8 @@ namespace ElreRen
                         sb.Append(Html.LineBreak());
                 }
 
-                // Text with no "<1>" marker at all produces an empty string, so plain entries show
-                // nothing under their LSJ heading.
+                // Text with no "<1>" marker at all has no sections to expand and is returned as it
+                // is, so plain entries show their text under their LSJ heading.
                 if (instr.IndexOf("<1>") >= 0)
                 {
                     sb.Append(instr.Substring(0, instr.IndexOf("<1>")).Trim());
@@ -1146,7 +1148,7 @@ namespace ElreRen
                     pointer = instr.IndexOf("<1>") + "<1>".Length;
                 }
                 else
-                { return ""; }
+                { return instr; }
 
                 //nestlevel indicates if doing numbers or letters - level 0 is 1,2,3 level1 is a,b,c etc for every nesting
                 //if nest level 0

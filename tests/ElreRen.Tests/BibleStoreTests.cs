@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using ElreRen;
 using Xunit;
 
@@ -7,6 +8,8 @@ public class BibleStoreTests : IDisposable
 {
   readonly string dir = Path.Combine(Path.GetTempPath(), "ElreRen.Tests." + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
   readonly BibleStore store;
+  // The Bible that ships with the program.
+  static readonly string shipped = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../003_EvvoVo/eQ"));
 
   public BibleStoreTests()
   {
@@ -27,6 +30,7 @@ public class BibleStoreTests : IDisposable
     tb.SetString((int)TabStrongs.EField.Strong_Number, number);
     tb.SetString((int)TabStrongs.EField.Thayer_Def, thayer);
     tb.SetString((int)TabStrongs.EField.Occurs, "1");
+    tb.Pk.Sort_Initialize(); tb.Pk.Sort_AddField(0); tb.Pk.Sort_SetLookup(true); tb.Pk.Sort_Sort();
     return tb;
   }
 
@@ -94,5 +98,45 @@ public class BibleStoreTests : IDisposable
     store.tbStrongsOT = new TabStrongs();
 
     Assert.Contains("G0001", store.FindDefinition("two"));
+  }
+
+  [Fact]
+  public void AReferenceKeepsItsBookOrChapterWhenWhatFollowsIsNoNumber()
+  {
+    string genesis = store.TheBooks[0].Book_Name;
+    Assert.Equal("00000000", store.SearchVerseNum(genesis + " "));
+    Assert.Equal("00001000", store.SearchVerseNum(genesis + " 2:x"));
+  }
+
+  [Fact]
+  public void ATopicTextEndingInAVerseLinkClosesTheLink()
+  {
+    string text;
+    using (var r = new StreamReader(new GZipStream(File.OpenRead(Path.Combine(shipped, "Topics.dat")), CompressionMode.Decompress)))
+      text = r.ReadToEnd();
+    using (var w = new StreamWriter(new GZipStream(File.Create(dir + "Topics.dat"), CompressionMode.Compress)))
+      w.Write(text.Replace("|00001001 .", "|00001001"));
+    store.LoadTopicTables();
+
+    Assert.Contains(store.GetBookVerseAbbrev("00001001") + "</a>", store.LoadTopicDefinition("00001"));
+  }
+
+  [Fact]
+  public void ADefinitionWithoutAnOriginalNumberIsShown()
+  {
+    store.tbStrongsNT = Strongs("G0001", "");
+
+    Assert.Contains(" Neuter ", store.LoadDefinitionStrongs("G0001"));
+  }
+
+  [Fact]
+  public void AFailedOccurrenceListIsAnErrorAndKeepsTheVersesWordTable()
+  {
+    var bible = new BibleStore(shipped, dir);
+    bible.SetTables("00000000");
+
+    Assert.ThrowsAny<Exception>(() => bible.LoadOccurancesStrongsTranslated("G1", ""));
+    Assert.ThrowsAny<Exception>(() => bible.LoadOccurancesStrongs("G1"));
+    Assert.Contains("records found", bible.LoadOccurances("00000000", "0"));
   }
 }

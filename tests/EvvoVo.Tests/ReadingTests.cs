@@ -196,6 +196,9 @@ namespace EvvoVo.Tests
                 frm.Cmd_Find_Bible.PerformClick();
                 Assert.Contains(ha.hk.By() + "39001000", Occurrences(frm));
                 Assert.Contains(ha.hk.By() + "39001001", Occurrences(frm));
+                frm.TxtFind_Bible.Text = "God  created";
+                frm.Cmd_Find_Bible.PerformClick();
+                Assert.Contains(ha.hk.By() + "00000000", Occurrences(frm));
                 frm.TxtFind_Bible.Text = "zebra";
                 frm.Cmd_Find_Bible.PerformClick();
                 Assert.DoesNotContain("<a ", Occurrences(frm));
