@@ -86,19 +86,20 @@ namespace PerkDb
         {
             set
             {
+                ListView oldView = a_lvwView;
                 a_lvwView = value;
                 // Validates the new list view before any handlers are attached, so an invalid
                 // setup throws with nothing half wired.
                 CheckListViewSetup( HardCoded._ttvWCKbb_vb_.kOV_8c62woULY8vXvm());
                 if (!_NoSorting)
                 {
-                    // Handlers are removed before they are added. Delegate equality compares the
-                    // target and the method, so the new delegate removes the old one and repeated
-                    // assignment never doubles the events.
-                    if (this.lvwColumnSorter != null)
-                        a_lvwView.ColumnClick -= new System.Windows.Forms.ColumnClickEventHandler(this.lvwColumnSorter.LvwColumnClick);
-                    if (Perk.ListView != null)
-                        a_lvwView.ColumnWidthChanging -= new
+                    // Handlers are removed from the view being replaced before they are added.
+                    // Delegate equality compares the target and the method, so the new delegate
+                    // removes the old one and repeated assignment never doubles the events.
+                    if ((this.lvwColumnSorter != null) & (oldView != null))
+                        oldView.ColumnClick -= new System.Windows.Forms.ColumnClickEventHandler(this.lvwColumnSorter.LvwColumnClick);
+                    if ((Perk.ListView != null) & (oldView != null))
+                        oldView.ColumnWidthChanging -= new
                             System.Windows.Forms.ColumnWidthChangingEventHandler(Perk.ListView.LvwResize);
                     this.lvwColumnSorter = new _lvwColumnSorter(Perk);
                     a_lvwView.ColumnClick += new
@@ -162,8 +163,8 @@ namespace PerkDb
 
 
         /// <summary>
-        /// Detaches only when a sorter exists, which matches the setter attaching both handlers
-        /// only on the sorting path.
+        /// Detaches the click handler when a sorter exists, and the resize handler, which the
+        /// setter attaches in both modes.
         /// </summary>
         public void Dispose()
         {
@@ -171,10 +172,10 @@ namespace PerkDb
             {
                 a_lvwView.ColumnClick -= new
     System.Windows.Forms.ColumnClickEventHandler(this.lvwColumnSorter.LvwColumnClick);
-
+            }
+            if (a_lvwView != null)
                 a_lvwView.ColumnWidthChanging -= new
                 System.Windows.Forms.ColumnWidthChangingEventHandler(Perk.ListView.LvwResize);
-            }
         }
         /// <summary>
         /// When true, LvwLoadSingleRow pumps the message loop after every field. This keeps the UI
@@ -233,7 +234,9 @@ namespace PerkDb
             public bool CheckedGet(int listViewItemNumber)
             {
                 a_PerkHandlingEvent = true;
-                return MyListview.Items[listViewItemNumber].Checked;
+                bool bRet = MyListview.Items[listViewItemNumber].Checked;
+                a_PerkHandlingEvent = false;
+                return bRet;
             }
             public void CheckedSet(int listViewItemNumber, bool IsChecked)
             {
@@ -487,14 +490,14 @@ namespace PerkDb
                         }
 
                         // Stops at the end of the list. A row reached this way may be a prefix hit
-                        // that was never confirmed.
+                        // that was never confirmed, so only a confirmed row is removed.
                         start = found.Index + 1;
                         if (start >= MyListview.Items.Count)
                             break;
                     }
 
 
-                    if (found != null)
+                    if (bFound)
                     {
                         MyListview.Items.Remove(found);
                         bRet = true;
@@ -540,7 +543,7 @@ namespace PerkDb
                     }
 
 
-                    if (found != null)
+                    if (bFound)
                     {
                         for (int i = 0; i <= Perk.DataRow.Count - 1; i++)
                         {
@@ -1005,6 +1008,9 @@ namespace PerkDb
                         return -1;
                     }
                     IsLoading = true;
+                    // An abort left by an earlier load, such as one the kill flag ended, is not
+                    // this load's.
+                    AbortLoad = false;
                     lvw.View = System.Windows.Forms.View.Details;
                     if (startIndex == 0)
                     {
@@ -1119,10 +1125,10 @@ namespace PerkDb
 
                     int iFirst = 0;
                     int iProcess = iEnd;
-                    // Paging overrides the cap. The end is startIndex + maxCount, whatever the
-                    // record count.
+                    // Paging overrides the cap. The end is startIndex + maxCount, or the last
+                    // record when the page runs past it.
                     if (maxCount > 0)
-                        iProcess = startIndex + maxCount;
+                        iProcess = Math.Min(startIndex + maxCount, Perk.DataHolder.Count);
                     // build an array of listview items
                     lvwItems = new List<ListViewItem>();
                     for (int i = startIndex; i <= iProcess - 1; i++)
@@ -1188,7 +1194,9 @@ namespace PerkDb
                                     return -1;
                                 }
                             }
-                            OriginalIndex[i] = (MyListview.Items.Count - 1);
+                            // Rows are staged and added after the loop, so the row is counted
+                            // among the staged ones.
+                            OriginalIndex[i] = (MyListview.Items.Count + lvwItems.Count - 1);
                         }
                         // One forced repaint after the first 41 records lets early rows show
                         // during a long load.
@@ -1229,6 +1237,9 @@ namespace PerkDb
                 }
                 catch
                 {
+                    // The load is over: a later one may start, and the caller sees the error.
+                    IsLoading = false;
+                    throw;
                 }
 
                 return iRet;

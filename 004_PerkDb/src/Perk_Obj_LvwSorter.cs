@@ -62,14 +62,14 @@ namespace PerkDb
                 if (m_columnIndex >= Perk._Setup.FieldMap.DbFields.Count)
                     return;
 
-                // Save  column type attribute
-                if (Convert.ToInt32(Perk._Setup.FieldMaps.DataType[m_columnIndex]) == -1)
+                // Save  column type attribute: the per-list override type, unless it is NotDefined
+                if (Convert.ToInt32(Perk._Setup.FieldMaps.FieldLVWOverrideType[m_columnIndex]) == -1)
                 {
                     m_FieldType = (Perk_Vars.EDataType)Perk._Setup.FieldMaps.DataType[m_columnIndex];
                 }
                 else
                 {
-                    m_FieldType = (Perk_Vars.EDataType)Perk._Setup.FieldMaps.DataType[m_columnIndex];
+                    m_FieldType = (Perk_Vars.EDataType)Perk._Setup.FieldMaps.FieldLVWOverrideType[m_columnIndex];
                 }
 
                 // Save the order state
@@ -100,9 +100,8 @@ namespace PerkDb
             {
                 m_Listview.Sort();
             }
-            // The index goes back to 0 once the click has been handled. Any later sort of the
-            // list, such as one raised when items change, therefore compares column 0.
-            m_columnIndex = 0;
+            // The index is kept, so any later sort of the list, such as one raised when items
+            // change, compares the clicked column.
         }
 
         /// <summary>
@@ -133,8 +132,9 @@ namespace PerkDb
             try
             {
                 compareResult = 0;
-                string xValue = ((ListViewItem)x).SubItems[m_columnIndex].Text;
-                string yValue = ((ListViewItem)y).SubItems[m_columnIndex].Text;
+                // A row with fewer subitems than the column shows it blank and compares it so.
+                string xValue = m_columnIndex < ((ListViewItem)x).SubItems.Count ? ((ListViewItem)x).SubItems[m_columnIndex].Text : String.Empty;
+                string yValue = m_columnIndex < ((ListViewItem)y).SubItems.Count ? ((ListViewItem)y).SubItems[m_columnIndex].Text : String.Empty;
                 Perk_Vars.EDataType DataType = m_FieldType;
 
                 // did user select a numeric value stored as text?
@@ -188,9 +188,8 @@ namespace PerkDb
                 switch (DataType)
                 {
                     case Perk_Vars.EDataType.Numeric:
-                        // A value that Int64 cannot convert, such as "1.5", throws. The catch
-                        // below then returns -1 whatever the order of the two items.
-                        compareResult = Convert.ToInt64(xValue).CompareTo(Convert.ToInt64(yValue));
+                        // Compared as Double, as parsed above, so a value such as "1.5" sorts too.
+                        compareResult = Convert.ToDouble(xValue).CompareTo(Convert.ToDouble(yValue));
                         break;
                     case Perk_Vars.EDataType.Currency:
                         compareResult = Convert.ToDecimal(xValue).CompareTo(Convert.ToDecimal(yValue));
