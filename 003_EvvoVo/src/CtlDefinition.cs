@@ -104,7 +104,7 @@ namespace EvvoVo
             // Everything that depends on this table choice must run before the restore at the end
             // of the method.
             frm.c_ihv.SetStrongsForUse(StrongsNum);
-
+            StrongsNum = isPrev ? frm.c_ihv.GetPrevStrongs(StrongsNum) : frm.c_ihv.GetNextStrongs(StrongsNum);
             
             frm.ctlDefinition.txtStrongsSearch.Text = StrongsNum.Substring(0, 5);
             string sHTML = frm.c_ihv.LoadDefinitionStrongs(StrongsNum);

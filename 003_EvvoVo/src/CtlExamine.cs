@@ -173,6 +173,7 @@ namespace EvvoVo
             {
 
                 browser.LoadingStateExamineIndex = Verseindex;
+                browser.LoadingStateExamineIndexSave = Verseindex;
                 // The index must hold at least 11 characters, an 8-character verse key plus a
                 // 3-character word position. Anything shorter throws ArgumentOutOfRangeException.
                 frm.ctlDefinition.LoadDef(Verseindex.Substring(0, 8), Verseindex.Substring(8, 3));

@@ -59,7 +59,7 @@ namespace EvvoVo
             }
             catch
             {
-                throw (new Exception());
+                throw;
             }
         }
 

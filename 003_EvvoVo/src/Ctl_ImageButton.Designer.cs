@@ -24,8 +24,9 @@ namespace EvvoVo {
             this.DoubleBuffered = true;
         }
 
+        private ToolTip tt;
         private void Cmd_UserControl_MouseHover(object sender, EventArgs e) {
-            ToolTip tt = new ToolTip();
+            if (tt == null) tt = new ToolTip();
             tt.SetToolTip(cmd_UserControl, _textTooltip);
         }
 

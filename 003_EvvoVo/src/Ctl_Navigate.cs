@@ -50,9 +50,11 @@ namespace EvvoVo {
 
         public void Display()
         {
-            // A second call toggles the panel closed without committing anything.
+            // A second call toggles the panel closed without committing anything: as Cancel, it
+            // restores the passage that was open before any preview.
             if (Visible)
             {
+                Cancelled = true;
                 Visible = false;
                 frm.ctlVerse.browser.Focus();
                 SendToBack();

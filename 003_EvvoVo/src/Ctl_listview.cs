@@ -128,6 +128,7 @@ namespace EvvoVo
         {
             Lvw.Items.Clear();
             lvw_ItemDisplay.Clear();
+            lvw_SelIndexes.Clear();
         }
 
 

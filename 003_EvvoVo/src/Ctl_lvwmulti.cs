@@ -134,6 +134,7 @@ namespace EvvoVo
         {
             Lvw.Items.Clear();
             this.lvw_ItemDisplay.Clear();
+            this.lvw_SelIndexes.Clear();
         }
 
         private void Lvw_DrawColumnHeader(Object sender, DrawListViewColumnHeaderEventArgs e)

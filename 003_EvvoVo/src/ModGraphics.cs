@@ -183,7 +183,7 @@ namespace EvvoVo
                 brushPenShadow = null;
                 penBorder.Dispose();
                 penBorder = null;
-                linearGradientBrush.Dispose();
+                linearGradientBrush?.Dispose();
                 linearGradientBrush = null;
                 penBrushBorder.Dispose();
                 penBrushBorder = null;
@@ -300,7 +300,7 @@ namespace EvvoVo
                 brushPenShadow = null;
                 penBorder.Dispose();
                 penBorder = null;
-                linearGradientBrush.Dispose();
+                linearGradientBrush?.Dispose();
                 linearGradientBrush = null;
                 penBrushBorder.Dispose();
                 penBrushBorder = null;

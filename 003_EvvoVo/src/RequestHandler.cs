@@ -68,7 +68,7 @@ namespace EvvoVo
                 // Swaps the local URL prefix for hk.a(). The first three characters then choose
                 // the view and the rest is its argument. For example "ABCxyz" gives "ABC" and
                 // "xyz". A string shorter than three characters makes Substring throw, and the
-                // catch below turns that into a plain Exception.
+                // catch below passes that on.
                 var url = request.Url.Replace(C_GlobalVars.http_local_url, EvvoVo.ha.hk.a());
                 var urlparam1 = url.Substring(0, 3);
                 var urlparam2 = url.Substring(3, url.Length - 3);
@@ -216,7 +216,7 @@ namespace EvvoVo
             }
             catch
             {
-                throw new Exception();
+                throw;
             }
 
             // Any URL that got past the checks above is cancelled, whether or not its code

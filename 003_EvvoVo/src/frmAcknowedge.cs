@@ -36,7 +36,7 @@ namespace EvvoVo
             Application.DoEvents();
             // GetDirectoryName strips the trailing separator of BaseDirectory, naming the same
             // folder.
-            string html = new StreamReader(Path.Combine(Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory), "HTML_Help/acknowledgements/index.html")).ReadToEnd();
+            string html = File.ReadAllText(Path.Combine(Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory), "HTML_Help/acknowledgements/index.html"));
             ctlBrowser.LoadHtml(html);
             CancelButton = Cmd_Close.cmd_UserControl;
             base.Deactivate += delegate

@@ -24,7 +24,7 @@ namespace EvvoVo
                 ctlBrowser.LoadBrowser(frm, false);
                 // A missing page throws here; the empty catch swallows it, leaving the browser
                 // blank.
-                string html = new StreamReader(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HTML_Help/welcome/index.html")).ReadToEnd();
+                string html = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HTML_Help/welcome/index.html"));
                 ctlBrowser.LoadHtml(html);
                 Cmd_Close.cmd_UserControl.Focus();
                 CancelButton = Cmd_Close.cmd_UserControl;

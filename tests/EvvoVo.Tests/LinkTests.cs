@@ -72,6 +72,11 @@ namespace EvvoVo.Tests
                 Assert.Contains("Reuben", frm.ctlDefinition.browser.browser.Text);
                 Click(frm.ctlDefinition.browser, ha.hk.bL(), "H7225");
                 Assert.Contains("reshith", frm.ctlDefinition.browser.browser.Text);
+                // Next and previous definition step from the one shown.
+                frm.ctlDefinition.BrowserDefinitionNextPrev(false);
+                Assert.Equal("H7307", frm.ctlDefinition.txtStrongsSearch.Text);
+                frm.ctlDefinition.BrowserDefinitionNextPrev(true);
+                Assert.Equal("H7225", frm.ctlDefinition.txtStrongsSearch.Text);
             }
         }
 
@@ -98,6 +103,9 @@ namespace EvvoVo.Tests
                 Click(frm.ctlExamine.browser, ha.hk.Bx(), "01001001001");
                 Click(frm.ctlDefinition.browser, ha.hk.bL(), "H0376");
                 Assert.Contains("every man", frm.ctlDefinition.browser.browser.Text);
+                // The next word is the one after the word clicked.
+                frm.ctlExamine.Tb_NextWord.PerformClick();
+                Assert.Equal("H3205", frm.ctlDefinition.txtStrongsSearch.Text);
             }
         }
 
@@ -141,7 +149,7 @@ namespace EvvoVo.Tests
                 ClickHref(frm.ctlXref.browser, "zzz1");
                 Assert.False(frm.c_Controls.CtlNavigate.Visible);
                 Assert.Equal(C_GlobalVars.http_local_url, frm.ctlXref.browser.browser.Address);
-                Assert.Throws<Exception>(() => ClickHref(frm.ctlXref.browser, "x"));
+                Assert.Throws<ArgumentOutOfRangeException>(() => ClickHref(frm.ctlXref.browser, "x"));
             }
         }
     }
