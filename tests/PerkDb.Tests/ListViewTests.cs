@@ -92,6 +92,7 @@ namespace PerkDb.Tests
             t.ListView.SortExternalListview(lvw, new ColumnClickEventArgs(1));
             Assert.Equal("z", lvw.Items[0].SubItems[1].Text);
         }
+
         [Fact]
         public void PagedKilledAndFailedLoadsLeaveTheNextLoadWorking()
         {
