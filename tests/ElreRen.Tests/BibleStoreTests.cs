@@ -9,7 +9,7 @@ public class BibleStoreTests : IDisposable
   readonly string dir = Path.Combine(Path.GetTempPath(), "ElreRen.Tests." + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
   readonly BibleStore store;
   // The Bible that ships with the program.
-  static readonly string shipped = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../003_EvvoVo/eQ"));
+  static readonly string shipped = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../EvvoVo/eQ"));
 
   public BibleStoreTests()
   {
