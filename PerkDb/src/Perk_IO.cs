@@ -41,7 +41,7 @@ namespace PerkDb
         private readonly char Vars_End_Key = Convert.ToChar(2);
 
         //local gz
-        protected FileStream mem = null;
+        protected FileStream fs = null;
         protected GZipStream gz = null;
         protected StreamReader sr = null;
         protected StreamWriter sw = null;
@@ -100,8 +100,8 @@ namespace PerkDb
         {
             // Releases every stream this instance may hold, whether from a merged sequence or an
             // interrupted read or write.
-            if (mem != null)
-            { mem.Dispose(); mem = null; }
+            if (fs != null)
+            { fs.Dispose(); fs = null; }
             if (_Reader != null)
             { _Reader.Dispose(); _Reader = null; }
             if (_Writer != null)
@@ -308,12 +308,12 @@ namespace PerkDb
                 sr.Close();
             if (gz != null)
                 gz.Close();
-            if (mem != null)
-                mem.Close();
+            if (fs != null)
+                fs.Close();
 
             sr = null;
             gz = null;
-            mem = null;
+            fs = null;
             sw = null;
         }
         //========================================================================
@@ -548,7 +548,7 @@ namespace PerkDb
             // they are kept and reading continues where the previous table stopped.
             if (MergedInitialized == false)
             {
-                mem = null;
+                fs = null;
                 gz = null;
                 sr = null;
             }
@@ -574,13 +574,13 @@ namespace PerkDb
                     {
                         try
                         {
-                            mem = new FileStream(Perk.Pk.Db_PathName + g() + Perk.Pk.Db_FileName,
+                            fs = new FileStream(Perk.Pk.Db_PathName + g() + Perk.Pk.Db_FileName,
                                 FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read);
                         }
                         catch
                         { }
 
-                        gz = new GZipStream(mem, CompressionMode.Decompress);
+                        gz = new GZipStream(fs, CompressionMode.Decompress);
                         sr = new StreamReader(gz);
                     }
                 }
@@ -940,10 +940,10 @@ namespace PerkDb
                 // next table.
                 if (_MergedTable == null)
                 {
-                    if (mem != null)
+                    if (fs != null)
                     {
-                        mem.Dispose();
-                        mem = null;
+                        fs.Dispose();
+                        fs = null;
                     }
                     if (sr != null)
                     {
@@ -966,7 +966,7 @@ namespace PerkDb
         {
             if (MergedInitialized == false)
             {
-                mem = null;
+                fs = null;
                 gz = null;
                 sr = null;
             }
@@ -995,13 +995,13 @@ namespace PerkDb
                     {
                         try
                         {
-                            mem = new FileStream(Perk.Pk.Db_PathName + g() + Perk.Pk.Db_FileName,
+                            fs = new FileStream(Perk.Pk.Db_PathName + g() + Perk.Pk.Db_FileName,
                                 FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read);
                         }
                         catch
                         { }
 
-                        gz = new GZipStream(mem, CompressionMode.Decompress);
+                        gz = new GZipStream(fs, CompressionMode.Decompress);
                         sr = new StreamReader(gz);
                     }
                 }
@@ -1558,10 +1558,10 @@ namespace PerkDb
             {
                 if (_MergedTable == null)
                 {
-                    if (mem != null)
+                    if (fs != null)
                     {
-                        mem.Dispose();
-                        mem = null;
+                        fs.Dispose();
+                        fs = null;
                     }
                     if (sr != null)
                     {
@@ -1694,8 +1694,8 @@ namespace PerkDb
                         {
                             // Create replaces any file left over. On merged continuation this
                             // block is skipped and the open stream is reused.
-                            mem = new FileStream(Perk.Pk.Db_PathName + g() + Perk.Pk.Db_FileName, FileMode.Create);
-                            gz = new GZipStream(mem, CompressionLevel.Optimal);
+                            fs = new FileStream(Perk.Pk.Db_PathName + g() + Perk.Pk.Db_FileName, FileMode.Create);
+                            gz = new GZipStream(fs, CompressionLevel.Optimal);
                             sw = new StreamWriter(gz);
                         }
                     }
@@ -1915,8 +1915,8 @@ namespace PerkDb
 
                             // Output opens with FileMode.Create, which truncates any existing file
                             // of that name.
-                            mem = new FileStream(Perk.Pk.Db_PathName + v() + Perk.Pk.Db_FileName, FileMode.Create);
-                            gz = new GZipStream(mem, CompressionMode.Compress);
+                            fs = new FileStream(Perk.Pk.Db_PathName + v() + Perk.Pk.Db_FileName, FileMode.Create);
+                            gz = new GZipStream(fs, CompressionMode.Compress);
                             sw = new StreamWriter(gz);
                         }
                     }
@@ -2254,9 +2254,9 @@ namespace PerkDb
                 {
                     if (Perk.Pk.Db_UseCompression)
                     {
-                        mem = new FileStream(Perk.Pk.Db_PathName + g() +
+                        fs = new FileStream(Perk.Pk.Db_PathName + g() +
                             Perk.Pk.Db_FileName + H() + Perk._Vars._Db_AppendCounter.ToString(h()), FileMode.Create);
-                        gz = new GZipStream(mem, CompressionMode.Compress);
+                        gz = new GZipStream(fs, CompressionMode.Compress);
                         sw = new StreamWriter(gz);
                     }
                     else

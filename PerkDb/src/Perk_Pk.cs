@@ -947,7 +947,7 @@ namespace PerkDb
         /// <summary>
         /// Internal collection name
         /// </summary>
-        internal ArrayListupMaps Fields;
+        internal SetupMaps Fields;
         /// <summary>
         /// Reference pointer (map) class
         /// </summary>
@@ -991,7 +991,7 @@ namespace PerkDb
             // Setp_AddField.
             this.Perk = parent;
             this.PerkSetupContainer = new System.Collections.ArrayList();
-            this.Fields = new ArrayListupMaps(parent);
+            this.Fields = new SetupMaps(parent);
 
 
             // These per-field lists are parallel: entry n in each belongs to field n.
@@ -1256,9 +1256,9 @@ namespace PerkDb
     }
 
     /// <summary>
-    /// Class ArrayListupMaps
+    /// Class SetupMaps
     /// </summary>
-    internal class ArrayListupMaps
+    internal class SetupMaps
     {
         /// <summary>
         /// Reference to calling environment
@@ -1266,10 +1266,10 @@ namespace PerkDb
         private Perk Perk;
 
         /// <summary>
-        /// ArrayListupMaps Constructor
+        /// SetupMaps Constructor
         /// </summary>
         /// <param name="parent">Incoming calling environment</param>
-        internal ArrayListupMaps(Perk parent)
+        internal SetupMaps(Perk parent)
         {
             this.Perk = parent;
         }
