@@ -324,19 +324,19 @@ namespace PerkDb
                 }
 
 
-                // The format y gets one character per decimal digit of the highest row index. For
-                // example, 1234 rows give highest index 1233, so 4 digits.
-                string x = System.Convert.ToInt32(dataHolder.Count - 1).ToString();
-                string y = Strings.StringTable.GetString0();
-                for (int i = 0; i <= x.Length - 1; i++)
+                // The format rowNumFormat gets one character per decimal digit of the highest row
+                // index. For example, 1234 rows give highest index 1233, so 4 digits.
+                string highestIndex = System.Convert.ToInt32(dataHolder.Count - 1).ToString();
+                string rowNumFormat = Strings.StringTable.GetString0();
+                for (int i = 0; i <= highestIndex.Length - 1; i++)
                 {
-                    y += Strings.StringTable.GetString32();
+                    rowNumFormat += Strings.StringTable.GetString32();
                 }
-                byte widthOfNum = System.Convert.ToByte(y.Length);
+                byte widthOfNum = System.Convert.ToByte(rowNumFormat.Length);
                 justOneColumn = true;
 
                 ulong justSmallInt = 0;
-                int justSmallIntNew = 0;
+                int sourceRow = 0;
                 string lookupStorage = Strings.StringTable.GetString0();
 
                 bool doNormalSortMethod = false;
@@ -372,17 +372,17 @@ namespace PerkDb
                     if (doNormalSortMethod == false & System.Convert.ToInt32(sortA.SortLength[0]) > 256 & dataHolder.Count > 5000)
                     {
                         //normalize to smallest size needed for the data.
-                        int mX = 10;
+                        int maxLength = 10;
                         for (int q = 0; q <= dataHolder.Count - 1; q++)
                         {
                             z = q;
                             dtaRow = (System.Collections.ArrayList)dataHolder[z];
-                            if (dtaRow[System.Convert.ToInt32(sortA.SortFieldNums[0])].ToString().Length > mX)
+                            if (dtaRow[System.Convert.ToInt32(sortA.SortFieldNums[0])].ToString().Length > maxLength)
                             {
-                                mX = dtaRow[System.Convert.ToInt32(sortA.SortFieldNums[0])].ToString().Length;
+                                maxLength = dtaRow[System.Convert.ToInt32(sortA.SortFieldNums[0])].ToString().Length;
                             }
                         }
-                        sortA.SortLength[0] = (mX + 1);
+                        sortA.SortLength[0] = (maxLength + 1);
                     }
                 }
                 else if (doNormalSortMethod)
@@ -427,21 +427,21 @@ namespace PerkDb
                         {
                             if (System.Convert.ToUInt64(sortA.LookupArray[i]) < 1000000000000)
                             {
-                                justSmallIntNew = System.Convert.ToInt32(sortA.LookupArray[i]);
+                                sourceRow = System.Convert.ToInt32(sortA.LookupArray[i]);
                             }
                             else
                             {
-                                justSmallIntNew = System.Convert.ToInt32(System.Convert.ToUInt64(sortA.LookupArray[i]) % 1000000000000);
+                                sourceRow = System.Convert.ToInt32(System.Convert.ToUInt64(sortA.LookupArray[i]) % 1000000000000);
                             }
-                            if (justSmallIntNew >= 0)
+                            if (sourceRow >= 0)
                             {
-                                dtaRow = (System.Collections.ArrayList)dataHolder[justSmallIntNew];
+                                dtaRow = (System.Collections.ArrayList)dataHolder[sourceRow];
                                 NewDataRead.Add(dtaRow);
                                 if ((Perk.ListView != null) && ((Perk.ListView.OriginalIndex != null)))
                                 {
                                     if (NewDataRead.Count <= Perk.ListView.OriginalIndex.Count)
                                     {
-                                        Perk.ListView.OriginalIndex[NewDataRead.Count - 1] = justSmallIntNew;
+                                        Perk.ListView.OriginalIndex[NewDataRead.Count - 1] = sourceRow;
                                     }
                                 }
                                 if (sortA.KeepKeyIndex)
@@ -471,7 +471,7 @@ namespace PerkDb
                         dtaRow = (System.Collections.ArrayList)dataHolder[z];
                         // Key layout here is the value padded with blanks to SortLength[0], then
                         // the row number. A value longer than the width makes Substring throw.
-                        sortA.LookupArray.Add(dtaRow[System.Convert.ToInt32(sortA.SortFieldNums[0])].ToString() + Blanks.Substring(0, (System.Convert.ToInt32(sortA.SortLength[0]) - dtaRow[System.Convert.ToInt32(sortA.SortFieldNums[0])].ToString().Length)) + i.ToString(y));
+                        sortA.LookupArray.Add(dtaRow[System.Convert.ToInt32(sortA.SortFieldNums[0])].ToString() + Blanks.Substring(0, (System.Convert.ToInt32(sortA.SortLength[0]) - dtaRow[System.Convert.ToInt32(sortA.SortFieldNums[0])].ToString().Length)) + i.ToString(rowNumFormat));
                     }
                     PerkSortComp compuDat = new PerkSortComp();
                     sortA.LookupArray.Sort(compuDat);
@@ -480,16 +480,16 @@ namespace PerkDb
                         for (int i = 0; i <= sortA.LookupArray.Count - 1; i++)
                         {
                             // The row number starts right after the fixed-width value.
-                            justSmallIntNew = System.Convert.ToInt32(sortA.LookupArray[i].ToString().Substring(System.Convert.ToInt32(sortA.SortLength[0]), widthOfNum));
-                            if (justSmallIntNew >= 0)
+                            sourceRow = System.Convert.ToInt32(sortA.LookupArray[i].ToString().Substring(System.Convert.ToInt32(sortA.SortLength[0]), widthOfNum));
+                            if (sourceRow >= 0)
                             {
-                                dtaRow = (System.Collections.ArrayList)dataHolder[justSmallIntNew];
+                                dtaRow = (System.Collections.ArrayList)dataHolder[sourceRow];
                                 NewDataRead.Add(dtaRow);
                                 if ((Perk.ListView != null) && ((Perk.ListView.OriginalIndex != null)))
                                 {
                                     if (NewDataRead.Count <= Perk.ListView.OriginalIndex.Count)
                                     {
-                                        Perk.ListView.OriginalIndex[NewDataRead.Count - 1] = justSmallIntNew;
+                                        Perk.ListView.OriginalIndex[NewDataRead.Count - 1] = sourceRow;
                                     }
                                 }
                                 if (sortA.KeepKeyIndex)
@@ -537,16 +537,16 @@ namespace PerkDb
                                 // false.
                                 if (System.Convert.ToInt32(sortA.SortType[j]) > 0)
                                 {
-                                    double mTest2 = 0;
+                                    double number = 0;
                                     switch ((Perk_Vars.EDataType)sortA.SortType[j])
                                     {
                                         case Perk_Vars.EDataType.Currency:
                                         case Perk_Vars.EDataType.Single_:
                                         case Perk_Vars.EDataType.Decimal_:
                                         case Perk_Vars.EDataType.Double_:
-                                            if (double.TryParse(holdStr, out mTest2) == true)
+                                            if (double.TryParse(holdStr, out number) == true)
                                             {
-                                                holdStr = mTest2.ToString(Strings.StringTable.GetString131());
+                                                holdStr = number.ToString(Strings.StringTable.GetString131());
                                             }
                                             else
                                             {
@@ -645,7 +645,7 @@ namespace PerkDb
                                 }
 
                             }
-                            datStr += i.ToString(y);
+                            datStr += i.ToString(rowNumFormat);
                             sortA.LookupArray.Add(datStr);
                         }
 
@@ -661,12 +661,12 @@ namespace PerkDb
                             sortA.LookupArray.Sort();
                         }
 
-                        // lx is the total of all field widths, which is the offset where the row
-                        // number begins in a fixed-width key.
-                        int lx = 0;
+                        // rowNumOffset is the total of all field widths, which is the offset where the
+                        // row number begins in a fixed-width key.
+                        int rowNumOffset = 0;
                         for (int j = 0; j <= sortA.SortLength.Count - 1; j++)
                         {
-                            lx += System.Convert.ToInt32(sortA.SortLength[j]);
+                            rowNumOffset += System.Convert.ToInt32(sortA.SortLength[j]);
                         }
 
                         try
@@ -675,24 +675,24 @@ namespace PerkDb
                             {
                                 if (((int)sortA.SortLength[0]) == -1)
                                 {
-                                    justSmallIntNew = System.Convert.ToInt32(sortA.LookupArray[i].ToString().Substring((sortA.LookupArray[i].ToString().Length - widthOfNum), widthOfNum));
+                                    sourceRow = System.Convert.ToInt32(sortA.LookupArray[i].ToString().Substring((sortA.LookupArray[i].ToString().Length - widthOfNum), widthOfNum));
                                 }
                                 else
                                 {
-                                    justSmallIntNew = System.Convert.ToInt32(sortA.LookupArray[i].ToString().Substring(lx, widthOfNum));
+                                    sourceRow = System.Convert.ToInt32(sortA.LookupArray[i].ToString().Substring(rowNumOffset, widthOfNum));
                                 }
-                                if (justSmallIntNew >= 0)
+                                if (sourceRow >= 0)
                                 {
                                     // Std_ReorderArray[n] holds, as text, the source row index of
                                     // new row n.
-                                    if (!(std_reorderarray == null)) std_reorderarray.Add(justSmallIntNew.ToString());
-                                    dtaRow = (System.Collections.ArrayList)dataHolder[justSmallIntNew];
+                                    if (!(std_reorderarray == null)) std_reorderarray.Add(sourceRow.ToString());
+                                    dtaRow = (System.Collections.ArrayList)dataHolder[sourceRow];
                                     NewDataRead.Add(dtaRow);
                                     if ((Perk.ListView != null) && ((Perk.ListView.OriginalIndex != null)))
                                     {
                                         if (NewDataRead.Count <= Perk.ListView.OriginalIndex.Count)
                                         {
-                                            Perk.ListView.OriginalIndex[NewDataRead.Count - 1] = justSmallIntNew;
+                                            Perk.ListView.OriginalIndex[NewDataRead.Count - 1] = sourceRow;
                                         }
                                     }
                                     if (sortA.KeepKeyIndex)
@@ -840,16 +840,16 @@ namespace PerkDb
         /// </summary>
         public bool Look_Std(string lookupString)
         {
-            bool lookupIndex = false;
+            bool found = false;
 
-            lookupIndex = Std_Lookup_Function(lookupString);
+            found = Std_Lookup_Function(lookupString);
 
             if (Perk.Std_Index == -1)
             {
-                lookupIndex = false;
+                found = false;
             }
 
-            return lookupIndex;
+            return found;
         }
 
         /// <summary>
@@ -866,7 +866,7 @@ namespace PerkDb
                 throw new System.InvalidOperationException(Strings.StringTable.GetString137());
             }
 
-            int x = System.Convert.ToInt32(Perk._Sort.SortArrays_Std.SortLength[0]);
+            int keyLength = System.Convert.ToInt32(Perk._Sort.SortArrays_Std.SortLength[0]);
             string test = Strings.StringTable.GetString0();
 
             // With no sort type recorded, the text is used as given. Otherwise it is formatted the
@@ -909,15 +909,15 @@ namespace PerkDb
 
             // A positive width pads or truncates the probe to that width. A width of zero or less
             // means the unbounded form ending in Sort_Filler.
-            if (x > 0)
+            if (keyLength > 0)
             {
-                if (test.Length > x)
+                if (test.Length > keyLength)
                 {
-                    test = test.Substring(0, x);
+                    test = test.Substring(0, keyLength);
                 }
-                else if (test.Length < x)
+                else if (test.Length < keyLength)
                 {
-                    test = (test + Blank_Str.Substring(0, (x - test.Length)));
+                    test = (test + Blank_Str.Substring(0, (keyLength - test.Length)));
                 }
             }
             else
