@@ -245,15 +245,15 @@ namespace PerkDb
                 // are deleted. Their rows are expected to be in DataHolder already.
                 if (Perk.Pk.Db_DBFormat == PerkDb.Perk.DbFormat.TAB_V1 && DataRecs == 0)
                 {
-                    int _fintFile = 0;
+                    int appendNumber = 0;
                     bool Continue = true;
                     while (Continue)
                     {
-                        if (File.Exists(sFileName + H() + _fintFile.ToString(h())))
-                            File.Delete(sFileName + H() + _fintFile.ToString(h()));
+                        if (File.Exists(sFileName + H() + appendNumber.ToString(h())))
+                            File.Delete(sFileName + H() + appendNumber.ToString(h()));
                         else
                             break;
-                        _fintFile++;
+                        appendNumber++;
                     }
                 }
 
@@ -456,15 +456,15 @@ namespace PerkDb
         internal void StateVarsRead()
         {
             // Index
-            string F = StateVars_Get((int)Perk_Vars.EStateVars.Sort_FieldName);
+            string fieldName = StateVars_Get((int)Perk_Vars.EStateVars.Sort_FieldName);
             bool Found = false;
             // An unchanged default means no sort was saved, so the current sort settings are left
             // alone.
-            if (F != A())
+            if (fieldName != A())
             {
                 for (int i = 0; i < Perk._Setup.FieldMap.DbFields.Count; i++)
                 {
-                    if (Perk._Setup.FieldMap.DbFields[i].ToString() == F)
+                    if (Perk._Setup.FieldMap.DbFields[i].ToString() == fieldName)
                     {
                         Perk._Sort.SortArrays.SortFieldNums = new ArrayList() { i };
                         Found = true;
@@ -487,13 +487,13 @@ namespace PerkDb
             }
 
             // Standard
-            F = StateVars_Get((int)Perk_Vars.EStateVars.Std_FieldName);
-            if (F != A())
+            fieldName = StateVars_Get((int)Perk_Vars.EStateVars.Std_FieldName);
+            if (fieldName != A())
             {
                 Found = false;
                 for (int i = 0; i < Perk._Setup.FieldMap.DbFields.Count; i++)
                 {
-                    if (Perk._Setup.FieldMap.DbFields[i].ToString() == F)
+                    if (Perk._Setup.FieldMap.DbFields[i].ToString() == fieldName)
                     {
                         Perk._Sort.SortArrays_Std.SortFieldNums = new ArrayList() { i };
                         Found = true;
@@ -638,19 +638,19 @@ namespace PerkDb
                         sr.Read(); // skip over start key
                         sb0.Clear();
 
-                        int R = 0; // // read key until end separator
+                        int ch = 0; // // read key until end separator
                         while (sr.Peek() != Vars_End_Key)
                         {
-                            R = sr.Read();
+                            ch = sr.Read();
                             // An eEndLine closes each index. Text before the end key without a
                             // closing eEndLine is dropped.
-                            if (R == Util.eEndLine)
+                            if (ch == Util.eEndLine)
                             {
                                 Perk._Sort.SortArrays_Std.Std_ReorderArray.Add(sb0.ToString());
                                 sb0.Clear();
                             }
                             else
-                                sb0.Append(Convert.ToChar(R));
+                                sb0.Append(Convert.ToChar(ch));
                         }
 
                         // skip past end key char
@@ -799,25 +799,25 @@ namespace PerkDb
                             // Check state variable index optimization
                             if (PreSortLen > -2)
                             {
-                                string V = dFields[(int)Perk._Sort.SortArrays.SortFieldNums[0]].ToString();
+                                string key = dFields[(int)Perk._Sort.SortArrays.SortFieldNums[0]].ToString();
                                 // Keys are padded or cut to the saved width. With width 5, "ab"
                                 // becomes "ab" plus three spaces and "abcdefg" becomes "abcde".
                                 if (PreSortLen > 0)
                                 {
-                                    if (V.Length < PreSortLen)
-                                        V = V + spaces.Substring(0, PreSortLen - V.Length);
-                                    else if (V.Length > PreSortLen)
-                                        V = V.Substring(0, PreSortLen);
+                                    if (key.Length < PreSortLen)
+                                        key = key + spaces.Substring(0, PreSortLen - key.Length);
+                                    else if (key.Length > PreSortLen)
+                                        key = key.Substring(0, PreSortLen);
                                 }
                                 else
-                                    V += Perk_Vars.Sort_Filler;
+                                    key += Perk_Vars.Sort_Filler;
 
                                 // Lookup keys are upper-cased for case-insensitive sorts so they
                                 // compare like the sorted data.
                                 if (!Perk._Sort.SortArrays.CaseSensitive)
-                                    V = V.ToUpper();
+                                    key = key.ToUpper();
 
-                                Perk._Sort.SortArrays.LookupArray.Add(V);
+                                Perk._Sort.SortArrays.LookupArray.Add(key);
                             }
                         }
 
@@ -902,21 +902,21 @@ namespace PerkDb
                         Perk.Std_DataHolder.Add(Perk.DataHolder[j]);
 
                         dFields = (ArrayList)Perk.DataHolder[j];
-                        string V = dFields[(int)Perk._Sort.SortArrays_Std.SortFieldNums[0]].ToString();
+                        string key = dFields[(int)Perk._Sort.SortArrays_Std.SortFieldNums[0]].ToString();
                         if (StdSortLen > 0)
                         {
-                            if (V.Length < StdSortLen)
-                                V = V + spaces.Substring(0, StdSortLen - V.Length);
-                            else if (V.Length > StdSortLen)
-                                V = V.Substring(0, StdSortLen);
+                            if (key.Length < StdSortLen)
+                                key = key + spaces.Substring(0, StdSortLen - key.Length);
+                            else if (key.Length > StdSortLen)
+                                key = key.Substring(0, StdSortLen);
                         }
                         else
-                            V += Perk_Vars.Sort_Filler;
+                            key += Perk_Vars.Sort_Filler;
 
                         if (!Perk._Sort.SortArrays_Std.CaseSensitive)
-                            V = V.ToUpper();
+                            key = key.ToUpper();
 
-                        Perk._Sort.SortArrays_Std.LookupArray.Add(V);
+                        Perk._Sort.SortArrays_Std.LookupArray.Add(key);
                     }
 
                     Perk.Std_LookupArray = Perk._Sort.SortArrays_Std.LookupArray;
@@ -1158,7 +1158,7 @@ namespace PerkDb
                         // test for unknown fields
                         for (int i = 0; i <= Perk._Setup.FieldMap.DbFields.Count - 1; i++)
                         {
-                            string V = Perk._Setup.FieldMap.DbFields[i].ToString();
+                            string fieldName = Perk._Setup.FieldMap.DbFields[i].ToString();
                             bool Found = false;
 
                             fieldFound.Add(A());
@@ -1167,8 +1167,8 @@ namespace PerkDb
                             // TabReadV2.
                             for (int k = 0; k <= FieldNames.Count - 1; k++)
                             {
-                                string V1 = FieldNames[k].ToString();
-                                if (V.ToUpper() == V1.ToUpper())
+                                string columnName = FieldNames[k].ToString();
+                                if (fieldName.ToUpper() == columnName.ToUpper())
                                 {
                                     fieldNums.Add(k);
                                     fieldFound[i] = m();
@@ -1199,8 +1199,8 @@ namespace PerkDb
                         // header.
                         for (int i = 0; i <= fieldFound.Count - 1; i++)
                         {
-                            string V = fieldFound[i].ToString();
-                            if (string.IsNullOrEmpty(V) & ResetReadIndex == false)
+                            string foundMark = fieldFound[i].ToString();
+                            if (string.IsNullOrEmpty(foundMark) & ResetReadIndex == false)
                             {
                                 string V2 = O() + Perk._Setup.FieldMap.DbFields[i].ToString() + o();
                                 throw new InvalidOperationException(V2);

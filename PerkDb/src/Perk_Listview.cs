@@ -735,7 +735,7 @@ namespace PerkDb
             {
                 get
                 {
-                    ListViewItem iRet = null;
+                    ListViewItem item = null;
                     CheckListViewSetup(HardCoded._ttvWCKbb_vb_.JSpRQ5P_twebFHduSoUErZC4d());
                     if (SortedPerkSet)
                     {
@@ -743,9 +743,9 @@ namespace PerkDb
                     }
 
                     a_PerkHandlingEvent = true;
-                    iRet = MyListview.Items[Perk._Index];
+                    item = MyListview.Items[Perk._Index];
                     a_PerkHandlingEvent = false;
-                    return iRet;
+                    return item;
                 }
             }
             //  '---------------------------------------------------
@@ -753,7 +753,7 @@ namespace PerkDb
             {
                 get
                 {
-                    ListViewItem iRet = null;
+                    ListViewItem item = null;
                     CheckListViewSetup(HardCoded._ttvWCKbb_vb_.ZqppLoGplipmQsfueNffrrDV1Nog());
                     if (SortedPerkSet)
                     {
@@ -764,11 +764,11 @@ namespace PerkDb
                     int iList = LvwFind(MyListview, IndexColumn, Perk._Index.ToString(), true, true);
                     if (iList > -1)
                     {
-                        iRet = MyListview.Items[iList];
+                        item = MyListview.Items[iList];
                     }
 
                     a_PerkHandlingEvent = false;
-                    return iRet;
+                    return item;
                 }
             }
             //'---------------------------------------------------
@@ -1121,7 +1121,7 @@ namespace PerkDb
                         iCount = iTotal;
                     }
 
-                    int i1 = -1;
+                    int firstShown = -1;
 
                     int iFirst = 0;
                     int iProcess = iEnd;
@@ -1171,9 +1171,9 @@ namespace PerkDb
 
                             // Remembers the first record shown, which becomes the current record
                             // after the load.
-                            if (i1 == -1)
+                            if (firstShown == -1)
                             {
-                                i1 = Perk._Index;
+                                firstShown = Perk._Index;
                             }
                             // Records with no values add no row, but they still get a map entry.
                             if (Perk.DataRow.Count > 0)
@@ -1188,7 +1188,7 @@ namespace PerkDb
                                 if (LvwLoadSingleRow() == -1)
                                 {
                                     EnableContext();
-                                    Perk._Index = i1;
+                                    Perk._Index = firstShown;
                                     EnableContext();
                                     IsLoading = false;
                                     return -1;
@@ -1230,7 +1230,7 @@ namespace PerkDb
                     MyListview.Items.AddRange(lvwItems.ToArray());
 
                     lvwItems = null;
-                    Perk._Index = i1;
+                    Perk._Index = firstShown;
                     iRet = iFirst;
                     EnableContext();
                     IsLoading = false;
@@ -1313,20 +1313,20 @@ namespace PerkDb
                                     }
                                 case Perk_Vars.EDataType.Tiny:
                                     {
-                                        byte byteCount = 0;
-                                        if (byte.TryParse(curRecStr, out byteCount))
+                                        byte byteValue = 0;
+                                        if (byte.TryParse(curRecStr, out byteValue))
                                         {
-                                            curRecStr = byteCount.ToString(Perk._Setup.FieldMaps.FieldLVWStringFormat[j].ToString());
+                                            curRecStr = byteValue.ToString(Perk._Setup.FieldMaps.FieldLVWStringFormat[j].ToString());
                                         }
 
                                         break;
                                     }
                                 case Perk_Vars.EDataType.Single_:
                                     {
-                                        Single toDecimalPlaces = 0.0F;
-                                        if (Single.TryParse(curRecStr, out toDecimalPlaces))
+                                        Single singleValue = 0.0F;
+                                        if (Single.TryParse(curRecStr, out singleValue))
                                         {
-                                            curRecStr = toDecimalPlaces.ToString(Perk._Setup.FieldMaps.FieldLVWStringFormat[j].ToString());
+                                            curRecStr = singleValue.ToString(Perk._Setup.FieldMaps.FieldLVWStringFormat[j].ToString());
                                         }
 
                                         break;

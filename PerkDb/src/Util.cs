@@ -200,11 +200,11 @@ namespace PerkDb
 			
 			if (schemaFieldName.Contains(Strings.StringTable.GetString109())) {
 				schemaFieldName = schemaFieldName.Replace(Strings.StringTable.GetString109(), Strings.StringTable.GetString111());
-				for (int dd = 0; dd <= schemaFieldName.Length - 1; dd = dd + 1) {
-					if (Convert.ToChar(schemaFieldName.Substring(dd, 1)) >= Convert.ToChar(Strings.StringTable.GetString32()) & Convert.ToChar(schemaFieldName.Substring(dd, 1)) <= Convert.ToChar(Strings.StringTable.GetString110())) {
+				for (int i = 0; i <= schemaFieldName.Length - 1; i = i + 1) {
+					if (Convert.ToChar(schemaFieldName.Substring(i, 1)) >= Convert.ToChar(Strings.StringTable.GetString32()) & Convert.ToChar(schemaFieldName.Substring(i, 1)) <= Convert.ToChar(Strings.StringTable.GetString110())) {
 						stTemp += Strings.StringTable.GetString109();
 					}
-					stTemp += schemaFieldName.Substring(dd, 1);
+					stTemp += schemaFieldName.Substring(i, 1);
 				}
 			} else {
 				stTemp = schemaFieldName;
