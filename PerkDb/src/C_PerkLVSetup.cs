@@ -21,7 +21,7 @@ namespace PerkDb
         /// -1 means no break field is set; the SkipFieldIsBlank setter checks only the upper bound,
         /// so -1 stays valid.
         /// </summary>
-        protected int a_lvwSkipFieldBlank = Convert.ToInt32(Convert.ToInt32(-1));
+        protected int a_lvwSkipFieldBlank = -1;
         // \s Are we showing the listview
         protected bool a_UsePerkListview = true;
 

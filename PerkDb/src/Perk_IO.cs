@@ -1982,7 +1982,7 @@ namespace PerkDb
                             Perk.Index = i;
                             // TEXT_BYLINE writes one line per row from field 0, using the platform
                             // line ending rather than foLine_V1.
-                            readRow = Perk.GetString(0).ToString();
+                            readRow = Perk.GetString(0);
                             _Writer.WriteLine(readRow);
                         }
                         else

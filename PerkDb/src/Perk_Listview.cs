@@ -562,7 +562,7 @@ namespace PerkDb
             {
             int iRet = 0;
             CheckListViewSetup(HardCoded._ttvWCKbb_vb_.GZXj38aCX8gtv71Zf2pmw18());
-                if (fieldENum == Convert.ToInt32(-1))
+                if (fieldENum == -1)
                 {
                     throw new InvalidOperationException(HardCoded._ttvWCKbb_vb_.mIqvIGxwhiMS2BXM1L78NYz8n());
                 }
@@ -584,7 +584,7 @@ namespace PerkDb
             {
                 int iRet = 0;
                 CheckListViewSetup(HardCoded._ttvWCKbb_vb_.GZXj38aCX8gtv71Zf2pmw18());
-                if (fieldENum == Convert.ToInt32(-1))
+                if (fieldENum == -1)
                 {
                     throw new InvalidOperationException(HardCoded._ttvWCKbb_vb_.mIqvIGxwhiMS2BXM1L78NYz8n());
                 }
@@ -603,7 +603,7 @@ namespace PerkDb
             {
                 int iRet = 0;
                 CheckListViewSetup(HardCoded._ttvWCKbb_vb_.aruZ8JoypNw0g6ZQ());
-                if (fieldENum == Convert.ToInt32(-1))
+                if (fieldENum == -1)
                 {
                     throw new InvalidOperationException(HardCoded._ttvWCKbb_vb_.mIqvIGxwhiMS2BXM1L78NYz8n());
                 }
@@ -623,7 +623,7 @@ namespace PerkDb
             {
                 int iRet = 0;
                 CheckListViewSetup(HardCoded._ttvWCKbb_vb_.aruZ8JoypNw0g6ZQ());
-                if (fieldENum == Convert.ToInt32(-1))
+                if (fieldENum == -1)
                 {
                     throw new InvalidOperationException(HardCoded._ttvWCKbb_vb_.mIqvIGxwhiMS2BXM1L78NYz8n());
                 }
@@ -643,7 +643,7 @@ namespace PerkDb
             {
                 string sRet = HardCoded._ttvWCKbb_vb_.loj_b0sNGNS0EL();
                 CheckListViewSetup(HardCoded._ttvWCKbb_vb_.fWdksRHDa9BmVHyvmZTN());
-                if (fieldENum == Convert.ToInt32(-1))
+                if (fieldENum == -1)
                 {
                     throw new InvalidOperationException(HardCoded._ttvWCKbb_vb_.mIqvIGxwhiMS2BXM1L78NYz8n());
                 }
@@ -1096,7 +1096,7 @@ namespace PerkDb
                     // -1 disables skipping. Otherwise this pre-pass counts records whose
                     // SkipFieldIsBlank field is not blank, and it moves the current record as it
                     // goes.
-                    if (Perk.ListView.Setup.SkipFieldIsBlank != Convert.ToInt32(-1))
+                    if (Perk.ListView.Setup.SkipFieldIsBlank != -1)
                     {
                         int iTotal = 0;
                         for (int i = 0; i <= iCount - 1; i++)
@@ -1152,7 +1152,7 @@ namespace PerkDb
                         OriginalIndex.Add(-1);
                         bool skipRec = false;
                         //if row empty, skip reccord)
-                        if (Perk.ListView.Setup.SkipFieldIsBlank != Convert.ToInt32(-1))
+                        if (Perk.ListView.Setup.SkipFieldIsBlank != -1)
                         {
                             if (string.IsNullOrEmpty(Perk.GetString(Perk.ListView.Setup.SkipFieldIsBlank)))
                             {

@@ -831,7 +831,7 @@ namespace PerkDb
         public void Sort_SetLookup(bool doLookup)
         {
             // "s" records that a simple sort lookup was requested; Sort_Std_SetLookup records "u".
-            this.Perk._Sort.TypeSortPerformed.Add(Convert.ToString("s"));
+            this.Perk._Sort.TypeSortPerformed.Add("s");
             this.Perk._Sort.Srt_SetLookup(doLookup);
         }
 
@@ -1135,7 +1135,7 @@ namespace PerkDb
             {
                 throw new System.InvalidOperationException("Logic error: can not call Perk Format Procedure prior to close of setup");
             }
-            else if (fieldEnum == Convert.ToInt32(-1))
+            else if (fieldEnum == -1)
             {
                 throw new System.InvalidOperationException("FieldMaps - pk.setup.format setting failure with a fieldname (probably improper)");
             }
@@ -1167,7 +1167,7 @@ namespace PerkDb
             {
                 throw new System.InvalidOperationException("Logic error: can not call Perk Format Procedure prior to close of setup");
             }
-            else if (fieldEnum == Convert.ToInt32(-1))
+            else if (fieldEnum == -1)
             {
                 throw new System.InvalidOperationException("FieldMaps - pk.setup.format setting failure with a fieldname (probably improper)");
             }
@@ -1190,7 +1190,7 @@ namespace PerkDb
             {
                 throw new System.InvalidOperationException("Logic error: can not call Perk Format Procedure prior to close of setup");
             }
-            else if (fieldENum == Convert.ToInt32(-1))
+            else if (fieldENum == -1)
             {
                 throw new System.InvalidOperationException("FieldMaps - pk.setup.format setting failure with a fieldname (probably improper)");
             }

@@ -326,7 +326,7 @@ namespace PerkDb
 
                 // The format rowNumFormat gets one character per decimal digit of the highest row
                 // index. For example, 1234 rows give highest index 1233, so 4 digits.
-                string highestIndex = System.Convert.ToInt32(dataHolder.Count - 1).ToString();
+                string highestIndex = (dataHolder.Count - 1).ToString();
                 string rowNumFormat = Strings.StringTable.GetString0();
                 for (int i = 0; i <= highestIndex.Length - 1; i++)
                 {
@@ -411,7 +411,7 @@ namespace PerkDb
                         holdStr = dtaRow[System.Convert.ToInt32(sortA.SortFieldNums[0])].ToString();
                         if (!System.String.IsNullOrEmpty(holdStr) & holdStr != Strings.StringTable.GetString32())
                         {
-                            justSmallInt = (System.Convert.ToUInt64(System.Convert.ToUInt64(holdStr) * 1000000000000) + System.Convert.ToUInt64(i));
+                            justSmallInt = (System.Convert.ToUInt64(holdStr) * 1000000000000 + System.Convert.ToUInt64(i));
                         }
                         else
                         {
