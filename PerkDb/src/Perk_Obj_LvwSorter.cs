@@ -63,7 +63,7 @@ namespace PerkDb
                     return;
 
                 // Save  column type attribute: the per-list override type, unless it is NotDefined
-                if (Convert.ToInt32(Perk._Setup.FieldMaps.FieldLVWOverrideType[m_columnIndex]) == -1)
+                if (Convert.ToInt32(Perk._Setup.FieldMaps.FieldLVWOverrideType[m_columnIndex]) == (int)Perk_Vars.EDataType.NotDefined)
                 {
                     m_FieldType = (Perk_Vars.EDataType)Perk._Setup.FieldMaps.DataType[m_columnIndex];
                 }

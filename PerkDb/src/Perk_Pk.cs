@@ -1117,7 +1117,7 @@ namespace PerkDb
             // The width is the list view DefaultWidth at the moment the field is added.
             this.Perk._Setup.FieldMaps.lvwSize.Add(this.Perk.ListView.Setup.DefaultWidth);
             this.Perk._Setup.FieldMaps.lvwAlias.Add("");
-            this.Perk._Setup.FieldMaps.FieldLVWOverrideType.Add(-1);
+            this.Perk._Setup.FieldMaps.FieldLVWOverrideType.Add((int)Perk_Vars.EDataType.NotDefined);
             this.Perk._Setup.FieldMaps.FieldLVWStringFormat.Add("");
             FieldMapCollection.MapField.Add(fieldName);
         }

@@ -246,7 +246,7 @@ namespace PerkDb
             }
 
             int fieldType = (System.Convert.ToInt32(Perk._Setup.FieldMaps.DataType[fieldEnum]));
-            if (System.Convert.ToInt32(Perk._Setup.FieldMaps.FieldLVWOverrideType[fieldEnum]) != -1)
+            if (System.Convert.ToInt32(Perk._Setup.FieldMaps.FieldLVWOverrideType[fieldEnum]) != (int)Perk_Vars.EDataType.NotDefined)
             {
                 fieldType = System.Convert.ToInt32(Perk._Setup.FieldMaps.FieldLVWOverrideType[fieldEnum]);
             }
@@ -279,7 +279,7 @@ namespace PerkDb
             }
 
             int fieldType = (System.Convert.ToInt32(Perk._Setup.FieldMaps.DataType[fieldEnum]));
-            if (System.Convert.ToInt32(Perk._Setup.FieldMaps.FieldLVWOverrideType[fieldEnum]) != -1)
+            if (System.Convert.ToInt32(Perk._Setup.FieldMaps.FieldLVWOverrideType[fieldEnum]) != (int)Perk_Vars.EDataType.NotDefined)
             {
                 fieldType = System.Convert.ToInt32(Perk._Setup.FieldMaps.FieldLVWOverrideType[fieldEnum]);
             }
