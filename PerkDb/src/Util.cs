@@ -22,9 +22,7 @@ namespace PerkDb
         /// </summary>
         internal static string StripTab(string inString)
         {
-            string retVal = null;
             System.Text.StringBuilder sb = new System.Text.StringBuilder(inString.Length);
-            retVal = Strings.StringTable.GetString0();
             for (int i = 0; i <= inString.Length - 1; i++)
             {
                 if (inString.Substring(i, 1) == foField_V1 | inString.Substring(i, 1) == foLine_V1)
@@ -36,9 +34,7 @@ namespace PerkDb
                     sb.Append(inString.Substring(i, 1));
                 }
             }
-            retVal = sb.ToString();
-            inString = null;
-            return retVal;
+            return sb.ToString();
         }
 
         /// <summary>
@@ -48,10 +44,7 @@ namespace PerkDb
         /// </summary>
         internal static string SingleQuoted(string unQuoted)
 		{
-			string retVal;
-			
 			// returns the value in unquoted as surrounded by single quotes
-			retVal = Strings.StringTable.GetString0();
 			
 			string checkChar = null;
 			bool bAppendSQ = false;
@@ -87,8 +80,7 @@ namespace PerkDb
 					}
 				}
 			}
-			retVal = Strings.StringTable.GetString139() + unQuoted + Strings.StringTable.GetString139();
-			return retVal;
+			return Strings.StringTable.GetString139() + unQuoted + Strings.StringTable.GetString139();
 		}
 
         /// <summary>
@@ -97,10 +89,7 @@ namespace PerkDb
         /// </summary>
         internal static string RemoveSingleQuotes(string stringToModify)
 		{
-			string retVal;
-			
 			// Returns the value of 'unquoted' without the surrounding quotes
-			retVal = Strings.StringTable.GetString0();
 			if (stringToModify.Length > 0) {
 				if (stringToModify.Substring(0, 1) == Strings.StringTable.GetString139() | stringToModify.Substring(0, 1) == Strings.StringTable.GetString23()) {
 					stringToModify = stringToModify.Substring(1, stringToModify.Length - 1);
@@ -109,8 +98,7 @@ namespace PerkDb
 					}
 				}
 			}
-			retVal = stringToModify;
-			return retVal;
+			return stringToModify;
 		}
         
         /// <summary>
@@ -141,8 +129,6 @@ namespace PerkDb
         /// </summary>
         internal static bool RemoveDoubleQuotes(ref string stringToModify)
 		{
-			bool retVal = false;
-			
 			if (stringToModify.Length > 0) {
 				int i = 0;
 				for (i = 0; i <= stringToModify.Length - 2; i++) {
@@ -155,8 +141,7 @@ namespace PerkDb
 					}
 				}
 			}
-            retVal = true;
-            return retVal;
+            return true;
 		}
 
         /// <summary>
@@ -180,7 +165,6 @@ namespace PerkDb
                 sb = new StringBuilder(retVal, 99);
                 sb.Append(Convert.ToChar(Strings.StringTable.GetString47()), (sizeToAchieve - retVal.Length));
                 retVal = sb.ToString();
-                sb = null;
             }
             else if ((retVal.Length > sizeToAchieve))
             {
