@@ -1202,8 +1202,7 @@ namespace PerkDb
                             string foundMark = fieldFound[i].ToString();
                             if (string.IsNullOrEmpty(foundMark) & ResetReadIndex == false)
                             {
-                                string V2 = O() + Perk._Setup.FieldMap.DbFields[i].ToString() + o();
-                                throw new InvalidOperationException(V2);
+                                throw new InvalidOperationException(O() + Perk._Setup.FieldMap.DbFields[i].ToString() + o());
                             }
                         }
                         break;

@@ -95,7 +95,6 @@ namespace PerkDb
                 else
                 {
                     Perk.LookupArray = Perk._Sort.SortArrays.LookupArray;
-                    Perk.DataHolder = null;
                     Perk.DataHolder = newDataRead;
                     // Fields must be added again after an Internal_Init before the next sort,
                     // because Slow_Add rejects an uninitialized set.
@@ -142,7 +141,6 @@ namespace PerkDb
                     throw new System.InvalidOperationException(Strings.StringTable.GetString125());
                 }
                 Perk.Std_LookupArray = Perk._Sort.SortArrays_Std.LookupArray;
-                Perk.Std_DataHolder = null;
                 Perk.Std_DataHolder = newDataRead;
                 SortArrays_Std.IsInitialized = false;
             }
@@ -314,8 +312,6 @@ namespace PerkDb
 
             try
             {
-                int z = 0;
-
                 // An empty table gives an empty key list and counts as a successful sort.
                 if (dataHolder.Count == 0)
                 {
@@ -375,8 +371,7 @@ namespace PerkDb
                         int maxLength = 10;
                         for (int q = 0; q <= dataHolder.Count - 1; q++)
                         {
-                            z = q;
-                            dtaRow = (System.Collections.ArrayList)dataHolder[z];
+                            dtaRow = (System.Collections.ArrayList)dataHolder[q];
                             if (dtaRow[System.Convert.ToInt32(sortA.SortFieldNums[0])].ToString().Length > maxLength)
                             {
                                 maxLength = dtaRow[System.Convert.ToInt32(sortA.SortFieldNums[0])].ToString().Length;
@@ -406,8 +401,7 @@ namespace PerkDb
                     sortA.Sorted_By = Perk_Vars.ESorted_By.SmallInt;
                     for (int i = 0; i <= dataHolder.Count - 1; i++)
                     {
-                        z = i;
-                        dtaRow = (System.Collections.ArrayList)dataHolder[z];
+                        dtaRow = (System.Collections.ArrayList)dataHolder[i];
                         holdStr = dtaRow[System.Convert.ToInt32(sortA.SortFieldNums[0])].ToString();
                         if (!System.String.IsNullOrEmpty(holdStr) & holdStr != Strings.StringTable.GetString32())
                         {
@@ -450,7 +444,6 @@ namespace PerkDb
                                 }
                             }
                         }
-                        dataHolder = null;
                         dataHolder = NewDataRead;
                         if (!sortA.KeepKeyIndex)
                         {
@@ -467,8 +460,7 @@ namespace PerkDb
                     int arrayLen = System.Convert.ToInt32(sortA.SortLength[0]);
                     for (int i = 0; i <= dataHolder.Count - 1; i++)
                     {
-                        z = i;
-                        dtaRow = (System.Collections.ArrayList)dataHolder[z];
+                        dtaRow = (System.Collections.ArrayList)dataHolder[i];
                         // Key layout here is the value padded with blanks to SortLength[0], then
                         // the row number. A value longer than the width makes Substring throw.
                         sortA.LookupArray.Add(dtaRow[System.Convert.ToInt32(sortA.SortFieldNums[0])].ToString() + Blanks.Substring(0, (System.Convert.ToInt32(sortA.SortLength[0]) - dtaRow[System.Convert.ToInt32(sortA.SortFieldNums[0])].ToString().Length)) + i.ToString(rowNumFormat));
@@ -506,7 +498,6 @@ namespace PerkDb
                                 }
                             }
                         }
-                        dataHolder = null;
                         dataHolder = NewDataRead;
                         if (!sortA.KeepKeyIndex)
                         {
@@ -524,8 +515,7 @@ namespace PerkDb
                         bool isTiddly = false;
                         for (int i = 0; i <= dataHolder.Count - 1; i++)
                         {
-                            z = i;
-                            dtaRow = (System.Collections.ArrayList)dataHolder[z];
+                            dtaRow = (System.Collections.ArrayList)dataHolder[i];
                             datStr = Strings.StringTable.GetString0();
                             for (int j = 0; j <= sortA.SortFieldNums.Count - 1; j++)
                             {
@@ -701,7 +691,6 @@ namespace PerkDb
                                     }
                                 }
                             }
-                            dataHolder = null;
                             dataHolder = NewDataRead;
                             if (!sortA.KeepKeyIndex)
                             {
