@@ -1757,7 +1757,7 @@ namespace PerkDb
 
                     // Db_WriteMaxRecords caps the rows written. With 800 rows and a cap of 500,
                     // only the first 500 are written.
-                    int rows = 0;
+                    int rows;
 
                     if (_MergedTable != null)
                     {
@@ -1955,7 +1955,7 @@ namespace PerkDb
                         }
                     }
 
-                    int rows = 0;
+                    int rows;
 
                     if (_MergedTable != null)
                     {
@@ -2126,7 +2126,7 @@ namespace PerkDb
                         _Writer.Write(readRow);
                     }
 
-                    int rows = 0;
+                    int rows;
 
                     rows = Perk.DataHolder.Count;
 
@@ -2287,7 +2287,7 @@ namespace PerkDb
                         { _Writer.Write(readRow); }
                     }
 
-                    int rows = 0;
+                    int rows;
 
                     if (_MergedTable != null)
                     {

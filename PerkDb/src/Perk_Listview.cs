@@ -735,7 +735,7 @@ namespace PerkDb
             {
                 get
                 {
-                    ListViewItem item = null;
+                    ListViewItem item;
                     CheckListViewSetup(HardCoded._ttvWCKbb_vb_.JSpRQ5P_twebFHduSoUErZC4d());
                     if (SortedPerkSet)
                     {
@@ -931,7 +931,6 @@ namespace PerkDb
                 System.Windows.Forms.ListView.SelectedListViewItemCollection itemCollection;
                 System.Windows.Forms.ListViewItem curItem;
                 itemCollection = lvw.SelectedItems;
-                curItem = null;
                 if (itemCollection.Count != 1)
                 {
                     return HardCoded._ttvWCKbb_vb_.loj_b0sNGNS0EL();
@@ -1271,7 +1270,7 @@ namespace PerkDb
                 {
                     for (int j = 0; j <= Perk.DataRow.Count - 1; j++)
                     {
-                        string curRecStr = null;
+                        string curRecStr;
 
                         curRecStr = Perk.DataRow[j].ToString();
                         // Formatting applies only when the field has a display format. A per-list

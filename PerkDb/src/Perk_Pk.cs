@@ -462,7 +462,7 @@ namespace PerkDb
         /// </returns>
         public int Db_ReadMerge(Perk tableToRead)
         {
-            int db_Status = 0;
+            int db_Status;
             // A merge read always uses compression. The setter throws unless the setup is closed,
             // so the setup must be closed before merging.
             this.Perk.Pk.Db_UseCompression = true;
@@ -532,7 +532,7 @@ namespace PerkDb
         /// </returns>
         public int Db_WriteAppend()
         {
-            int Db_Status = 0;
+            int Db_Status;
             // Per the summary, a database that is not compressed gives -1; the status is passed
             // back unchanged.
             Db_Status = this.Perk._IO.AppendCompressed();
@@ -577,7 +577,7 @@ namespace PerkDb
         /// </returns>
         public int Db_WriteMerged(Perk tabToWrite)
         {
-            int Db_Status = 0;
+            int Db_Status;
             try
             {
                 // The table to write is stored before WriteDB runs, because WriteDB reads it.

@@ -748,7 +748,7 @@ namespace PerkDb
 
         public int Compare(object x, object y)
         {
-            int p = 0;
+            int p;
             string s1 = System.Convert.ToString(x);
             string s2 = System.Convert.ToString(y);
 
@@ -829,7 +829,7 @@ namespace PerkDb
         /// </summary>
         public bool Look_Std(string lookupString)
         {
-            bool found = false;
+            bool found;
 
             found = Std_Lookup_Function(lookupString);
 
