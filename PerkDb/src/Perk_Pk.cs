@@ -910,18 +910,18 @@ namespace PerkDb
         /// <summary>
         /// Set User Variable flag
         /// </summary>
-        /// <param name="fieldEnum"></param>
+        /// <param name="varEnum"></param>
         /// <param name="value"></param>
-        public void User_SetUserVar(int fieldEnum, string value)
+        public void User_SetUserVar(int varEnum, string value)
         {
 
             // Same bound as User_GetUserVar; a negative index reaches the ArrayList and throws.
-            if (fieldEnum >= this.Perk.UserVariables.Count)
+            if (varEnum >= this.Perk.UserVariables.Count)
             {
                 throw new System.Exception("Illegal pointer to user variables - index out of bounds");
 
             }
-            this.Perk.UserVarValues[fieldEnum] = value;
+            this.Perk.UserVarValues[varEnum] = value;
 
 
         }
