@@ -565,9 +565,9 @@ namespace ElreRen
                     html.Bold();
 
                     string strongs_def = Host.tbStrongs.GetString(1);
-                    string words_url = Host.tbStrongs.GetString(6);
+                    string native_word = Host.tbStrongs.GetString(6);
 
-                    sb.Append(html.Text(strongs_def) + " " + words_url + Host.tbStrongs.ENDSPAN);
+                    sb.Append(html.Text(strongs_def) + " " + native_word + Host.tbStrongs.ENDSPAN);
                     sb.Append(html.Text(" Neuter " + Host.tbStrongs.GetString(8))); ;
                     // The stripped form is added only when field 8 starts with "G"; an empty field
                     // 8 adds nothing.
@@ -661,14 +661,14 @@ namespace ElreRen
                     }
 
                     bool refsexpanded = false;
-                    string stremp = "";
+                    string references = "";
 
                     strtmp = Host.tbStrongs.GetString(11);
 
                     if (strtmp.Trim() != "")
                     {
                         refsexpanded = true;
-                        stremp = strtmp;
+                        references = strtmp;
 
                     }
 
@@ -677,7 +677,7 @@ namespace ElreRen
                     {
                         html.Bold();
                         sb.Append(html.Text("References Expanded: "));
-                        string[] splt = stremp.Split(',');
+                        string[] splt = references.Split(',');
 
                         var sbtmp = new StringBuilder();
                         foreach (var item in splt)
@@ -1013,7 +1013,7 @@ namespace ElreRen
                 int j = 0; //counter for creating an EOL
                 bool eolended = false;
 
-                StringBuilder sb1tmp = new StringBuilder();
+                StringBuilder sb = new StringBuilder();
 
                 if (Host.tbNative.Pk.Lookup(VerseIndex + "000") == true)
                 {
@@ -1040,17 +1040,17 @@ namespace ElreRen
 
                         // Each word links to its verse plus a three-digit running position counted
                         // from 0, taken from j rather than from the row.
-                        sb1tmp.Append(html.LinkStart(nav.NCEXAMINEVERSE, (VerseIndex.Substring(0, 8) + j.ToString("d3"))));
+                        sb.Append(html.LinkStart(nav.NCEXAMINEVERSE, (VerseIndex.Substring(0, 8) + j.ToString("d3"))));
                         j++;
 
 
                         if (txtvalue == "" || isletterorNumber == false)
                         {
-                            sb1tmp.Append(" " + html.Text(((char)1006).ToString()));
+                            sb.Append(" " + html.Text(((char)1006).ToString()));
                         }
                         else
                         {
-                            sb1tmp.Append(" " + html.Text(txtvalue));
+                            sb.Append(" " + html.Text(txtvalue));
                         }
 
 
@@ -1062,16 +1062,16 @@ namespace ElreRen
                         Host.tbStrongs.Pk.Lookup(strongsnumtmp.Substring(0, 5));
                         if (Host.tbStrongs.Index >= 0)
                         {
-                            sb1tmp.Append(html.Text("<br>"));
-                            sb1tmp.Append(html.Text(Host.tbStrongs.GetString(3)));
-                            sb1tmp.Append(html.Text("(" + Host.tbStrongs.GetString(1) + Host.tbStrongs.ENDSPAN));
+                            sb.Append(html.Text("<br>"));
+                            sb.Append(html.Text(Host.tbStrongs.GetString(3)));
+                            sb.Append(html.Text("(" + Host.tbStrongs.GetString(1) + Host.tbStrongs.ENDSPAN));
                         }
 
 
-                        sb1tmp.Append(html.LinkEnd());
+                        sb.Append(html.LinkEnd());
                         if (j % 7 == 0) //if 7 words on this row then start a new line
                         {
-                            sb1tmp.Append(html.LineBreak());
+                            sb.Append(html.LineBreak());
                             eolended = true;
                         }
                     }
@@ -1082,14 +1082,14 @@ namespace ElreRen
                 // A final break is added only when no row break happened.
                 if (eolended == false)
                 {
-                    sb1tmp.Append(html.LineBreak());
+                    sb.Append(html.LineBreak());
                 }
 
 
-                string bcstr1 = sb1tmp.ToString();
+                string words_html = sb.ToString();
 
                 //load the copyright info
-                string bcstr2 = Host.tbStrongs.Pk.GetUserVariable(0);
+                string footer = Host.tbStrongs.Pk.GetUserVariable(0);
 
 
 
@@ -1097,7 +1097,7 @@ namespace ElreRen
 
 
                 html.ClassName(Html.H_DETAILS);
-                return bcstr1 + html.NewLine() + html.Text(bcstr2);
+                return words_html + html.NewLine() + html.Text(footer);
 
 
             }
@@ -1324,10 +1324,10 @@ namespace ElreRen
             try
             {
                 //load the copyright info
-                string bcstr2 = Host.tbStrongs.Pk.GetUserVariable(0);
+                string footer = Host.tbStrongs.Pk.GetUserVariable(0);
 
                 html.ClassName(Html.H_DETAILS);
-                sb.Append(html.Text(bcstr2));
+                sb.Append(html.Text(footer));
             }
             catch
             {
