@@ -44,11 +44,11 @@ namespace ElreRen
                 str = str.Replace(StringTable.GetText356(), StringTable.GetText4());
                 // Tokens are split on single spaces, so the book and the chapter:verse part must
                 // each be separated by one space.
-                string[] barr = str.Split(' ');
-                if (barr.Length == 1) // if 1 Word, is it valid Book or 
+                string[] tokens = str.Split(' ');
+                if (tokens.Length == 1) // if 1 Word, is it valid Book or 
                 {
                     // A lone number names no book.
-                    if (Int32.TryParse(barr[0], out _)) //if number return
+                    if (Int32.TryParse(tokens[0], out _)) //if number return
                     {
                         return StringTable.GetText202();
                     }
@@ -69,7 +69,7 @@ namespace ElreRen
 
                 }
 
-                else if (barr.Length == 0)
+                else if (tokens.Length == 0)
                 {
                     return StringTable.GetText202();
                 }
@@ -82,12 +82,12 @@ namespace ElreRen
                     // A leading number is accepted only when it equals one of three StringTable
                     // texts. It is then joined to the next token to form the book name, and i
                     // moves past it.
-                    if (Int32.TryParse(barr[0], out _)) //if first is number
+                    if (Int32.TryParse(tokens[0], out _)) //if first is number
                     {
 
-                        if (barr[i] == StringTable.GetText358() || barr[i] == StringTable.GetText359() || barr[i] == StringTable.GetText360())
+                        if (tokens[i] == StringTable.GetText358() || tokens[i] == StringTable.GetText359() || tokens[i] == StringTable.GetText360())
                         {
-                            convertstring = barr[i] + StringTable.GetText3();  //valid start,  let convert book
+                            convertstring = tokens[i] + StringTable.GetText3();  //valid start,  let convert book
                             i++;
 
                         }
@@ -100,9 +100,9 @@ namespace ElreRen
                     // Only two or three tokens are handled. With a numeric prefix, three tokens
                     // mean number, book and chapter:verse. Without a prefix, a third token is
                     // ignored and only the book is returned.
-                    if (barr.Length == 2 || barr.Length == 3)
+                    if (tokens.Length == 2 || tokens.Length == 3)
                     {
-                        string bookstring = convertstring + barr[i].ToUpper();
+                        string bookstring = convertstring + tokens[i].ToUpper();
                         string finalstring = StringTable.GetText202();
 
                         for (int bi = 0; bi < App.TheBooks.Count; bi++)
@@ -145,9 +145,9 @@ namespace ElreRen
                         }
 
                         // This is true only when a token remains after the book name.
-                        if (barr.Length == i + 2) //there is a last string to convert to chapter and verse number
+                        if (tokens.Length == i + 2) //there is a last string to convert to chapter and verse number
                         {
-                            string[] cv = barr[i + 1].Split(':');
+                            string[] cv = tokens[i + 1].Split(':');
 
                             // At most one colon is allowed: "5" gives the chapter only, "5:3"
                             // gives chapter and verse.
@@ -240,7 +240,7 @@ namespace ElreRen
                 TabResults tbResults = new TabResults();
                 HtmlBuilder html = new HtmlBuilder();
                 SearchString = SearchString.Where(c => !char.IsPunctuation(c)).Aggregate(new StringBuilder(), (current, next) => current.Append(next), sbb => sbb.ToString());
-                TabVersion isversion = App.tbVersion;
+                TabVersion tbVersion_save = App.tbVersion;
 
                 if (App.tbVersionNT == null)
                 {
@@ -258,7 +258,7 @@ namespace ElreRen
                 App.tbVersion = App.tbVersionOT;
                 SearchVersion(SearchString, tbResults);
 
-                App.tbVersion = isversion;
+                App.tbVersion = tbVersion_save;
 
                 if (tbResults.Count > 0)
                 {
@@ -400,14 +400,14 @@ namespace ElreRen
             }
 
 
-            for (int hh = 0; hh < instr.Length; hh++)
+            for (int i = 0; i < instr.Length; i++)
             {
                 bool AddWord = true;
-                string converted = instr[hh];
+                string converted = instr[i];
 
-                for (int hh2 = 0; hh2 < converted.Length; hh2++)
+                for (int j = 0; j < converted.Length; j++)
                 {
-                    char a = converted[hh2];
+                    char a = converted[j];
                     if (!char.IsPunctuation(a))
                     {
                         AddWord = false;
@@ -417,7 +417,7 @@ namespace ElreRen
 
                 if (AddWord == false)
                 {
-                    output.Add(instr[hh]);
+                    output.Add(instr[i]);
                 }
             }
 
@@ -555,9 +555,9 @@ namespace ElreRen
                 SearchString = splitstring[0].Trim().ToUpper();
                 SearchString = SearchString.Where(c => !char.IsPunctuation(c)).Aggregate(new StringBuilder(), (current, next) => current.Append(next), sbb => sbb.ToString());
 
-                TabStrongs isTabStrongs;
+                TabStrongs tbStrongs_save;
 
-                isTabStrongs = App.tbStrongs;
+                tbStrongs_save = App.tbStrongs;
 
                 App.tbStrongs = App.tbStrongsNT;
 
@@ -588,7 +588,7 @@ namespace ElreRen
                 SearchDictionary((int)TabStrongs.EField.Briggs_Def, (int)TabDefinitions.EField.Briggs_Def, TabDef, SearchString, partialsearch, true);
                 SearchDictionary((int)TabStrongs.EField.TranslatedAs, (int)TabDefinitions.EField.TranslatedAs, TabDef, SearchString, partialsearch, false);
 
-                App.tbStrongs = isTabStrongs;
+                App.tbStrongs = tbStrongs_save;
 
 
                 // Sorting by Strong_Number groups the rows. Each number then gets one heading and
