@@ -968,9 +968,9 @@ namespace ElreRen
                     // A heading stored for this verse is written before the verse itself.
                     if (ihv.tbHeading.Pk.Lookup(vers))
                     {
-                        string fin = ihv.tbHeading.GetString(1);
+                        string heading = ihv.tbHeading.GetString(1);
                         SB.Append(StringTable.GetText214());
-                        SB.Append(fin);
+                        SB.Append(heading);
                         SB.Append(StringTable.GetText215());
                     }
                     SB.Append(html.LinkStart(StringTable.GetText216(), vers));

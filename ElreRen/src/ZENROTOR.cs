@@ -17,8 +17,8 @@ namespace ElreRen
 
     public class BibleStore
     {
-        List<CBook> BookTemp = new List<CBook>();
-        public List<CBook> TheBooks { get { return BookTemp; } }
+        List<CBook> _TheBooks = new List<CBook>();
+        public List<CBook> TheBooks { get { return _TheBooks; } }
 
         public string Active_Strongs { get; set; }
         public string CurrVerse;
@@ -213,10 +213,10 @@ namespace ElreRen
             // A verse index is laid out as 2 digits of book, 3 of chapter and 3 of verse, all
             // zero-based. "00002004" gives the first book, chapter 3, verse 5. Strings shorter
             // than 8 characters throw.
-            string BookNum = TheBooks[(Convert.ToInt32(curr_verse_index.Substring(0, 2)))].Book_Name;
+            string BookName = TheBooks[(Convert.ToInt32(curr_verse_index.Substring(0, 2)))].Book_Name;
             string Chapter = (Convert.ToInt32(curr_verse_index.Substring(2, 3)) + 1).ToString();
             string Verse = (Convert.ToInt32(curr_verse_index.Substring(5, 3)) + 1).ToString();
-            return BookNum + StringTable.GetText3() + Chapter + StringTable.GetText4() + Verse;
+            return BookName + StringTable.GetText3() + Chapter + StringTable.GetText4() + Verse;
         }
         public List<string> GetTopicBooks()
         {
@@ -487,11 +487,11 @@ namespace ElreRen
         }
         public string ReturnLastWord(string VerseIndex)
         {
-            String NumWords = StringTable.GetText9();
+            String WordPos = StringTable.GetText9();
             // This looks up the verse with the first-word suffix appended, then steps forward
             // while the first 8 characters still match the verse. It then steps back one to land
             // on the last word row of that verse.
-            if (tbNative.Pk.Lookup(VerseIndex + NumWords))
+            if (tbNative.Pk.Lookup(VerseIndex + WordPos))
             {
                 do
                 {
@@ -500,9 +500,9 @@ namespace ElreRen
                 tbNative.Index -= 1;
                 // Characters 8 to 10 of a native row key hold the word position. If the lookup
                 // fails, the suffix used for the lookup is returned unchanged.
-                NumWords = tbNative.GetString(0).Substring(8, 3);
+                WordPos = tbNative.GetString(0).Substring(8, 3);
             }
-            return NumWords;
+            return WordPos;
         }
         /// <summary>
         /// Moves to the next tbNative verseindex for this book
