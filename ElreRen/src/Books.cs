@@ -878,8 +878,7 @@ namespace ElreRen
                 else
                     return StringTable.GetText202();
 
-                string next = ihv.tbVersion.GetString(0);
-                return next;
+                return ihv.tbVersion.GetString(0);
             }
             catch
             {
@@ -913,8 +912,7 @@ namespace ElreRen
                 else
                     ihv.tbVersion.Index += 1;
 
-                string next = ihv.tbVersion.GetString(0);
-                return next;
+                return ihv.tbVersion.GetString(0);
             }
             catch
             {

@@ -236,7 +236,6 @@ namespace ElreRen
         {
             try
             {
-                string htmlstr = StringTable.GetText202();
                 TabResults tbResults = new TabResults();
                 HtmlBuilder html = new HtmlBuilder();
                 SearchString = SearchString.Where(c => !char.IsPunctuation(c)).Aggregate(new StringBuilder(), (current, next) => current.Append(next), sbb => sbb.ToString());
@@ -272,10 +271,7 @@ namespace ElreRen
                     tbResults.Pk.Sort_Sort();
                 }
 
-                htmlstr = FindResults(tbResults, SearchString);
-
-                tbResults = null;
-                return htmlstr;
+                return FindResults(tbResults, SearchString);
 
             }
             catch

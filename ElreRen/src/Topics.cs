@@ -219,13 +219,11 @@ namespace ElreRen
 						// nothing.
 						if (cnt <= 5)
 						{
-							string d = Verses.GetString(2) + StringTable.GetText3() + Data;
-							Verses.SetString(2, d);
+							Verses.SetString(2, Verses.GetString(2) + StringTable.GetText3() + Data);
 						}
 						else if (cnt == 6)
 						{
-							string d = Verses.GetString(2) + StringTable.GetText405();
-							Verses.SetString(2, d);
+							Verses.SetString(2, Verses.GetString(2) + StringTable.GetText405());
 						}
 						// Column 1 keeps the last verse of the range; it stays empty for a single
 						// verse, which the output loop relies on.

@@ -576,8 +576,7 @@ namespace ElreRen
                     sb.Append(html.NewLine());
                     
 
-                    string strtmp = "";
-                    strtmp = Host.tbStrongs.GetString(4);
+                    string strtmp = Host.tbStrongs.GetString(4);
 
                     if (strtmp != "")
                     {
@@ -593,8 +592,7 @@ namespace ElreRen
                     {
                         html.Bold();
                         sb.Append(html.Text("Pronounciation: "));
-                        string deflinks = DefinitionExtractLinks(strtmp);
-                        sb.Append(html.Text(deflinks));
+                        sb.Append(html.Text(DefinitionExtractLinks(strtmp)));
                         sb.Append(html.NewLine());
                     }
 
@@ -1259,8 +1257,7 @@ namespace ElreRen
                             word.Append(Html.NewLine());
                         }
 
-                        var wordpad = Html.Text(word.ToString());
-                        sb.Append(wordpad);
+                        sb.Append(Html.Text(word.ToString()));
                         // The letter counter advances on every entry, numbered or not, but it is
                         // only shown on odd levels, and it is local to this call, so each nested
                         // call starts again at 'a'.
