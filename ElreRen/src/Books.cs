@@ -902,7 +902,7 @@ namespace ElreRen
                 }
 
                 // If old testament, check to see if other table after...
-                if ((object)ihv.tbVersion == (object)ihv.tbVersionOT && ihv.tbVersion.Index == ihv.tbVersionOT.Count - 1)
+                if (ihv.tbVersion == ihv.tbVersionOT && ihv.tbVersion.Index == ihv.tbVersionOT.Count - 1)
                 {
                     ihv.SetTables(StringTable.GetText207());
                     // After switching tables the cursor is set to the first row rather than
