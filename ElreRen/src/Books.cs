@@ -646,7 +646,7 @@ namespace ElreRen
                 // The verse field of the current row is compared with the value used as the verse
                 // part of every chapter's first key, so the check is true once the cursor has
                 // stepped onto the first verse of the next chapter.
-                if (ihv.tbVersion.GetString(0).Substring(5, 3) == StringTable.GetText9())
+                if (ihv.tbVersion.GetString((int)TabVersion.EField.Chapter_Index).Substring(5, 3) == StringTable.GetText9())
                 {
                     // End of current chapter reached.
                     return true;
@@ -878,7 +878,7 @@ namespace ElreRen
                 else
                     return StringTable.GetText202();
 
-                return ihv.tbVersion.GetString(0);
+                return ihv.tbVersion.GetString((int)TabVersion.EField.Chapter_Index);
             }
             catch
             {
@@ -912,7 +912,7 @@ namespace ElreRen
                 else
                     ihv.tbVersion.Index += 1;
 
-                return ihv.tbVersion.GetString(0);
+                return ihv.tbVersion.GetString((int)TabVersion.EField.Chapter_Index);
             }
             catch
             {
@@ -957,16 +957,16 @@ namespace ElreRen
                 // by a value stored with the table.
                 SB.Append(html.Text(ihv.TheBooks[Convert.ToInt32(VerseIndex.Substring(0, 2))].Book_Name + StringTable.GetText3() +
                     (Convert.ToInt32(VerseIndex.Substring(2, 3)) + 1).ToString()) +
-                    StringTable.GetText213() + ihv.tbVersion.Pk.GetUserVariable(0));
+                    StringTable.GetText213() + ihv.tbVersion.Pk.GetUserVariable((int)TabVersion.EVars.Version_Name));
                 SB.Append(html.ChapterFontBegin());
                 // The loop always emits at least one verse, the one the lookup landed on.
                 while (true)
                 {
-                    string vers = ihv.tbVersion.GetString(0);
+                    string vers = ihv.tbVersion.GetString((int)TabVersion.EField.Chapter_Index);
                     // A heading stored for this verse is written before the verse itself.
                     if (ihv.tbHeading.Pk.Lookup(vers))
                     {
-                        string heading = ihv.tbHeading.GetString(1);
+                        string heading = ihv.tbHeading.GetString((int)TabHeading.EField.Heading);
                         SB.Append(StringTable.GetText214());
                         SB.Append(heading);
                         SB.Append(StringTable.GetText215());
@@ -979,7 +979,7 @@ namespace ElreRen
                     VerseCount++;
 
                     // Trailing whitespace is removed before formatting.
-                    string verse = ihv.tbVersion.GetString(1).TrimEnd();
+                    string verse = ihv.tbVersion.GetString((int)TabVersion.EField.Scripture).TrimEnd();
                     verse = HtmlBuilder.FixFormatting(verse, false);
                     SB.Append(html.Text(verse));
                     SB.Append(html.LinkEnd() + StringTable.GetText218());
@@ -994,7 +994,7 @@ namespace ElreRen
                 SB.Append(StringTable.GetText219());
                 SB.Append(html.ChapterFontEnd());
                 html.ClassName(StringTable.GetText220());
-                SB.Append(html.Text(ihv.tbVersion.Pk.GetUserVariable(2)));
+                SB.Append(html.Text(ihv.tbVersion.Pk.GetUserVariable((int)TabVersion.EVars.Version_Footer)));
                 SB.Append(html.Footer());
                 // The saved position is restored only on success; the failed-lookup branch above
                 // restores it separately.
@@ -1086,11 +1086,11 @@ namespace ElreRen
                 SB.Append(html.ChapterFontBegin());
                 // The acknowledgement text comes from values stored with the text and lexicon
                 // tables, so both must be loaded before this is called.
-                SB.Append(html.Text(ihv.tbVersion.Pk.GetUserVariable(3)));
+                SB.Append(html.Text(ihv.tbVersion.Pk.GetUserVariable((int)TabVersion.EVars.CopyRight)));
                 SB.Append(StringTable.GetText228());
                 SB.Append(StringTable.GetText228());
 
-                SB.Append(ihv.tbStrongs.Pk.GetUserVariable(1));
+                SB.Append(ihv.tbStrongs.Pk.GetUserVariable((int)TabStrongs.EVars.Copyright));
                 SB.Append(StringTable.GetText219());
                 SB.Append(html.ChapterFontEnd());
                 SB.Append(html.Footer());
@@ -1158,7 +1158,7 @@ namespace ElreRen
 
                     // The check on the negative index comes first so that GetString is never
                     // reached once the cursor has run off the table.
-                    if (tb.Index < 0 || tb.GetString(0).Substring(5, 3) == StringTable.GetText9())
+                    if (tb.Index < 0 || tb.GetString((int)TabVersion.EField.Chapter_Index).Substring(5, 3) == StringTable.GetText9())
                     {
                         break;
                     }

@@ -251,15 +251,15 @@ namespace ElreRen
                 c_settings.tbVerseHist.Index = c_settings.tbVerseHist.Count - 1;
                 // Only the 8-character verse part is compared and stored, so any trailing word
                 // position in VerseIndex is dropped.
-                if (c_settings.tbVerseHist.GetString(0) == VerseIndex.Substring(0, 8))
+                if (c_settings.tbVerseHist.GetString((int)TabVerseHist.EField.Index) == VerseIndex.Substring(0, 8))
                     Doadd = false;
             }
             if (Doadd)
             {
                 c_settings.tbVerseHist.Pk.Data_Add();
-                c_settings.tbVerseHist.SetString(0, VerseIndex.Substring(0, 8));
+                c_settings.tbVerseHist.SetString((int)TabVerseHist.EField.Index, VerseIndex.Substring(0, 8));
                 // A timestamp is stored beside each history entry in column 1.
-                c_settings.tbVerseHist.SetString(1, DateTime.Now.ToString(StringTable.GetText5()));
+                c_settings.tbVerseHist.SetString((int)TabVerseHist.EField.DateTime, DateTime.Now.ToString(StringTable.GetText5()));
             }
         }
         public bool IsLastChapter(string VerseIndex)
@@ -496,11 +496,11 @@ namespace ElreRen
                 do
                 {
                     tbNative.Index += 1;
-                } while (tbNative.Index > 0 && tbNative.GetString(0).Substring(0, 8) == VerseIndex);
+                } while (tbNative.Index > 0 && tbNative.GetString((int)TabNative.EField.Word_Index).Substring(0, 8) == VerseIndex);
                 tbNative.Index -= 1;
                 // Characters 8 to 10 of a native row key hold the word position. If the lookup
                 // fails, the suffix used for the lookup is returned unchanged.
-                WordPos = tbNative.GetString(0).Substring(8, 3);
+                WordPos = tbNative.GetString((int)TabNative.EField.Word_Index).Substring(8, 3);
             }
             return WordPos;
         }
@@ -633,7 +633,7 @@ namespace ElreRen
             SetTables(versenum);
             if (!tbVersion.Pk.Lookup(versenum))
                 return StringTable.GetText202();
-            return HtmlBuilder.FixFormatting(tbVersion.GetString(1),true);
+            return HtmlBuilder.FixFormatting(tbVersion.GetString((int)TabVersion.EField.Scripture),true);
         }
         public void LoadTopicTables()
         {
