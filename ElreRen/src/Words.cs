@@ -32,7 +32,7 @@ namespace ElreRen
 
                 //get the strongs number for this word
                 if (Host.tbNative.Pk.Lookup(VerseIndex + Convert.ToInt32(WordPos).ToString("d3")) == true)
-                { strongs_num = Host.tbNative.GetString(2); }          
+                { strongs_num = Host.tbNative.GetString((int)TabNative.EField.Strong_Number); }          
             }
             catch { throw new Exception(); }
 
@@ -102,7 +102,7 @@ namespace ElreRen
                     {
                         if (Host.tbStrongs.Pk.Lookup(StrongsNumber.Substring(0, 5)) == true)
                         {
-                            strongs_def = Host.tbStrongs.GetString(1);
+                            strongs_def = Host.tbStrongs.GetString((int)TabStrongs.EField.Native_English);
                         }
                     }
 
@@ -121,7 +121,7 @@ namespace ElreRen
 
                         Host.tbNative.Std_Index = i;
 
-                        wordstrongsnum = Host.tbNative.Std_GetString(2);
+                        wordstrongsnum = Host.tbNative.Std_GetString((int)TabNative.EField.Strong_Number);
 
                         if (wordstrongsnum.Substring(0, 5) != strongsnum_save) //break if not longer the same strongs number
                         {
@@ -146,14 +146,14 @@ namespace ElreRen
                         }
 
 
-                        string textword = HashText(Host.tbNative.Std_GetString(1));
+                        string textword = HashText(Host.tbNative.Std_GetString((int)TabNative.EField.Word));
                         // The filter treats underscores as spaces and drops trailing spaces; "~"
                         // selects rows whose word is empty after HashText, and an empty filter
                         // matches every row.
                         if (Translatedas == "" || Translatedas.Replace('_', ' ').TrimEnd(' ') == textword || Translatedas == "~" && textword == "")
                         {
 
-                            string versenum = Host.tbNative.Std_GetString(0);
+                            string versenum = Host.tbNative.Std_GetString((int)TabNative.EField.Word_Index);
                             prev_ref = versenum.Substring(0, 8);
 
                             occ_count += 1;
@@ -198,9 +198,9 @@ namespace ElreRen
 
 
                     strongs_html += hhtml.NewLine();
-                    strongs_html += (Host.tbStrongs.GetString(1));
-                    strongs_html += " " + Host.tbStrongs.GetString(6) + Host.tbStrongs.ENDSPAN;
-                    strongs_html += Host.tbStrongs.SPANSTYLE + Host.tbStrongs.GetString(0);
+                    strongs_html += (Host.tbStrongs.GetString((int)TabStrongs.EField.Native_English));
+                    strongs_html += " " + Host.tbStrongs.GetString((int)TabStrongs.EField.Native_Word) + Host.tbStrongs.ENDSPAN;
+                    strongs_html += Host.tbStrongs.SPANSTYLE + Host.tbStrongs.GetString((int)TabStrongs.EField.Strong_Number);
                     strongs_html += hhtml.NewLine();
                 }
 
@@ -347,7 +347,7 @@ namespace ElreRen
                     {
                         if (Host.tbStrongs.Pk.Lookup(StrongsNumber.Substring(0, 5)) == true)
                         {
-                            strongs_def = Host.tbStrongs.GetString(1);
+                            strongs_def = Host.tbStrongs.GetString((int)TabStrongs.EField.Native_English);
                         }
                     }
 
@@ -366,7 +366,7 @@ namespace ElreRen
 
                         Host.tbNative.Std_Index = i;
 
-                        wordstrongsnum = Host.tbNative.Std_GetString(2);
+                        wordstrongsnum = Host.tbNative.Std_GetString((int)TabNative.EField.Strong_Number);
 
                         if (wordstrongsnum.Substring(0, 5) != strongsnum_save) //break if not longer the same strongs number
                         {
@@ -390,7 +390,7 @@ namespace ElreRen
                             System.Threading.Thread.Yield(); //yielding a thread to allow a quicker app response!
                         }
 
-                             string versenum = Host.tbNative.Std_GetString(0);
+                             string versenum = Host.tbNative.Std_GetString((int)TabNative.EField.Word_Index);
                             prev_ref = versenum.Substring(0, 8);
 
                                 occ_count += 1;
@@ -427,9 +427,9 @@ namespace ElreRen
                     strongs_html += hhtml.Text("The Word ");
                     strongs_html += hhtml.NewLine();
                     
-                    strongs_html += (Host.tbStrongs.GetString(1));
-                    strongs_html += " " + Host.tbStrongs.GetString(6) + Host.tbStrongs.ENDSPAN;
-                    strongs_html += Host.tbStrongs.SPANSTYLE + Host.tbStrongs.GetString(0);
+                    strongs_html += (Host.tbStrongs.GetString((int)TabStrongs.EField.Native_English));
+                    strongs_html += " " + Host.tbStrongs.GetString((int)TabStrongs.EField.Native_Word) + Host.tbStrongs.ENDSPAN;
+                    strongs_html += Host.tbStrongs.SPANSTYLE + Host.tbStrongs.GetString((int)TabStrongs.EField.Strong_Number);
                     strongs_html += hhtml.NewLine();
                 }
 
@@ -493,7 +493,7 @@ namespace ElreRen
                 //get the strongs number for this word
                 if (Host.tbNative.Pk.Lookup(Verseindex + Convert.ToInt32(WordPos).ToString("d3")) == true)
                 { 
-                    strongs_num = Host.tbNative.GetString(2); 
+                    strongs_num = Host.tbNative.GetString((int)TabNative.EField.Strong_Number); 
                 }
 
                 if (strongs_num == "") return "";
@@ -564,8 +564,8 @@ namespace ElreRen
 
                     html.Bold();
 
-                    string strongs_def = Host.tbStrongs.GetString(1);
-                    string native_word = Host.tbStrongs.GetString(6);
+                    string strongs_def = Host.tbStrongs.GetString((int)TabStrongs.EField.Native_English);
+                    string native_word = Host.tbStrongs.GetString((int)TabStrongs.EField.Native_Word);
 
                     sb.Append(html.Text(strongs_def) + " " + native_word + Host.tbStrongs.ENDSPAN);
                     sb.Append(html.Text(" Neuter " + Host.tbStrongs.GetString(8))); ;
@@ -576,7 +576,7 @@ namespace ElreRen
                     sb.Append(html.NewLine());
                     
 
-                    string strtmp = Host.tbStrongs.GetString(4);
+                    string strtmp = Host.tbStrongs.GetString((int)TabStrongs.EField.Pronounce);
 
                     if (strtmp != "")
                     {
@@ -641,7 +641,7 @@ namespace ElreRen
                         sb.Append(html.TableEnd());
 
 
-                        strtmp = Host.tbStrongs.GetString(5);
+                        strtmp = Host.tbStrongs.GetString((int)TabStrongs.EField.Thayer_Def);
 
                         if (strtmp.Trim() != "")
                         {
@@ -650,18 +650,18 @@ namespace ElreRen
                             sb.Append(html.Text(ThayerExpand(strtmp, true)));
                         }
 
-                    if(Host.tbStrongs.GetString(12).Trim() != "")
+                    if(Host.tbStrongs.GetString((int)TabStrongs.EField.Briggs_Def).Trim() != "")
                     {
                         html.Bold();
                         sb.Append(html.Text("Greek LSJ: "));
-                        sb.Append(html.Text(ThayerExpand(Host.tbStrongs.GetString(12),true)));
+                        sb.Append(html.Text(ThayerExpand(Host.tbStrongs.GetString((int)TabStrongs.EField.Briggs_Def),true)));
 
                     }
 
                     bool refsexpanded = false;
                     string references = "";
 
-                    strtmp = Host.tbStrongs.GetString(11);
+                    strtmp = Host.tbStrongs.GetString((int)TabStrongs.EField.TranslatedAs);
 
                     if (strtmp.Trim() != "")
                     {
@@ -851,17 +851,17 @@ namespace ElreRen
                         // The first row is always read even if it ends in "000"; later "000" rows
                         // mark the next verse.
                         if (i > index_save)
-                            if (Host.tbNative.GetString(0).EndsWith("000"))
+                            if (Host.tbNative.GetString((int)TabNative.EField.Word_Index).EndsWith("000"))
                             {
                                 break;
                             }  //must be new verse - skip to new verse
 
-                        var word = Host.tbNative.GetString(1);
+                        var word = Host.tbNative.GetString((int)TabNative.EField.Word);
                         var hasletters = word.Any(x => char.IsLetter(x));
 
                         // The scan stops at the first word that has letters and whose number is
                         // not in the common-word list.
-                        if (hasletters == true && C_commonWords.commonwords.Contains(Host.tbNative.GetString(2).Substring(0, 5)) == false)
+                        if (hasletters == true && C_commonWords.commonwords.Contains(Host.tbNative.GetString((int)TabNative.EField.Strong_Number).Substring(0, 5)) == false)
                         {
                             break;
                         }
@@ -949,7 +949,7 @@ namespace ElreRen
                     {
                         Host.tbNative.Index = i;
 
-                        string vnum = Host.tbNative.GetString(0);
+                        string vnum = Host.tbNative.GetString((int)TabNative.EField.Word_Index);
 
                         if (vnum.Substring(0, 8) != verseNumber)
                         {
@@ -960,7 +960,7 @@ namespace ElreRen
                         } //must be new verse - skip to new verse
 
 
-                        string txtvalue = Host.tbNative.GetString(1).Trim();
+                        string txtvalue = Host.tbNative.GetString((int)TabNative.EField.Word).Trim();
 
 
                         bool isVerseReference = false;
@@ -1024,7 +1024,7 @@ namespace ElreRen
                     {
                         Host.tbNative.Index = i;
                         if (i > Index_Save)
-                            if (Host.tbNative.GetString(0).EndsWith("000"))
+                            if (Host.tbNative.GetString((int)TabNative.EField.Word_Index).EndsWith("000"))
                             {
                                 break;
                             }  //must be new verse - skip to new verse
@@ -1032,7 +1032,7 @@ namespace ElreRen
 
                         html.Bold();
 
-                        string txtvalue = Host.tbNative.GetString(1);
+                        string txtvalue = Host.tbNative.GetString((int)TabNative.EField.Word);
                         bool isletterorNumber = (txtvalue.Any(x => char.IsLetter(x)) || txtvalue.Any(x => char.IsNumber(x)));
 
 
@@ -1053,7 +1053,7 @@ namespace ElreRen
 
 
                         //look up the greek
-                        strongsnumtmp = Host.tbNative.GetString(2);
+                        strongsnumtmp = Host.tbNative.GetString((int)TabNative.EField.Strong_Number);
 
                         // The lookup result is ignored; Index >= 0 is used instead, so a failed
                         // lookup may still show whichever record is current.
@@ -1062,7 +1062,7 @@ namespace ElreRen
                         {
                             sb.Append(html.Text("<br>"));
                             sb.Append(html.Text(Host.tbStrongs.GetString(3)));
-                            sb.Append(html.Text("(" + Host.tbStrongs.GetString(1) + Host.tbStrongs.ENDSPAN));
+                            sb.Append(html.Text("(" + Host.tbStrongs.GetString((int)TabStrongs.EField.Native_English) + Host.tbStrongs.ENDSPAN));
                         }
 
 
@@ -1087,7 +1087,7 @@ namespace ElreRen
                 string words_html = sb.ToString();
 
                 //load the copyright info
-                string footer = Host.tbStrongs.Pk.GetUserVariable(0);
+                string footer = Host.tbStrongs.Pk.GetUserVariable((int)TabStrongs.EVars.Footer);
 
 
 
@@ -1321,7 +1321,7 @@ namespace ElreRen
             try
             {
                 //load the copyright info
-                string footer = Host.tbStrongs.Pk.GetUserVariable(0);
+                string footer = Host.tbStrongs.Pk.GetUserVariable((int)TabStrongs.EVars.Footer);
 
                 html.ClassName(Html.H_DETAILS);
                 sb.Append(html.Text(footer));
@@ -1358,10 +1358,10 @@ namespace ElreRen
                         // Here a new verse is found by characters 8 to 10 being "000", the same
                         // test other loops make with EndsWith.
                         if (i > Index_Save)
-                            if (Host.tbNative.GetString(0).Substring(8, 3) == "000")
+                            if (Host.tbNative.GetString((int)TabNative.EField.Word_Index).Substring(8, 3) == "000")
                             { break; } //must be new verse - skip to new verse
 
-                        string txtvalue = Host.tbNative.GetString(1);
+                        string txtvalue = Host.tbNative.GetString((int)TabNative.EField.Word);
                         var hasletters = txtvalue.Any(x => char.IsLetter(x));
                         if (hasletters == true)
                         {
@@ -1396,7 +1396,7 @@ namespace ElreRen
                 // the resulting Index depends on the table.
                 Host.tbStrongs.Index = Host.tbStrongs.Index - 1;
 
-                return Host.tbStrongs.GetString(0);
+                return Host.tbStrongs.GetString((int)TabStrongs.EField.Strong_Number);
             }
             catch
             {
@@ -1413,7 +1413,7 @@ namespace ElreRen
                 // the end.
                 Host.tbStrongs.Index = Host.tbStrongs.Index + 1;
 
-                return Host.tbStrongs.GetString(0);
+                return Host.tbStrongs.GetString((int)TabStrongs.EField.Strong_Number);
             }
             catch
             {
