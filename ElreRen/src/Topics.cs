@@ -35,15 +35,15 @@ namespace ElreRen
 			if (Host.tbTopicMaster.Pk.Lookup(TopicIndex))
 			{
 				html.Bold();
-				S.Append(html.Text(Host.tbTopicMaster.GetString(2)));
+				S.Append(html.Text(Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Topic)));
 				for (int i = 0; i < Host.tbTopicBooks.Count; i++)
 				{
 					// Setting Index selects the row GetString reads; the table is left on its last
 					// row.
 					Host.tbTopicBooks.Index = i;
-					if (Host.tbTopicBooks.GetString(0) == Host.tbTopicMaster.GetString(0))
+					if (Host.tbTopicBooks.GetString((int)TabTopicBooks.EField.Book) == Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Book_Index))
 					{
-						S.Append(StringTable.GetText340() + Host.tbTopicBooks.GetString(1)); // Topic
+						S.Append(StringTable.GetText340() + Host.tbTopicBooks.GetString((int)TabTopicBooks.EField.Short_Desc)); // Topic
 						// When several book rows match, the last one sets the header.
 						header = Host.tbTopicBooks.GetString(2); // Topic Short Name
 					}
@@ -54,9 +54,9 @@ namespace ElreRen
 			if (Host.tbTopicText.Pk.Lookup(TopicIndex))
 			{
 				// A text equal to the empty value counts as no description.
-				if (Host.tbTopicText.GetString(1) != StringTable.GetText202())
+				if (Host.tbTopicText.GetString((int)TabTopicText.EField.Text) != StringTable.GetText202())
 				{
-					string Text = Host.tbTopicText.GetString(1);
+					string Text = Host.tbTopicText.GetString((int)TabTopicText.EField.Text);
 					for (int j = 0; j < Text.Length; j++)
 					{
 
@@ -106,7 +106,7 @@ namespace ElreRen
 			for (int i = 0; i < Host.tbTopicBooks.Count; i++)
 			{
 				Host.tbTopicBooks.Index = i;
-				topic_books.Add(Host.tbTopicBooks.GetString(0) + StringTable.GetText393() + Host.tbTopicBooks.GetString(1));
+				topic_books.Add(Host.tbTopicBooks.GetString((int)TabTopicBooks.EField.Book) + StringTable.GetText393() + Host.tbTopicBooks.GetString((int)TabTopicBooks.EField.Short_Desc));
 			}
 			return topic_books;
 		} // GetTopicBooks
@@ -121,19 +121,19 @@ namespace ElreRen
 				Host.tbTopicMaster.Index = i;
 				if (!isContains)
 				{
-					if (Host.tbTopicMaster.GetString(2).ToLower().StartsWith(find))
+					if (Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Topic).ToLower().StartsWith(find))
 					{
 						// One fixed value from the string table admits every book; otherwise only
 						// topics whose key matches SelTag are added.
-						if (SelTag == StringTable.GetText399() || SelTag == Host.tbTopicMaster.GetString(0))
+						if (SelTag == StringTable.GetText399() || SelTag == Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Book_Index))
 						{
 							tblvw.Pk.Data_Add();
-							tblvw.SetString(0, Host.tbTopicMaster.GetString(2));
-							tblvw.SetString(1, Host.tbTopicMaster.GetString(0));
-							tblvw.SetString(3, Host.tbTopicMaster.GetString(1));
+							tblvw.SetString((int)TabTopicLvw.EField.Topic, Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Topic));
+							tblvw.SetString((int)TabTopicLvw.EField.Book_Index, Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Book_Index));
+							tblvw.SetString((int)TabTopicLvw.EField.Index, Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Index));
 							// A successful Lookup makes the matched book the current row, so
 							// GetString reads its name.
-							if (Host.tbTopicBooks.Pk.Lookup(Host.tbTopicMaster.GetString(0))) { tblvw.SetString(2, Host.tbTopicBooks.GetString(1)); }
+							if (Host.tbTopicBooks.Pk.Lookup(Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Book_Index))) { tblvw.SetString((int)TabTopicLvw.EField.Book, Host.tbTopicBooks.GetString((int)TabTopicBooks.EField.Short_Desc)); }
 						}
 					}
 				}
@@ -142,19 +142,19 @@ namespace ElreRen
 					// Contains search needs at least three characters; shorter text adds no rows.
 					if (find.Length > 2)
 					{
-						if (Host.tbTopicMaster.GetString(2).ToLower().Contains(find))
+						if (Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Topic).ToLower().Contains(find))
 						{
 							tblvw.Pk.Data_Add();
-							tblvw.SetString(0, Host.tbTopicMaster.GetString(2));
-							tblvw.SetString(1, Host.tbTopicMaster.GetString(0));
-							tblvw.SetString(3, Host.tbTopicMaster.GetString(1));
-							if (Host.tbTopicBooks.Pk.Lookup(Host.tbTopicMaster.GetString(0))) { tblvw.SetString(2, Host.tbTopicBooks.GetString(1)); }
+							tblvw.SetString((int)TabTopicLvw.EField.Topic, Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Topic));
+							tblvw.SetString((int)TabTopicLvw.EField.Book_Index, Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Book_Index));
+							tblvw.SetString((int)TabTopicLvw.EField.Index, Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Index));
+							if (Host.tbTopicBooks.Pk.Lookup(Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Book_Index))) { tblvw.SetString((int)TabTopicLvw.EField.Book, Host.tbTopicBooks.GetString((int)TabTopicBooks.EField.Short_Desc)); }
 						}
 					}
 				}
 			}
 			// Rows are ordered by name, then by key.
-			tblvw.Pk.Sort_Initialize(); tblvw.Pk.Sort_AddField(0, 100); tblvw.Pk.Sort_AddField(1, 5); tblvw.Pk.Sort_Sort();
+			tblvw.Pk.Sort_Initialize(); tblvw.Pk.Sort_AddField((int)TabTopicLvw.EField.Topic, 100); tblvw.Pk.Sort_AddField((int)TabTopicLvw.EField.Book_Index, 5); tblvw.Pk.Sort_Sort();
 			return tblvw.Count;
 		} // GetTopicsLvw
 		//****************************************************************************
@@ -168,9 +168,9 @@ namespace ElreRen
 			if (Host.tbTopicMaster.Pk.Lookup(TopicIndex))
 			{
 				html.Bold();
-				Ht.Append(Host.tbTopicMaster.GetString(3) + StringTable.GetText400() + html.Text(Host.tbTopicMaster.GetString(2) + StringTable.GetText401()));
+				Ht.Append(Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Verses) + StringTable.GetText400() + html.Text(Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Topic) + StringTable.GetText401()));
 				// Setup Examine for copy
-				Host.c_Examine.Occurance_Header = Host.tbTopicMaster.GetString(3) + StringTable.GetText402() + Host.tbTopicMaster.GetString(2);
+				Host.c_Examine.Occurance_Header = Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Verses) + StringTable.GetText402() + Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Topic);
 			}
 			var Verses = new TabTopicDetailPrint();
 			int cnt = 0;
@@ -182,9 +182,9 @@ namespace ElreRen
 			for (int i = 0; i < Host.tbTopicDetail.Count; i++)
 			{
 				Host.tbTopicDetail.Index = i;
-				if (Host.tbTopicDetail.GetString(1) == TopicIndex)
+				if (Host.tbTopicDetail.GetString((int)TabTopicDetail.EField.TopicIndex) == TopicIndex)
 				{
-					string Index = Host.tbTopicDetail.GetString(0);
+					string Index = Host.tbTopicDetail.GetString((int)TabTopicDetail.EField.VerseIndex);
 					// The first match is compared with itself, which is never consecutive, so it
 					// always starts a new row.
 					if (prev_index == StringTable.GetText202()) { prev_index = Index; }
@@ -192,7 +192,7 @@ namespace ElreRen
 					// holds the verse.
 					if (Convert.ToInt32(Index.Substring(0, 2)) >= Host.NewTestament_Start) { Host.tbVersion = Host.tbVersionNT; } else { Host.tbVersion = Host.tbVersionOT; }
 					Host.tbVersion.Pk.Lookup(Index);
-					string Text = Host.tbVersion.GetString(1);
+					string Text = Host.tbVersion.GetString((int)TabVersion.EField.Scripture);
 					Text = Text.Replace(StringTable.GetText288(), StringTable.GetText202()); Text = Text.Replace(StringTable.GetText289(), StringTable.GetText202()); // remove hilite
 					string Data = StringTable.GetText403() + Index + StringTable.GetText404() + (Convert.ToInt32(Index.Substring(5, 3)) + 1).ToString() + StringTable.GetText280() + Text + StringTable.GetText280();
 					bool Ranged = false;
@@ -208,8 +208,8 @@ namespace ElreRen
 					{
 						cnt = 0;
 						Verses.Pk.Data_Add();
-						Verses.SetString(0, Index);
-						Verses.SetString(2, Data);
+						Verses.SetString((int)TabTopicDetailPrint.EField.VerseStart, Index);
+						Verses.SetString((int)TabTopicDetailPrint.EField.Text, Data);
 					}
 					else
 					{
@@ -219,15 +219,15 @@ namespace ElreRen
 						// nothing.
 						if (cnt <= 5)
 						{
-							Verses.SetString(2, Verses.GetString(2) + StringTable.GetText3() + Data);
+							Verses.SetString((int)TabTopicDetailPrint.EField.Text, Verses.GetString((int)TabTopicDetailPrint.EField.Text) + StringTable.GetText3() + Data);
 						}
 						else if (cnt == 6)
 						{
-							Verses.SetString(2, Verses.GetString(2) + StringTable.GetText405());
+							Verses.SetString((int)TabTopicDetailPrint.EField.Text, Verses.GetString((int)TabTopicDetailPrint.EField.Text) + StringTable.GetText405());
 						}
 						// Column 1 keeps the last verse of the range; it stays empty for a single
 						// verse, which the output loop relies on.
-						Verses.SetString(1, Index); // Last in Range
+						Verses.SetString((int)TabTopicDetailPrint.EField.VerseEnd, Index); // Last in Range
 					}
 					prev_index = Index;
 				}
@@ -239,15 +239,15 @@ namespace ElreRen
 			{
 				Verses.Index = i;
 				html.Bold();
-				string Index = Verses.GetString(0);
+				string Index = Verses.GetString((int)TabTopicDetailPrint.EField.VerseStart);
 				Ht.Append(html.Text(Host.c_Books.GetBookVerseAbbrev(Index)));
-				if (Verses.GetString(1) != StringTable.GetText202())
+				if (Verses.GetString((int)TabTopicDetailPrint.EField.VerseEnd) != StringTable.GetText202())
 				{
 					html.Bold();
-					Ht.Append(html.Text(StringTable.GetText396() + (Convert.ToInt32(Verses.GetString(1).Substring(5, 3)) + 1).ToString(StringTable.GetText202()))); // Marking as a range
+					Ht.Append(html.Text(StringTable.GetText396() + (Convert.ToInt32(Verses.GetString((int)TabTopicDetailPrint.EField.VerseEnd).Substring(5, 3)) + 1).ToString(StringTable.GetText202()))); // Marking as a range
 				}
 				Ht.Append(StringTable.GetText228());
-				string data = Verses.GetString(2) + StringTable.GetText340();
+				string data = Verses.GetString((int)TabTopicDetailPrint.EField.Text) + StringTable.GetText340();
 				data = data.Replace(StringTable.GetText288(), StringTable.GetText202()); data = data.Replace(StringTable.GetText289(), StringTable.GetText202()); // remove hilite
 				Ht.Append(data);
 				Ht.Append(StringTable.GetText340());
@@ -274,53 +274,53 @@ namespace ElreRen
 			for (int i = 0; i < Host.tbTopicDetail.Count; i++)
 			{
 				Host.tbTopicDetail.Index = i;
-				if (Host.tbTopicDetail.GetString(0) == VerseIndex)
+				if (Host.tbTopicDetail.GetString((int)TabTopicDetail.EField.VerseIndex) == VerseIndex)
 				{
-					if (Host.tbTopicMaster.Pk.Lookup(Host.tbTopicDetail.GetString(1)))
+					if (Host.tbTopicMaster.Pk.Lookup(Host.tbTopicDetail.GetString((int)TabTopicDetail.EField.TopicIndex)))
 					{
 						// Only an entry equal to the one just added is skipped, so repeats that
 						// are not next to each other in the detail table still appear.
-						if (Host.tbTopicMaster.GetString(2) != prev_topic) // Dont repeat the same entry
+						if (Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Topic) != prev_topic) // Dont repeat the same entry
 						{
-							prev_topic = Host.tbTopicMaster.GetString(2);
+							prev_topic = Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Topic);
 							topics.Pk.Data_Add();
-							topics.SetString(2, Host.tbTopicMaster.GetString(2));
-							topics.SetString(1, Host.tbTopicMaster.GetString(1));
-							topics.SetString(4, Host.tbTopicMaster.GetString(3));
-							topics.SetString(0, Host.tbTopicMaster.GetString(0));
-							topics.SetString(3, Convert.ToInt32(Host.tbTopicDetail.GetString(2)).ToString(StringTable.GetText9()));
+							topics.SetString((int)TabTopicSorted.EField.Topic, Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Topic));
+							topics.SetString((int)TabTopicSorted.EField.Index, Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Index));
+							topics.SetString((int)TabTopicSorted.EField.Verses, Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Verses));
+							topics.SetString((int)TabTopicSorted.EField.Book_Index, Host.tbTopicMaster.GetString((int)TabTopicMaster.EField.Book_Index));
+							topics.SetString((int)TabTopicSorted.EField.Weight, Convert.ToInt32(Host.tbTopicDetail.GetString((int)TabTopicDetail.EField.Weight)).ToString(StringTable.GetText9()));
 						}
 					}
 				}
 			}
 			// The loop below walks this sort from the end, so books and entries come out in
 			// descending order.
-			topics.Pk.Sort_Initialize(); topics.Pk.Sort_AddField(0, 20); topics.Pk.Sort_AddField(3, 20); topics.Pk.Sort_Sort();
+			topics.Pk.Sort_Initialize(); topics.Pk.Sort_AddField((int)TabTopicSorted.EField.Book_Index, 20); topics.Pk.Sort_AddField((int)TabTopicSorted.EField.Weight, 20); topics.Pk.Sort_Sort();
 			int tcount = 0;
 			for (int i = topics.Count - 1; i >= 0; i--)
 			{
 				topics.Index = i;
-				if (topics.GetString(0) != curr_bk)
+				if (topics.GetString((int)TabTopicSorted.EField.Book_Index) != curr_bk)
 				{
 					for (int j = 0; j < Host.tbTopicBooks.Count; j++)
 					{
 						Host.tbTopicBooks.Index = j;
-						if (Host.tbTopicBooks.GetString(0) == topics.GetString(0))
+						if (Host.tbTopicBooks.GetString((int)TabTopicBooks.EField.Book) == topics.GetString((int)TabTopicSorted.EField.Book_Index))
 						{
 							// A separator goes before every book heading except the first.
 							if (tcount > 0) { Ht.Append(StringTable.GetText340()); }
 							html.BoldUnderline();
-							Ht.Append(html.Text(Host.tbTopicBooks.GetString(1)));
+							Ht.Append(html.Text(Host.tbTopicBooks.GetString((int)TabTopicBooks.EField.Short_Desc)));
 							Ht.Append(StringTable.GetText340());
 						}
 					}
-					curr_bk = topics.GetString(0);
+					curr_bk = topics.GetString((int)TabTopicSorted.EField.Book_Index);
 				}
 				// Keeps column 1 of the first topic written, which is the last row after sorting.
-				if (Topic_FirstIndex == StringTable.GetText202()) { Topic_FirstIndex = topics.GetString(1); }
+				if (Topic_FirstIndex == StringTable.GetText202()) { Topic_FirstIndex = topics.GetString((int)TabTopicSorted.EField.Index); }
 				tcount++;
-				Ht.Append('\n'); Ht.Append(html.LinkStart(StringTable.GetText406(), topics.GetString(1)));
-				Ht.Append(topics.GetString(2) + StringTable.GetText297() + topics.GetString(4) + StringTable.GetText407());
+				Ht.Append('\n'); Ht.Append(html.LinkStart(StringTable.GetText406(), topics.GetString((int)TabTopicSorted.EField.Index)));
+				Ht.Append(topics.GetString((int)TabTopicSorted.EField.Topic) + StringTable.GetText297() + topics.GetString((int)TabTopicSorted.EField.Verses) + StringTable.GetText407());
 				Ht.Append(html.LinkEndNoSpace());
 			}
 			return Ht.ToString();
@@ -348,9 +348,9 @@ namespace ElreRen
 				tb_merge.Pk.Db_ReadMerge(Host.tbTopicText);
 				// Lookup is enabled only after sorting on the key field; the detail table is never
 				// sorted and is always scanned in full.
-				Host.tbTopicMaster.Pk.Sort_Initialize(); Host.tbTopicMaster.Pk.Sort_AddField(1); Host.tbTopicMaster.Pk.Sort_SetLookup(true); Host.tbTopicMaster.Pk.Sort_Sort();
-				Host.tbTopicText.Pk.Sort_Initialize(); Host.tbTopicText.Pk.Sort_AddField(0); Host.tbTopicText.Pk.Sort_SetLookup(true); Host.tbTopicText.Pk.Sort_Sort();
-				Host.tbTopicBooks.Pk.Sort_Initialize(); Host.tbTopicBooks.Pk.Sort_AddField(0); Host.tbTopicBooks.Pk.Sort_SetLookup(true); Host.tbTopicBooks.Pk.Sort_Sort();
+				Host.tbTopicMaster.Pk.Sort_Initialize(); Host.tbTopicMaster.Pk.Sort_AddField((int)TabTopicMaster.EField.Index); Host.tbTopicMaster.Pk.Sort_SetLookup(true); Host.tbTopicMaster.Pk.Sort_Sort();
+				Host.tbTopicText.Pk.Sort_Initialize(); Host.tbTopicText.Pk.Sort_AddField((int)TabTopicText.EField.Topic_Index); Host.tbTopicText.Pk.Sort_SetLookup(true); Host.tbTopicText.Pk.Sort_Sort();
+				Host.tbTopicBooks.Pk.Sort_Initialize(); Host.tbTopicBooks.Pk.Sort_AddField((int)TabTopicBooks.EField.Book); Host.tbTopicBooks.Pk.Sort_SetLookup(true); Host.tbTopicBooks.Pk.Sort_Sort();
 			}
 		} // LoadTopicTables
 	} // class Topics
