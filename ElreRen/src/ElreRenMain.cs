@@ -105,7 +105,7 @@ namespace ElreRen
                 // Only the first eight characters (book, chapter, verse) are compared and stored,
                 // so any suffix such as a word position is dropped. An index shorter than eight
                 // characters throws.
-                if (Settings.tbVerseHist.GetString(0) == VerseIndex.Substring(0, 8))
+                if (Settings.tbVerseHist.GetString((int)TabVerseHist.EField.Index) == VerseIndex.Substring(0, 8))
                 {
                     boo_AddHist = false;
                 }
@@ -115,8 +115,8 @@ namespace ElreRen
                 // The new row is added first and its fields are set afterwards; field 0 holds the
                 // verse key and field 1 the visit time.
                 Settings.tbVerseHist.Pk.Data_Add();
-                Settings.tbVerseHist.SetString(0, VerseIndex.Substring(0, 8));
-                Settings.tbVerseHist.SetString(1, DateTime.Now.ToString("MM/dd/yyyy h:mm tt"));
+                Settings.tbVerseHist.SetString((int)TabVerseHist.EField.Index, VerseIndex.Substring(0, 8));
+                Settings.tbVerseHist.SetString((int)TabVerseHist.EField.DateTime, DateTime.Now.ToString("MM/dd/yyyy h:mm tt"));
             }
         }
 
@@ -296,9 +296,9 @@ namespace ElreRen
                 // Steps forward until the row no longer belongs to this verse and then backs up
                 // one row. This depends on the rows being sorted by key with a verse's words
                 // stored together.
-                do { tbNative.Index += 1; } while (tbNative.GetString(0).Substring(0, 8) == VerseIndex);
+                do { tbNative.Index += 1; } while (tbNative.GetString((int)TabNative.EField.Word_Index).Substring(0, 8) == VerseIndex);
                 tbNative.Index -= 1;
-                posOut =  tbNative.GetString(0).Substring(8, 3);
+                posOut =  tbNative.GetString((int)TabNative.EField.Word_Index).Substring(8, 3);
             }
             return posOut;
         }
@@ -393,7 +393,7 @@ namespace ElreRen
         {
             if (!tbVersion.Pk.Lookup(versenum))
                 return "";
-            return C_Html.FixFormatting(tbVersion.GetString(1), true);
+            return C_Html.FixFormatting(tbVersion.GetString((int)TabVersion.EField.Scripture), true);
 
         }
         #endregion
