@@ -32,7 +32,7 @@ namespace ElreRen
 
                 //get the strongs number for this word
                 if (Host.tbNative.Pk.Lookup(VerseIndex + Convert.ToInt32(WordPos).ToString("d3")) == true)
-                { strongs_num = Host.tbNative.GetString(2); }          
+                { strongs_num = Host.tbNative.GetString((int)TabNative.EField.Strong_Number); }          
             }
             catch { throw new Exception(); }
 
@@ -102,7 +102,7 @@ namespace ElreRen
                     {
                         if (Host.tbStrongs.Pk.Lookup(StrongsNumber.Substring(0, 5)) == true)
                         {
-                            strongs_def = Host.tbStrongs.GetString(1);
+                            strongs_def = Host.tbStrongs.GetString((int)TabStrongs.EField.Native_English);
                         }
                     }
 
@@ -121,7 +121,7 @@ namespace ElreRen
 
                         Host.tbNative.Std_Index = i;
 
-                        wordstrongsnum = Host.tbNative.Std_GetString(2);
+                        wordstrongsnum = Host.tbNative.Std_GetString((int)TabNative.EField.Strong_Number);
 
                         if (wordstrongsnum.Substring(0, 5) != strongsnum_save) //break if not longer the same strongs number
                         {
@@ -146,14 +146,14 @@ namespace ElreRen
                         }
 
 
-                        string textword = HashText(Host.tbNative.Std_GetString(1));
+                        string textword = HashText(Host.tbNative.Std_GetString((int)TabNative.EField.Word));
                         // The filter treats underscores as spaces and drops trailing spaces; "~"
                         // selects rows whose word is empty after HashText, and an empty filter
                         // matches every row.
                         if (Translatedas == "" || Translatedas.Replace('_', ' ').TrimEnd(' ') == textword || Translatedas == "~" && textword == "")
                         {
 
-                            string versenum = Host.tbNative.Std_GetString(0);
+                            string versenum = Host.tbNative.Std_GetString((int)TabNative.EField.Word_Index);
                             prev_ref = versenum.Substring(0, 8);
 
                             occ_count += 1;
@@ -198,9 +198,9 @@ namespace ElreRen
 
 
                     strongs_html += hhtml.NewLine();
-                    strongs_html += (Host.tbStrongs.GetString(1));
-                    strongs_html += " " + Host.tbStrongs.GetString(6) + Host.tbStrongs.ENDSPAN;
-                    strongs_html += Host.tbStrongs.SPANSTYLE + Host.tbStrongs.GetString(0);
+                    strongs_html += (Host.tbStrongs.GetString((int)TabStrongs.EField.Native_English));
+                    strongs_html += " " + Host.tbStrongs.GetString((int)TabStrongs.EField.Native_Word) + Host.tbStrongs.ENDSPAN;
+                    strongs_html += Host.tbStrongs.SPANSTYLE + Host.tbStrongs.GetString((int)TabStrongs.EField.Strong_Number);
                     strongs_html += hhtml.NewLine();
                 }
 
@@ -347,7 +347,7 @@ namespace ElreRen
                     {
                         if (Host.tbStrongs.Pk.Lookup(StrongsNumber.Substring(0, 5)) == true)
                         {
-                            strongs_def = Host.tbStrongs.GetString(1);
+                            strongs_def = Host.tbStrongs.GetString((int)TabStrongs.EField.Native_English);
                         }
                     }
 
@@ -366,7 +366,7 @@ namespace ElreRen
 
                         Host.tbNative.Std_Index = i;
 
-                        wordstrongsnum = Host.tbNative.Std_GetString(2);
+                        wordstrongsnum = Host.tbNative.Std_GetString((int)TabNative.EField.Strong_Number);
 
                         if (wordstrongsnum.Substring(0, 5) != strongsnum_save) //break if not longer the same strongs number
                         {
@@ -390,7 +390,7 @@ namespace ElreRen
                             System.Threading.Thread.Yield(); //yielding a thread to allow a quicker app response!
                         }
 
-                             string versenum = Host.tbNative.Std_GetString(0);
+                             string versenum = Host.tbNative.Std_GetString((int)TabNative.EField.Word_Index);
                             prev_ref = versenum.Substring(0, 8);
 
                                 occ_count += 1;
@@ -427,9 +427,9 @@ namespace ElreRen
                     strongs_html += hhtml.Text("The Word ");
                     strongs_html += hhtml.NewLine();
                     
-                    strongs_html += (Host.tbStrongs.GetString(1));
-                    strongs_html += " " + Host.tbStrongs.GetString(6) + Host.tbStrongs.ENDSPAN;
-                    strongs_html += Host.tbStrongs.SPANSTYLE + Host.tbStrongs.GetString(0);
+                    strongs_html += (Host.tbStrongs.GetString((int)TabStrongs.EField.Native_English));
+                    strongs_html += " " + Host.tbStrongs.GetString((int)TabStrongs.EField.Native_Word) + Host.tbStrongs.ENDSPAN;
+                    strongs_html += Host.tbStrongs.SPANSTYLE + Host.tbStrongs.GetString((int)TabStrongs.EField.Strong_Number);
                     strongs_html += hhtml.NewLine();
                 }
 
@@ -493,7 +493,7 @@ namespace ElreRen
                 //get the strongs number for this word
                 if (Host.tbNative.Pk.Lookup(Verseindex + Convert.ToInt32(WordPos).ToString("d3")) == true)
                 { 
-                    strongs_num = Host.tbNative.GetString(2); 
+                    strongs_num = Host.tbNative.GetString((int)TabNative.EField.Strong_Number); 
                 }
 
                 if (strongs_num == "") return "";
@@ -564,10 +564,10 @@ namespace ElreRen
 
                     html.Bold();
 
-                    string strongs_def = Host.tbStrongs.GetString(1);
-                    string words_url = Host.tbStrongs.GetString(6);
+                    string strongs_def = Host.tbStrongs.GetString((int)TabStrongs.EField.Native_English);
+                    string native_word = Host.tbStrongs.GetString((int)TabStrongs.EField.Native_Word);
 
-                    sb.Append(html.Text(strongs_def) + " " + words_url + Host.tbStrongs.ENDSPAN);
+                    sb.Append(html.Text(strongs_def) + " " + native_word + Host.tbStrongs.ENDSPAN);
                     sb.Append(html.Text(" Neuter " + Host.tbStrongs.GetString(8))); ;
                     // The stripped form is added only when field 8 starts with "G"; an empty field
                     // 8 adds nothing.
@@ -576,8 +576,7 @@ namespace ElreRen
                     sb.Append(html.NewLine());
                     
 
-                    string strtmp = "";
-                    strtmp = Host.tbStrongs.GetString(4);
+                    string strtmp = Host.tbStrongs.GetString((int)TabStrongs.EField.Pronounce);
 
                     if (strtmp != "")
                     {
@@ -593,8 +592,7 @@ namespace ElreRen
                     {
                         html.Bold();
                         sb.Append(html.Text("Pronounciation: "));
-                        string deflinks = DefinitionExtractLinks(strtmp);
-                        sb.Append(html.Text(deflinks));
+                        sb.Append(html.Text(DefinitionExtractLinks(strtmp)));
                         sb.Append(html.NewLine());
                     }
 
@@ -643,7 +641,7 @@ namespace ElreRen
                         sb.Append(html.TableEnd());
 
 
-                        strtmp = Host.tbStrongs.GetString(5);
+                        strtmp = Host.tbStrongs.GetString((int)TabStrongs.EField.Thayer_Def);
 
                         if (strtmp.Trim() != "")
                         {
@@ -652,23 +650,23 @@ namespace ElreRen
                             sb.Append(html.Text(ThayerExpand(strtmp, true)));
                         }
 
-                    if(Host.tbStrongs.GetString(12).Trim() != "")
+                    if(Host.tbStrongs.GetString((int)TabStrongs.EField.Briggs_Def).Trim() != "")
                     {
                         html.Bold();
                         sb.Append(html.Text("Greek LSJ: "));
-                        sb.Append(html.Text(ThayerExpand(Host.tbStrongs.GetString(12),true)));
+                        sb.Append(html.Text(ThayerExpand(Host.tbStrongs.GetString((int)TabStrongs.EField.Briggs_Def),true)));
 
                     }
 
                     bool refsexpanded = false;
-                    string stremp = "";
+                    string references = "";
 
-                    strtmp = Host.tbStrongs.GetString(11);
+                    strtmp = Host.tbStrongs.GetString((int)TabStrongs.EField.TranslatedAs);
 
                     if (strtmp.Trim() != "")
                     {
                         refsexpanded = true;
-                        stremp = strtmp;
+                        references = strtmp;
 
                     }
 
@@ -677,7 +675,7 @@ namespace ElreRen
                     {
                         html.Bold();
                         sb.Append(html.Text("References Expanded: "));
-                        string[] splt = stremp.Split(',');
+                        string[] splt = references.Split(',');
 
                         var sbtmp = new StringBuilder();
                         foreach (var item in splt)
@@ -853,17 +851,17 @@ namespace ElreRen
                         // The first row is always read even if it ends in "000"; later "000" rows
                         // mark the next verse.
                         if (i > index_save)
-                            if (Host.tbNative.GetString(0).EndsWith("000"))
+                            if (Host.tbNative.GetString((int)TabNative.EField.Word_Index).EndsWith("000"))
                             {
                                 break;
                             }  //must be new verse - skip to new verse
 
-                        var word = Host.tbNative.GetString(1);
+                        var word = Host.tbNative.GetString((int)TabNative.EField.Word);
                         var hasletters = word.Any(x => char.IsLetter(x));
 
                         // The scan stops at the first word that has letters and whose number is
                         // not in the common-word list.
-                        if (hasletters == true && C_commonWords.commonwords.Contains(Host.tbNative.GetString(2).Substring(0, 5)) == false)
+                        if (hasletters == true && C_commonWords.commonwords.Contains(Host.tbNative.GetString((int)TabNative.EField.Strong_Number).Substring(0, 5)) == false)
                         {
                             break;
                         }
@@ -951,7 +949,7 @@ namespace ElreRen
                     {
                         Host.tbNative.Index = i;
 
-                        string vnum = Host.tbNative.GetString(0);
+                        string vnum = Host.tbNative.GetString((int)TabNative.EField.Word_Index);
 
                         if (vnum.Substring(0, 8) != verseNumber)
                         {
@@ -962,7 +960,7 @@ namespace ElreRen
                         } //must be new verse - skip to new verse
 
 
-                        string txtvalue = Host.tbNative.GetString(1).Trim();
+                        string txtvalue = Host.tbNative.GetString((int)TabNative.EField.Word).Trim();
 
 
                         bool isVerseReference = false;
@@ -1013,7 +1011,7 @@ namespace ElreRen
                 int j = 0; //counter for creating an EOL
                 bool eolended = false;
 
-                StringBuilder sb1tmp = new StringBuilder();
+                StringBuilder sb = new StringBuilder();
 
                 if (Host.tbNative.Pk.Lookup(VerseIndex + "000") == true)
                 {
@@ -1026,7 +1024,7 @@ namespace ElreRen
                     {
                         Host.tbNative.Index = i;
                         if (i > Index_Save)
-                            if (Host.tbNative.GetString(0).EndsWith("000"))
+                            if (Host.tbNative.GetString((int)TabNative.EField.Word_Index).EndsWith("000"))
                             {
                                 break;
                             }  //must be new verse - skip to new verse
@@ -1034,44 +1032,44 @@ namespace ElreRen
 
                         html.Bold();
 
-                        string txtvalue = Host.tbNative.GetString(1);
+                        string txtvalue = Host.tbNative.GetString((int)TabNative.EField.Word);
                         bool isletterorNumber = (txtvalue.Any(x => char.IsLetter(x)) || txtvalue.Any(x => char.IsNumber(x)));
 
 
                         // Each word links to its verse plus a three-digit running position counted
                         // from 0, taken from j rather than from the row.
-                        sb1tmp.Append(html.LinkStart(nav.NCEXAMINEVERSE, (VerseIndex.Substring(0, 8) + j.ToString("d3"))));
+                        sb.Append(html.LinkStart(nav.NCEXAMINEVERSE, (VerseIndex.Substring(0, 8) + j.ToString("d3"))));
                         j++;
 
 
                         if (txtvalue == "" || isletterorNumber == false)
                         {
-                            sb1tmp.Append(" " + html.Text(((char)1006).ToString()));
+                            sb.Append(" " + html.Text(((char)1006).ToString()));
                         }
                         else
                         {
-                            sb1tmp.Append(" " + html.Text(txtvalue));
+                            sb.Append(" " + html.Text(txtvalue));
                         }
 
 
                         //look up the greek
-                        strongsnumtmp = Host.tbNative.GetString(2);
+                        strongsnumtmp = Host.tbNative.GetString((int)TabNative.EField.Strong_Number);
 
                         // The lookup result is ignored; Index >= 0 is used instead, so a failed
                         // lookup may still show whichever record is current.
                         Host.tbStrongs.Pk.Lookup(strongsnumtmp.Substring(0, 5));
                         if (Host.tbStrongs.Index >= 0)
                         {
-                            sb1tmp.Append(html.Text("<br>"));
-                            sb1tmp.Append(html.Text(Host.tbStrongs.GetString(3)));
-                            sb1tmp.Append(html.Text("(" + Host.tbStrongs.GetString(1) + Host.tbStrongs.ENDSPAN));
+                            sb.Append(html.Text("<br>"));
+                            sb.Append(html.Text(Host.tbStrongs.GetString(3)));
+                            sb.Append(html.Text("(" + Host.tbStrongs.GetString((int)TabStrongs.EField.Native_English) + Host.tbStrongs.ENDSPAN));
                         }
 
 
-                        sb1tmp.Append(html.LinkEnd());
+                        sb.Append(html.LinkEnd());
                         if (j % 7 == 0) //if 7 words on this row then start a new line
                         {
-                            sb1tmp.Append(html.LineBreak());
+                            sb.Append(html.LineBreak());
                             eolended = true;
                         }
                     }
@@ -1082,14 +1080,14 @@ namespace ElreRen
                 // A final break is added only when no row break happened.
                 if (eolended == false)
                 {
-                    sb1tmp.Append(html.LineBreak());
+                    sb.Append(html.LineBreak());
                 }
 
 
-                string bcstr1 = sb1tmp.ToString();
+                string words_html = sb.ToString();
 
                 //load the copyright info
-                string bcstr2 = Host.tbStrongs.Pk.GetUserVariable(0);
+                string footer = Host.tbStrongs.Pk.GetUserVariable((int)TabStrongs.EVars.Footer);
 
 
 
@@ -1097,7 +1095,7 @@ namespace ElreRen
 
 
                 html.ClassName(Html.H_DETAILS);
-                return bcstr1 + html.NewLine() + html.Text(bcstr2);
+                return words_html + html.NewLine() + html.Text(footer);
 
 
             }
@@ -1259,8 +1257,7 @@ namespace ElreRen
                             word.Append(Html.NewLine());
                         }
 
-                        var wordpad = Html.Text(word.ToString());
-                        sb.Append(wordpad);
+                        sb.Append(Html.Text(word.ToString()));
                         // The letter counter advances on every entry, numbered or not, but it is
                         // only shown on odd levels, and it is local to this call, so each nested
                         // call starts again at 'a'.
@@ -1324,10 +1321,10 @@ namespace ElreRen
             try
             {
                 //load the copyright info
-                string bcstr2 = Host.tbStrongs.Pk.GetUserVariable(0);
+                string footer = Host.tbStrongs.Pk.GetUserVariable((int)TabStrongs.EVars.Footer);
 
                 html.ClassName(Html.H_DETAILS);
-                sb.Append(html.Text(bcstr2));
+                sb.Append(html.Text(footer));
             }
             catch
             {
@@ -1361,10 +1358,10 @@ namespace ElreRen
                         // Here a new verse is found by characters 8 to 10 being "000", the same
                         // test other loops make with EndsWith.
                         if (i > Index_Save)
-                            if (Host.tbNative.GetString(0).Substring(8, 3) == "000")
+                            if (Host.tbNative.GetString((int)TabNative.EField.Word_Index).Substring(8, 3) == "000")
                             { break; } //must be new verse - skip to new verse
 
-                        string txtvalue = Host.tbNative.GetString(1);
+                        string txtvalue = Host.tbNative.GetString((int)TabNative.EField.Word);
                         var hasletters = txtvalue.Any(x => char.IsLetter(x));
                         if (hasletters == true)
                         {
@@ -1399,7 +1396,7 @@ namespace ElreRen
                 // the resulting Index depends on the table.
                 Host.tbStrongs.Index = Host.tbStrongs.Index - 1;
 
-                return Host.tbStrongs.GetString(0);
+                return Host.tbStrongs.GetString((int)TabStrongs.EField.Strong_Number);
             }
             catch
             {
@@ -1416,7 +1413,7 @@ namespace ElreRen
                 // the end.
                 Host.tbStrongs.Index = Host.tbStrongs.Index + 1;
 
-                return Host.tbStrongs.GetString(0);
+                return Host.tbStrongs.GetString((int)TabStrongs.EField.Strong_Number);
             }
             catch
             {
