@@ -540,15 +540,15 @@ namespace EvvoVo {
 					var ctl = cnt[i];
 					// The key is parent name plus control name, the same key PositionsSaveRecurse
 					// writes.
-					var x = ctl.Parent.Name + ctl.Name;
+					var key = ctl.Parent.Name + ctl.Name;
 					bool SkipThis = false;
 					// Skipped controls have their key added to SkipRestore. Their children are
 					// still walked below.
 					if (SkipRestore.Contains(ctl.Parent.Name) || (ctl.Name.StartsWith(ha.hk.w()))) {
-						SkipRestore[x] = x;  // save the name of this control for use when saving
+						SkipRestore[key] = key;  // save the name of this control for use when saving
 						SkipThis = true;
 					}
-					if (x == ControlName & !SkipThis) {
+					if (key == ControlName & !SkipThis) {
 						// Only SplitContainers are restored, and only by splitter distance; other
 						// stored fields are read back nowhere here.
 						if (ctl is SplitContainer) {
@@ -558,7 +558,7 @@ namespace EvvoVo {
 							// one rejected distance from ending the whole walk.
 							if (ws > sp.Panel1MinSize) {
 								try {
-									if (!x.Contains(ha.hk.X())) {
+									if (!key.Contains(ha.hk.X())) {
 										sp.SplitterDistance = ws;
 									}
 								} catch (Exception) { }

@@ -499,16 +499,16 @@ namespace EvvoVo
                     // the prior verse and starts at its last word.
                     if (Convert.ToInt32(browser.LoadingStateExamineIndexSave.Substring(8, 3)) > 0)
                     {
-                        string nextWordPos = browser.LoadingStateExamineIndexSave.Substring(0, 8) +
+                        string priorWordPos = browser.LoadingStateExamineIndexSave.Substring(0, 8) +
                         (Convert.ToInt32(browser.LoadingStateExamineIndexSave.Substring(8, 3)) - 1).ToString(ha.hk.Y());
 
                         // An invalid prior position leaves the selection unchanged.
-                        if (frm.c_ihv.ValidateNextExamine(nextWordPos))
+                        if (frm.c_ihv.ValidateNextExamine(priorWordPos))
                         {
-                            browser.LoadingStateExamineIndex = nextWordPos;
+                            browser.LoadingStateExamineIndex = priorWordPos;
                             browser.LoadingStateExamineIndexSave = browser.LoadingStateExamineIndex;
-                            frm.ctlDefinition.LoadDef(nextWordPos.Substring(0, 8), nextWordPos.Substring(8, 3));
-                            frm.ctlXref.LoadOccurances(nextWordPos.Substring(0, 8), nextWordPos.Substring(8, 3));
+                            frm.ctlDefinition.LoadDef(priorWordPos.Substring(0, 8), priorWordPos.Substring(8, 3));
+                            frm.ctlXref.LoadOccurances(priorWordPos.Substring(0, 8), priorWordPos.Substring(8, 3));
                             System.Threading.Thread.Sleep(5);
                             browser.HighlightSelection(ha.hk.Bx() + browser.LoadingStateExamineIndex);
                         }

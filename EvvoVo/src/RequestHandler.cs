@@ -70,8 +70,8 @@ namespace EvvoVo
                 // "xyz". A string shorter than three characters makes Substring throw, and the
                 // catch below passes that on.
                 var url = request.Url.Replace(C_GlobalVars.http_local_url, EvvoVo.ha.hk.a());
-                var urlparam1 = url.Substring(0, 3);
-                var urlparam2 = url.Substring(3, url.Length - 3);
+                var linkCode = url.Substring(0, 3);
+                var linkArgument = url.Substring(3, url.Length - 3);
 
                 var chromeBrowser = browserControl as ChromiumWebBrowser;
                 // CEF raises this callback off the UI thread, so WinForms controls are only
@@ -84,132 +84,132 @@ namespace EvvoVo
 
                 // Codes are compared in order and the first match wins. A code that matches
                 // nothing still clears the controls and is cancelled.
-                if (urlparam1 == EvvoVo.ha.hk.bG())
+                if (linkCode == EvvoVo.ha.hk.bG())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
-                        frm.ctlXref.LoadTranslateAs(urlparam2);
+                        frm.ctlXref.LoadTranslateAs(linkArgument);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.Bw())
+                else if (linkCode == EvvoVo.ha.hk.Bw())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
-                        frm.ctlExamine.BrowserChapterClick(urlparam2);
+                        frm.ctlExamine.BrowserChapterClick(linkArgument);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.bg())
+                else if (linkCode == EvvoVo.ha.hk.bg())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
-                        frm.ctlVerse.LoadNextPrevChapter(urlparam2, false);
+                        frm.ctlVerse.LoadNextPrevChapter(linkArgument, false);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.bH())
+                else if (linkCode == EvvoVo.ha.hk.bH())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
                         frm.ctlExamine.BrowserExamineNextPrev(false);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.bh())
+                else if (linkCode == EvvoVo.ha.hk.bh())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
-                        frm.ctlDefinition.BrowserDefinitionNextPrev(urlparam2, false);
+                        frm.ctlDefinition.BrowserDefinitionNextPrev(linkArgument, false);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.bI())
+                else if (linkCode == EvvoVo.ha.hk.bI())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
-                        frm.ctlVerse.LoadNextPrevChapter(urlparam2, true);
+                        frm.ctlVerse.LoadNextPrevChapter(linkArgument, true);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.bi())
-                {
-                    chromeBrowser.InvokeOnUiThreadIfRequired(() =>
-                    {
-                        frm.ctlExamine.BrowserExamineNextPrev(true);
-                    });
-                }
-                else if (urlparam1 == EvvoVo.ha.hk.bJ())
+                else if (linkCode == EvvoVo.ha.hk.bi())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
                         frm.ctlExamine.BrowserExamineNextPrev(true);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.bj())
+                else if (linkCode == EvvoVo.ha.hk.bJ())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
-                        frm.ctlDefinition.BrowserDefinitionNextPrev(urlparam2, true);
+                        frm.ctlExamine.BrowserExamineNextPrev(true);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.Bx())
+                else if (linkCode == EvvoVo.ha.hk.bj())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
-                        frm.ctlExamine.BrowserExamineClick(urlparam2);
+                        frm.ctlDefinition.BrowserDefinitionNextPrev(linkArgument, true);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.BY())
+                else if (linkCode == EvvoVo.ha.hk.Bx())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
-                        frm.ctlExamine.BrowserTopicClick(urlparam2);
+                        frm.ctlExamine.BrowserExamineClick(linkArgument);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.Bz())
+                else if (linkCode == EvvoVo.ha.hk.BY())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
-                        frm.ctlXref.BrowserTopicOccuranceClick(urlparam2);
+                        frm.ctlExamine.BrowserTopicClick(linkArgument);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.bK())
+                else if (linkCode == EvvoVo.ha.hk.Bz())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
-                        frm.ctlXref.BrowserTopicHighlightClick(urlparam2);
+                        frm.ctlXref.BrowserTopicOccuranceClick(linkArgument);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.BZ())
+                else if (linkCode == EvvoVo.ha.hk.bK())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
-                        frm.ctlXref.BrowserOccuranceClick(urlparam2);
+                        frm.ctlXref.BrowserTopicHighlightClick(linkArgument);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.bL())
+                else if (linkCode == EvvoVo.ha.hk.BZ())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
-                        frm.ctlDefinition.BrowserDefinitionClick(urlparam2);
+                        frm.ctlXref.BrowserOccuranceClick(linkArgument);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.By())
+                else if (linkCode == EvvoVo.ha.hk.bL())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
-                        frm.ctlExamine.BrowserSearchClick(urlparam2);
+                        frm.ctlDefinition.BrowserDefinitionClick(linkArgument);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.BX())
+                else if (linkCode == EvvoVo.ha.hk.By())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
-                        frm.ctlDefinition.BrowserDefinitionClick(urlparam2);
+                        frm.ctlExamine.BrowserSearchClick(linkArgument);
                     });
                 }
-                else if (urlparam1 == EvvoVo.ha.hk.bk())
+                else if (linkCode == EvvoVo.ha.hk.BX())
+                {
+                    chromeBrowser.InvokeOnUiThreadIfRequired(() =>
+                    {
+                        frm.ctlDefinition.BrowserDefinitionClick(linkArgument);
+                    });
+                }
+                else if (linkCode == EvvoVo.ha.hk.bk())
                 {
                     chromeBrowser.InvokeOnUiThreadIfRequired(() =>
                     {
                         // The argument is passed on to the form rather than loaded in this
                         // browser.
-                        frm.NavigateExternalUrl(urlparam2);
+                        frm.NavigateExternalUrl(linkArgument);
                     });
                 }
 
