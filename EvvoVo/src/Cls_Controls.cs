@@ -213,7 +213,7 @@ namespace EvvoVo {
 			}
 		}
 
-		internal void SetupSearchTopics(string BtnText) {
+		internal void SetupTraySearchTopics(string BtnText) {
 			frm.PanControlTray.Visible = true;
 			foreach (Control cntrl in frm.PanControlTray.Controls) {
 				if (cntrl.Name == ha.hk.u())

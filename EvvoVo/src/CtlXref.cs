@@ -131,7 +131,7 @@ namespace EvvoVo
 
 		private void Cmd_FontDecrease_Click(object sender, EventArgs e)
 		{
-			frm.CndFontDecrease_Click();
+			frm.CmdFontDecrease_Click();
 		}
 
 		private void cmd_ShowAll_Click(object sender, EventArgs e)

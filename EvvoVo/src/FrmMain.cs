@@ -124,7 +124,7 @@ namespace EvvoVo
             ReloadChapter();
         }
 
-        public void CndFontDecrease_Click()
+        public void CmdFontDecrease_Click()
         {
             c_ihv.c_settings.Font_Size -= 1;
             ReloadChapter();

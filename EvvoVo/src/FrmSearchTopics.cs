@@ -85,7 +85,7 @@ namespace EvvoVo
 
         protected override void SetupTray()
         {
-            frm.c_Controls.SetupSearchTopics(Text);
+            frm.c_Controls.SetupTraySearchTopics(Text);
         }
 
         private void InitializeComponent()
