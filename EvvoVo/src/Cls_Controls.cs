@@ -536,7 +536,7 @@ namespace EvvoVo {
 		private void PositionsRestoreShownRecurse(string ControlName, Control.ControlCollection cnt, TabFormPositions TbFormPositions) {
 			try {
 				for (int i = 0; i <= cnt.Count - 1; i++) {
-					SplitContainer sp = null;
+					SplitContainer sp;
 					var ctl = cnt[i];
 					// The key is parent name plus control name, the same key PositionsSaveRecurse
 					// writes.

@@ -26,8 +26,7 @@ namespace EvvoVo
         {
             // Also disables the search box; only LoadDef turns the controls back on.
             EnableControls(false);
-            string sHTML = frm.c_ihv.LoadTopicDefinition(TopicIndex);
-            browser.LoadHtml(sHTML);
+            browser.LoadHtml(frm.c_ihv.LoadTopicDefinition(TopicIndex));
         }
 
         private void EnableControls(bool enabled)
@@ -40,8 +39,7 @@ namespace EvvoVo
 
         public void LoadDef(string Verseindex, string WordPos)
         {
-            string sHTML = frm.c_ihv.LoadDefinition(Verseindex, WordPos);
-            browser.LoadHtml(sHTML);
+            browser.LoadHtml(frm.c_ihv.LoadDefinition(Verseindex, WordPos));
             txtStrongsSearch.Text = frm.c_ihv.Active_Strongs;
 
             EnableControls(true);
@@ -170,8 +168,7 @@ namespace EvvoVo
             {
                 return;
             }
-            string sHTML = frm.c_ihv.FindDefinition(FindText.Trim());
-            frm.ctlExamine.browser.LoadHtml(sHTML);
+            frm.ctlExamine.browser.LoadHtml(frm.c_ihv.FindDefinition(FindText.Trim()));
 
         }
 

@@ -32,8 +32,7 @@ namespace EvvoVo
                 if (Tb_Topics.Checked)
                 {
                     browser.LoadingStateTopicIndex = frm.c_ihv.GetTopicFirstIndex();
-                    string ret1 = frm.c_ihv.LoadTopics(frm.Verse_Active);
-                    browser.LoadHtml(ret1);
+                    browser.LoadHtml(frm.c_ihv.LoadTopics(frm.Verse_Active));
                 }
                 else
                 {
@@ -46,8 +45,7 @@ namespace EvvoVo
                     // The saved copy is what word stepping and the post-navigation highlight read,
                     // so it must be refreshed here on every verse load.
                     browser.LoadingStateExamineIndexSave = browser.LoadingStateExamineIndex;
-                    string ret = frm.c_ihv.LoadExamine(frm.Verse_Active);
-                    browser.LoadHtml(ret);
+                    browser.LoadHtml(frm.c_ihv.LoadExamine(frm.Verse_Active));
                     if (browser.isInitialized)
                     {
                         // Pumps pending window messages so the browser can process the new HTML
@@ -156,8 +154,7 @@ namespace EvvoVo
             try
             {
                 browser.LoadingStateTopicIndex = TopicIndex;
-                string topicvlist = frm.c_ihv.LoadTopicReferences(TopicIndex);
-                frm.ctlXref.LoadTopicVerses(topicvlist);
+                frm.ctlXref.LoadTopicVerses(frm.c_ihv.LoadTopicReferences(TopicIndex));
                 frm.ctlDefinition.LoadTopic(TopicIndex);
             }
             catch (Exception)

@@ -39,9 +39,7 @@ namespace EvvoVo
                 {
                     // The HTML is built from frm.Verse_Active rather than the argument, so callers
                     // set the navigation state before calling this.
-                    string nChapt = frm.c_ihv.LoadChapter(frm.Verse_Active);
-                    
-                    browser.LoadHtml(nChapt);
+                    browser.LoadHtml(frm.c_ihv.LoadChapter(frm.Verse_Active));
 
                     LastChapterLoaded = Verse_Active.Substring(0, 5);
                 }

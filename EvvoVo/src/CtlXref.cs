@@ -96,11 +96,9 @@ namespace EvvoVo
 				frm.SetNavigation(Verseindex);
 				frm.ctlVerse.LoadChapter(Verseindex);
 
-				string s = "";
 				// Verseindex must hold at least 11 characters: the first eight are the chapter key
 				// and the next three go to LoadExamineText.
-				s = Verseindex.Substring(8, 3);
-				frm.ctlExamine.LoadExamineText(s);
+				frm.ctlExamine.LoadExamineText(Verseindex.Substring(8, 3));
 
 				browser.HighlightSelection("H" + Verseindex);
 			}
@@ -162,9 +160,7 @@ namespace EvvoVo
 		public void LoadTranslateAs(string TranslatedAs)
 		{
 			try {
-				string html;
-				html = frm.c_ihv.LoadOccurancesStrongsTranslated(frm.c_ihv.Active_Strongs, TranslatedAs);
-				frm.ctlXref.browser.LoadHtml(html);
+				frm.ctlXref.browser.LoadHtml(frm.c_ihv.LoadOccurancesStrongsTranslated(frm.c_ihv.Active_Strongs, TranslatedAs));
 			}
 			catch {
 				throw new Exception();
