@@ -285,8 +285,8 @@ namespace EvvoVo
                 pk.Pk.SetUserVariable(0,ha.hk.fd());
             // Each add takes the next counter value, so a counter of 41 stamps the bookmark with
             // 42. A non-numeric counter throws here.
-            string userVar = (Convert.ToInt32(Convert.ToInt32(
-                pk.Pk.GetUserVariable(0)) + 1)).ToString(ha.hk.fF());
+            string userVar = (Convert.ToInt32(
+                pk.Pk.GetUserVariable(0)) + 1).ToString(ha.hk.fF());
             
             // A verse that is already bookmarked is restamped rather than added twice. The loop
             // does not stop at the first match, so every row for the verse gets the new stamp.
