@@ -526,7 +526,7 @@ namespace EvvoVo {
 				ws = Convert.ToInt32(TabFormPositions.GetString((int)TabFormPositions.EField.State));
 				// 2 is FormWindowState.Maximized, saved as an int by PositionsSave. Any other
 				// state leaves WindowState unchanged.
-				if (ws == 2) {
+				if (ws == (int)FormWindowState.Maximized) {
 					frm.WindowState = FormWindowState.Maximized;
 				}
 			} catch { }
