@@ -213,7 +213,7 @@ namespace EvvoVo {
 			}
 		}
 
-		internal void SetupSearchTopics(string BtnText) {
+		internal void SetupTraySearchTopics(string BtnText) {
 			frm.PanControlTray.Visible = true;
 			foreach (Control cntrl in frm.PanControlTray.Controls) {
 				if (cntrl.Name == ha.hk.u())
@@ -526,7 +526,7 @@ namespace EvvoVo {
 				ws = Convert.ToInt32(TabFormPositions.GetString((int)TabFormPositions.EField.State));
 				// 2 is FormWindowState.Maximized, saved as an int by PositionsSave. Any other
 				// state leaves WindowState unchanged.
-				if (ws == 2) {
+				if (ws == (int)FormWindowState.Maximized) {
 					frm.WindowState = FormWindowState.Maximized;
 				}
 			} catch { }
@@ -536,19 +536,19 @@ namespace EvvoVo {
 		private void PositionsRestoreShownRecurse(string ControlName, Control.ControlCollection cnt, TabFormPositions TbFormPositions) {
 			try {
 				for (int i = 0; i <= cnt.Count - 1; i++) {
-					SplitContainer sp = null;
+					SplitContainer sp;
 					var ctl = cnt[i];
 					// The key is parent name plus control name, the same key PositionsSaveRecurse
 					// writes.
-					var x = ctl.Parent.Name + ctl.Name;
+					var key = ctl.Parent.Name + ctl.Name;
 					bool SkipThis = false;
 					// Skipped controls have their key added to SkipRestore. Their children are
 					// still walked below.
 					if (SkipRestore.Contains(ctl.Parent.Name) || (ctl.Name.StartsWith(ha.hk.w()))) {
-						SkipRestore[x] = x;  // save the name of this control for use when saving
+						SkipRestore[key] = key;  // save the name of this control for use when saving
 						SkipThis = true;
 					}
-					if (x == ControlName & !SkipThis) {
+					if (key == ControlName & !SkipThis) {
 						// Only SplitContainers are restored, and only by splitter distance; other
 						// stored fields are read back nowhere here.
 						if (ctl is SplitContainer) {
@@ -558,7 +558,7 @@ namespace EvvoVo {
 							// one rejected distance from ending the whole walk.
 							if (ws > sp.Panel1MinSize) {
 								try {
-									if (!x.Contains(ha.hk.X())) {
+									if (!key.Contains(ha.hk.X())) {
 										sp.SplitterDistance = ws;
 									}
 								} catch (Exception) { }

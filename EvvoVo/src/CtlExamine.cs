@@ -32,8 +32,7 @@ namespace EvvoVo
                 if (Tb_Topics.Checked)
                 {
                     browser.LoadingStateTopicIndex = frm.c_ihv.GetTopicFirstIndex();
-                    string ret1 = frm.c_ihv.LoadTopics(frm.Verse_Active);
-                    browser.LoadHtml(ret1);
+                    browser.LoadHtml(frm.c_ihv.LoadTopics(frm.Verse_Active));
                 }
                 else
                 {
@@ -46,8 +45,7 @@ namespace EvvoVo
                     // The saved copy is what word stepping and the post-navigation highlight read,
                     // so it must be refreshed here on every verse load.
                     browser.LoadingStateExamineIndexSave = browser.LoadingStateExamineIndex;
-                    string ret = frm.c_ihv.LoadExamine(frm.Verse_Active);
-                    browser.LoadHtml(ret);
+                    browser.LoadHtml(frm.c_ihv.LoadExamine(frm.Verse_Active));
                     if (browser.isInitialized)
                     {
                         // Pumps pending window messages so the browser can process the new HTML
@@ -156,8 +154,7 @@ namespace EvvoVo
             try
             {
                 browser.LoadingStateTopicIndex = TopicIndex;
-                string topicvlist = frm.c_ihv.LoadTopicReferences(TopicIndex);
-                frm.ctlXref.LoadTopicVerses(topicvlist);
+                frm.ctlXref.LoadTopicVerses(frm.c_ihv.LoadTopicReferences(TopicIndex));
                 frm.ctlDefinition.LoadTopic(TopicIndex);
             }
             catch (Exception)
@@ -288,8 +285,8 @@ namespace EvvoVo
                 pk.Pk.SetUserVariable(0,ha.hk.fd());
             // Each add takes the next counter value, so a counter of 41 stamps the bookmark with
             // 42. A non-numeric counter throws here.
-            string userVar = (Convert.ToInt32(Convert.ToInt32(
-                pk.Pk.GetUserVariable(0)) + 1)).ToString(ha.hk.fF());
+            string userVar = (Convert.ToInt32(
+                pk.Pk.GetUserVariable(0)) + 1).ToString(ha.hk.fF());
             
             // A verse that is already bookmarked is restamped rather than added twice. The loop
             // does not stop at the first match, so every row for the verse gets the new stamp.
@@ -499,16 +496,16 @@ namespace EvvoVo
                     // the prior verse and starts at its last word.
                     if (Convert.ToInt32(browser.LoadingStateExamineIndexSave.Substring(8, 3)) > 0)
                     {
-                        string nextWordPos = browser.LoadingStateExamineIndexSave.Substring(0, 8) +
+                        string priorWordPos = browser.LoadingStateExamineIndexSave.Substring(0, 8) +
                         (Convert.ToInt32(browser.LoadingStateExamineIndexSave.Substring(8, 3)) - 1).ToString(ha.hk.Y());
 
                         // An invalid prior position leaves the selection unchanged.
-                        if (frm.c_ihv.ValidateNextExamine(nextWordPos))
+                        if (frm.c_ihv.ValidateNextExamine(priorWordPos))
                         {
-                            browser.LoadingStateExamineIndex = nextWordPos;
+                            browser.LoadingStateExamineIndex = priorWordPos;
                             browser.LoadingStateExamineIndexSave = browser.LoadingStateExamineIndex;
-                            frm.ctlDefinition.LoadDef(nextWordPos.Substring(0, 8), nextWordPos.Substring(8, 3));
-                            frm.ctlXref.LoadOccurances(nextWordPos.Substring(0, 8), nextWordPos.Substring(8, 3));
+                            frm.ctlDefinition.LoadDef(priorWordPos.Substring(0, 8), priorWordPos.Substring(8, 3));
+                            frm.ctlXref.LoadOccurances(priorWordPos.Substring(0, 8), priorWordPos.Substring(8, 3));
                             System.Threading.Thread.Sleep(5);
                             browser.HighlightSelection(ha.hk.Bx() + browser.LoadingStateExamineIndex);
                         }
