@@ -12,7 +12,7 @@ namespace EvvoVo {
             cmd_UserControl.Paint += this.MyPaint;
             cmd_UserControl.GotFocus += this.Cmd_UserControl_GotFocus;
             cmd_UserControl.LostFocus += this.Cmd_UserControl_LostFocus;
-            cmd_UserControl.Click += this.__ctl_Button_Click;
+            cmd_UserControl.Click += this.Cmd_UserControl_Click;
             cmd_UserControl.MouseEnter += this.Cmd_MouseEnter;
             cmd_UserControl.MouseLeave += this.Cmd_MouseLeave;
             cmd_UserControl.MouseHover += this.Cmd_UserControl_MouseHover;
@@ -196,7 +196,7 @@ namespace EvvoVo {
             } catch (Exception) { }
         }
 
-        internal void __ctl_Button_Click(object sender, System.EventArgs e) {
+        internal void Cmd_UserControl_Click(object sender, System.EventArgs e) {
             OnClick(e);
         }
 

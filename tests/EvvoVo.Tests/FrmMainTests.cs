@@ -210,7 +210,7 @@ namespace EvvoVo.Tests
                 frm.c_Extras.HardExtraSub("feature", () => runs++);
                 Assert.True(frm.CtlAdGetPremium.Visible);
                 Assert.Equal(0, runs);
-                frm.CtlAdGetPremium.Cmd_Close.__ctl_Button_Click(null, EventArgs.Empty);
+                frm.CtlAdGetPremium.Cmd_Close.Cmd_UserControl_Click(null, EventArgs.Empty);
                 Assert.False(frm.CtlAdGetPremium.Visible);
                 Assert.Equal(1, runs);
             }
