@@ -62,7 +62,7 @@ namespace EvvoVo
             // once.
             if (!firstRun)
             {
-                lvwHist.Lvw.DoubleClick += LvwBM_DoubleClick;
+                lvwHist.Lvw.DoubleClick += LvwHist_DoubleClick;
                 firstRun = true;
             }
             lvwHist.Lvw.Font = new Font(hk.i(), 10f, FontStyle.Regular);
@@ -128,7 +128,7 @@ namespace EvvoVo
             }
         }
 
-        void LvwBM_DoubleClick(object sender, EventArgs e)
+        void LvwHist_DoubleClick(object sender, EventArgs e)
         {
             Visible = false;
             // Display re-enables the list the next time it opens the panel.
