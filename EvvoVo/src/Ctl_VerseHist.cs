@@ -119,8 +119,7 @@ namespace EvvoVo
             {
                 // With nothing selected this throws, and the empty catch leaves the chapter
                 // unchanged.
-                string xref = lvwHist.Lvw.SelectedItems[0].Tag.ToString();
-                frm.ctlVerse.LoadChapterNavigate(xref);
+                frm.ctlVerse.LoadChapterNavigate(lvwHist.Lvw.SelectedItems[0].Tag.ToString());
                 Visible = false;
             }
             catch (Exception)
