@@ -88,11 +88,11 @@ namespace EvvoVo
         /// </summary>
         private void Lvw_MouseLeave(object sender, EventArgs e)
         {
-            for (int xx = 0; xx < lvw_ItemDisplay.Count; xx++)
+            for (int i = 0; i < lvw_ItemDisplay.Count; i++)
             {
-                if ((int)lvw_ItemDisplay[xx] == 5)
+                if ((int)lvw_ItemDisplay[i] == 5)
                 {
-                    lvw_ItemDisplay[xx] = 1;
+                    lvw_ItemDisplay[i] = 1;
                 }
                 Lvw.Invalidate();
             }
