@@ -90,9 +90,9 @@ namespace EvvoVo
         {
             for (int i = 0; i < lvw_ItemDisplay.Count; i++)
             {
-                if ((int)lvw_ItemDisplay[i] == 5)
+                if ((int)lvw_ItemDisplay[i] == (int)Elvw_Display_States.selNoHover)
                 {
-                    lvw_ItemDisplay[i] = 1;
+                    lvw_ItemDisplay[i] = (int)Elvw_Display_States.ini;
                 }
                 Lvw.Invalidate();
             }
@@ -106,7 +106,7 @@ namespace EvvoVo
 
             lvw.Tag = Tag;
             Lvw.Items.Add(lvw);
-            lvw_ItemDisplay.Add(1);
+            lvw_ItemDisplay.Add((int)Elvw_Display_States.ini);
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace EvvoVo
             }
             lvw.Tag = Tag;
             Lvw.Items.Add(lvw);
-            lvw_ItemDisplay.Add(1);
+            lvw_ItemDisplay.Add((int)Elvw_Display_States.ini);
         }
 
         public void ClearItems()
