@@ -476,8 +476,7 @@ namespace EvvoVo
         {
             for (int c = 0; c <= widtharray.Length - 1; c++)
             {
-                var columnHeader = new ColumnHeader { Text = columnheader[c], TextAlign = HorizontalAlignment.Left, Width = widtharray[c] };
-                Lvw.Columns.Add(columnHeader);
+                Lvw.Columns.Add(new ColumnHeader { Text = columnheader[c], TextAlign = HorizontalAlignment.Left, Width = widtharray[c] });
             }
         }
 
