@@ -141,19 +141,19 @@ namespace EvvoVo
         {
 
             // No case is needed for Left, because StringFormat already defaults to Near.
-            using (var color = new StringFormat())
+            using (var sf = new StringFormat())
             {
                 switch (e.Header.TextAlign)
                 {
                     case HorizontalAlignment.Center:
                         {
-                            color.Alignment = StringAlignment.Center;
+                            sf.Alignment = StringAlignment.Center;
                             break;
                         }
 
                     case HorizontalAlignment.Right:
                         {
-                            color.Alignment =StringAlignment.Far;
+                            sf.Alignment =StringAlignment.Far;
                             break;
                         }
                 }
@@ -162,7 +162,7 @@ namespace EvvoVo
 
                 using (var f = new Font( Global.FontInversion , 10, FontStyle.Bold))
                 {
-                    e.Graphics.DrawString(e.Header.Text, f, Brushes.Black, e.Bounds, color);
+                    e.Graphics.DrawString(e.Header.Text, f, Brushes.Black, e.Bounds, sf);
                 }
             }
         }
@@ -176,9 +176,9 @@ namespace EvvoVo
             // The background is painted before the text so the text lands on top.
             Lvw_DrawSubitemCommon(e, this.lvw_ItemDisplay);
           
-            var a = new SolidBrush(Color.Black);
-            e.Graphics.DrawString(e.Item.SubItems[e.ColumnIndex].Text, e.Item.Font, a, b);
-            a.Dispose();
+            var brush = new SolidBrush(Color.Black);
+            e.Graphics.DrawString(e.Item.SubItems[e.ColumnIndex].Text, e.Item.Font, brush, b);
+            brush.Dispose();
         }
 
         internal void Lvw_DrawSubitemCommon( DrawListViewSubItemEventArgs e , ArrayList ItemDisplay)
