@@ -23,7 +23,7 @@ namespace EvvoVo
         /// <summary>The control's top-left corner in the form's client coordinates.</summary>
         internal static Point FormRelativeLocation(this Control ctl, Form frm)
         {
-            return ModGraphics.Get_IDX_RelativePoint(ctl, frm);
+            return ModGraphics.Get_FormRelativePoint(ctl, frm);
         }
     }
 

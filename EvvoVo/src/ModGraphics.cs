@@ -41,7 +41,7 @@ namespace EvvoVo
         /// screen points. For example, a control at screen (300,220) on a form whose client area
         /// starts at (100,200) gives (200,20). Any exception returns (0,0).
         /// </summary>
-        internal static Point Get_IDX_RelativePoint(Control p_Ctl, Form frm)
+        internal static Point Get_FormRelativePoint(Control p_Ctl, Form frm)
         {
             Point rtn = new Point();
             try
@@ -60,7 +60,7 @@ namespace EvvoVo
         /// <summary>
         /// This is the same calculation with the arguments reversed, for FrmMain.
         /// </summary>
-        internal static Point Get_IDX_RelativePoint(FrmMain fm, Control p_Ctl)
+        internal static Point Get_FormRelativePoint(FrmMain fm, Control p_Ctl)
         {
             Point rtn = new Point();
             try
