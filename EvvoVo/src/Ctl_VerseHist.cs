@@ -62,7 +62,7 @@ namespace EvvoVo
             // once.
             if (!firstRun)
             {
-                lvwHist.Lvw.DoubleClick += LvwBM_DoubleClick;
+                lvwHist.Lvw.DoubleClick += LvwHist_DoubleClick;
                 firstRun = true;
             }
             lvwHist.Lvw.Font = new Font(hk.i(), 10f, FontStyle.Regular);
@@ -119,8 +119,7 @@ namespace EvvoVo
             {
                 // With nothing selected this throws, and the empty catch leaves the chapter
                 // unchanged.
-                string xref = lvwHist.Lvw.SelectedItems[0].Tag.ToString();
-                frm.ctlVerse.LoadChapterNavigate(xref);
+                frm.ctlVerse.LoadChapterNavigate(lvwHist.Lvw.SelectedItems[0].Tag.ToString());
                 Visible = false;
             }
             catch (Exception)
@@ -128,7 +127,7 @@ namespace EvvoVo
             }
         }
 
-        void LvwBM_DoubleClick(object sender, EventArgs e)
+        void LvwHist_DoubleClick(object sender, EventArgs e)
         {
             Visible = false;
             // Display re-enables the list the next time it opens the panel.

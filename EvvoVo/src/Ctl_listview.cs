@@ -88,11 +88,11 @@ namespace EvvoVo
         /// </summary>
         private void Lvw_MouseLeave(object sender, EventArgs e)
         {
-            for (int xx = 0; xx < lvw_ItemDisplay.Count; xx++)
+            for (int i = 0; i < lvw_ItemDisplay.Count; i++)
             {
-                if ((int)lvw_ItemDisplay[xx] == 5)
+                if ((int)lvw_ItemDisplay[i] == (int)Elvw_Display_States.selNoHover)
                 {
-                    lvw_ItemDisplay[xx] = 1;
+                    lvw_ItemDisplay[i] = (int)Elvw_Display_States.ini;
                 }
                 Lvw.Invalidate();
             }
@@ -106,7 +106,7 @@ namespace EvvoVo
 
             lvw.Tag = Tag;
             Lvw.Items.Add(lvw);
-            lvw_ItemDisplay.Add(1);
+            lvw_ItemDisplay.Add((int)Elvw_Display_States.ini);
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace EvvoVo
             }
             lvw.Tag = Tag;
             Lvw.Items.Add(lvw);
-            lvw_ItemDisplay.Add(1);
+            lvw_ItemDisplay.Add((int)Elvw_Display_States.ini);
         }
 
         public void ClearItems()
@@ -476,8 +476,7 @@ namespace EvvoVo
         {
             for (int c = 0; c <= widtharray.Length - 1; c++)
             {
-                var columnHeader = new ColumnHeader { Text = columnheader[c], TextAlign = HorizontalAlignment.Left, Width = widtharray[c] };
-                Lvw.Columns.Add(columnHeader);
+                Lvw.Columns.Add(new ColumnHeader { Text = columnheader[c], TextAlign = HorizontalAlignment.Left, Width = widtharray[c] });
             }
         }
 
